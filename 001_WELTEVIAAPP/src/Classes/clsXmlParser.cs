@@ -1,0 +1,142 @@
+using Android.Content.Res;
+using Android.Preferences;
+using Android.Util;
+using TalnoVex;
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Android.Content;
+using Java.IO;
+
+namespace WELTEVIA.APP.Classes
+{
+    /// <summary>
+    /// Reads xml file from Assets & wriite xml file to android internal storage 
+    /// </summary>
+    public class clsXmlParser
+    {
+        public clsXmlParser()
+        {
+        }
+
+        /// <summary>
+        /// Reads xml data from xml file stored in assests folder and returns the data as string
+        /// </summary>
+        /// <param name="activity"></param>
+        /// <param name="xmlFile"></param>
+        /// <returns></returns>
+        public string ReadXMLFromAssets(Context activity, string xmlFile)
+        {
+            // Stays null if the asset cannot be opened. The method then returns an empty string,
+            // not null.
+            Stream stream = null;
+            Writer writer = new Java.IO.StringWriter();
+            // Always false, so the asset is always opened.
+            bool IsMigrationRequired = false;
+            try
+            {
+                if (IsMigrationRequired == false)
+                {
+                    AssetManager asset = activity.Assets;
+                    try
+                    {
+                        stream = asset.Open(xmlFile);
+                    }
+                    catch (Java.IO.IOException e)
+                    {
+                        Log.Error("WELTEVIA", e.Message);
+                    }
+                }
+
+                if (stream != null)
+                {
+                    char[] buffer = new char[1024];
+                    try
+                    {
+                        // The asset is decoded as UTF-8 in 1024-character chunks.
+                        Reader reader = new BufferedReader(new InputStreamReader(stream, "UTF-8"));
+                        int n;
+                        while ((n = reader.Read(buffer)) != -1)
+                        {
+                            writer.Write(buffer, 0, n);
+                        }
+                        stream.Close();
+                    }
+                    catch (Java.IO.IOException e)
+                    {
+                        Log.Error("WELTEVIA", e.Message);
+                        // A read failure returns null, while an open failure returns "". Callers
+                        // have to handle both.
+                        return null;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                clsErrorWrite.WriteLogFiles(ex);
+            }
+            return writer.ToString();
+        }
+
+        /// <summary>
+        /// Reads data from files if any error occurs returns empty string
+        /// </summary>
+        /// <param name="context"></param>
+        /// <param name="xmlFile"></param>
+        /// <returns></returns>
+        public string ReadFromFile(Context context, string xmlFile)
+        {
+            try
+            {
+                Java.IO.StringWriter writer = new Java.IO.StringWriter();
+                // The file lives in the app's private FilesDir. A missing file raises an
+                // exception, which is logged, and "" is returned.
+                Java.IO.InputStream inputStream = new FileInputStream(new Java.IO.File(context.FilesDir, xmlFile));
+                byte[] bytes = new byte[1024];
+                int numRead;
+                while ((numRead = inputStream.Read(bytes)) != -1)
+                {
+                    writer.Write(Encoding.UTF8.GetString(bytes), 0, numRead);
+                }
+                var strData = writer.ToString();
+                inputStream.Close();
+                writer.Close();
+
+                Log.Info("WELTEVIA", "File path ***" + Path.Combine(context.FilesDir.AbsolutePath, xmlFile) + "****");
+                return strData;
+            }
+            catch (Exception ex)
+            {
+                clsErrorWrite.WriteLogFiles(ex);
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Writes required string to physical file stored in the App's directory of Android Internal storage
+        /// </summary>
+        /// <param name="context"></param>
+        /// <param name="xmlFile"></param>
+        /// <param name="xmlData"></param>
+        public void WriteXMLToFile(Context context, string xmlFile, string xmlData)
+        {
+            try
+            {
+                Java.IO.File path = new Java.IO.File(context.FilesDir, xmlFile);
+                // Passing false as the append flag truncates any existing file, so each call
+                // replaces the whole content.
+                FileOutputStream os = new FileOutputStream(path, false);
+                // Written as UTF-8 to match the decoding in ReadFromFile.
+                os.Write(Encoding.UTF8.GetBytes(xmlData));
+                os.Close();
+                Log.Info("WELTEVIA", path.Path + "  *************Done**************");
+            }
+            catch (Exception ex)
+            {
+                clsErrorWrite.WriteLogFiles(ex);
+            }
+        }
+
+    }
+}

@@ -1,0 +1,7 @@
+namespace TalnoVex
+{
+    public class desByte
+    {
+        public byte[] MyProperty { get; set; }
+    }
+}
