@@ -7,6 +7,9 @@ namespace TalnoVex
         /// SMS and VOICE take 2 and 3 implicitly, so inserting members renumbers them.
         /// </summary>
         SMS,
-        VOICE
+        VOICE,
+        EmailAlert = EMAIL,
+        SMSAlert = SMS,
+        VoiceAlert = VOICE
     }
 }

@@ -10,6 +10,13 @@ namespace TalnoVex
     /// </summary>
     public class StructureDataType
     {
+        public enum MessageType : ushort
+        {
+            ORDERBOOK_CLIENT = clsStructMsgCode.ORDER_SUBMISSION_REQ_MSG_CODE,
+            EDIT_ORDER_ENTRY_CLIENT_REQ = clsStructMsgCode.EDIT_PENDING_ORDER_MSG_CODE,
+            MSG_TRADING_ALERT_REQ = clsStructMsgCode.CHANGE_ALERTS_CLIENT_MSG_CODE
+        }
+
         /// <summary>
         /// This header starts every message, directly or through MessageHeaderDownload. It is three
         /// 2-byte fields, 6 bytes in all, so a following 4-byte field starts at offset 8 after 2

@@ -1,7 +1,5 @@
 #region Using Directives
 
-using TalnoVex.Enumeration;
-using TalnoVex.Structures;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Concurrent;

@@ -14,6 +14,11 @@ namespace TalnoVex
         public const int CONNECTING = 3;
         public const int DISCONNECTED = 4;
 
+        public class TcpStates
+        {
+            public const int Disconnected = DISCONNECTED;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetTcpSocketState(int state)
         {

@@ -3,9 +3,9 @@ using TalnoVex.Network;
 
 namespace TalnoVex
 {
-    public class clsLIBFunction
+    public static class clsLIBFunction
     {
-        public static string GetErrorOrResonMessage(ushort iReasonCode)
+        public static string GetErrorOrResonMessage(this ushort iReasonCode)
         {
             string rtnVal = "";
             clsErrorCode objErrCode;
@@ -86,7 +86,7 @@ namespace TalnoVex
             }
         }
 
-        public static UInt32 DateTimeToSecond(DateTime dtNow)
+        public static UInt32 DateTimeToSecond(this DateTime dtNow)
         {
             DateTime dt = new DateTime(2010, 1, 1, 0, 0, 0, 0);
             return Convert.ToUInt32((dtNow - dt).TotalSeconds);
@@ -98,13 +98,13 @@ namespace TalnoVex
             return dt.AddSeconds(dSecond);
         }
 
-        public static string DateFormat_dd_MMM_yyyy(object date)
+        public static string DateFormat_dd_MMM_yyyy(this object date)
         {
             string dateTimeToString = string.Format("{0:dd MMM yyyy}", Convert.ToDateTime(date));
             return dateTimeToString;
         }
 
-        public static string DateFormat_dd_MMM_yyyy_HH_mm_ss(object date)
+        public static string DateFormat_dd_MMM_yyyy_HH_mm_ss(this object date)
         {
             string dateTimeToString = string.Format("{0:dd MMM yyyy HH:mm:ss}", Convert.ToDateTime(date));
             return dateTimeToString;
@@ -126,7 +126,7 @@ namespace TalnoVex
             return (Convert.ToString(firstVal) + "#" + Convert.ToString(secondValue)).ToUpper();
         }
 
-        public static string GetOrderAndTradeStatusFull(char srtShortForm)
+        public static string GetOrderAndTradeStatusFull(this char srtShortForm)
         {
             string rtn_val = "";
 
@@ -200,7 +200,7 @@ namespace TalnoVex
             }
         }
 
-        public static string GetOrderTypeFull(object value)
+        public static string GetOrderTypeFull(this object value)
         {
             return Convert.ToChar(value) == 'R' ? "Regular" : "Stop Loss";
         }
@@ -226,7 +226,7 @@ namespace TalnoVex
             }
         }
 
-        public static string GetBuyOrSellFull(object value)
+        public static string GetBuyOrSellFull(this object value)
         {
             if (Convert.ToChar(value) == 'B')
             {
