@@ -31,6 +31,7 @@ namespace WELTEVIA.APP
     /// <summary>
     /// Defines the <see cref="LoginActivity" />
     /// </summary>
+    [Activity(Label = "@string/title_activity_login")]
     public class LoginActivity : Activity
     {
         /// <summary>
@@ -607,7 +608,7 @@ namespace WELTEVIA.APP
                 if (
                     !clsConfigReader.LoadConfig(
                         Path.Combine(this.FilesDir.AbsolutePath, CONFIG_FILE_NAME),
-                        ref this.sLinkServrArrList, ref this.sDataServrArrList))
+                        out this.sLinkServrArrList, out this.sDataServrArrList))
                 {
                     this.ShowProgress(false);
                     Java.Lang.Runnable mInvokeChildOne = new Java.Lang.Runnable(

@@ -16,7 +16,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Support.Design.Widget;
 using Android.Support.V4.App;
-using Android.Support.V4.Content;
 using Android.Support.V4.Widget;
 using Android.Support.V7.App;
 using Android.Util;
@@ -32,6 +31,7 @@ using MailKit;
 using MailKit.Net.Smtp;
 using MailKit.Security;
 using MimeKit;
+using clsLotDescription = WELTEVIA.APP.DataHolder.clsLotDescription;
 
 namespace WELTEVIA.APP
 {

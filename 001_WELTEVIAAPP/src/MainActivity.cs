@@ -20,7 +20,7 @@ using WELTEVIA.APP.DataHolder;
 using TalnoVex;
 using TalnoVex.DataHolder;
 using TalnoVex.Network;
-using TalnoVex.StructureDataType;
+using static TalnoVex.StructureDataType;
 using Java.IO;
 
 namespace WELTEVIA.APP

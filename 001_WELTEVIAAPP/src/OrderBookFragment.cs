@@ -10,7 +10,7 @@ using WELTEVIA.APP.DataHolder;
 using WELTEVIA.APP.ViewHolder.MoveSymbolHolders;
 using WELTEVIA.APP.ViewHolder.OrderBookHolders;
 using TalnoVex;
-using TalnoVex.StructureDataType;
+using static TalnoVex.StructureDataType;
 using System;
 using System.Collections.Generic;
 using System.Collections.Concurrent;

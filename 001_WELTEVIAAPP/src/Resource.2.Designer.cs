@@ -391,6 +391,9 @@ namespace WELTEVIA.APP {
 			// aapt resource value: 0x7f0a003f
 			public const int tooltip_background_light = 2131361855;
 			
+			// aapt resource value: 0x7f0a0080
+			public const int lytHeaderBG = 2131361920;
+			
 			static Color() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1571,6 +1574,60 @@ namespace WELTEVIA.APP {
 			
 			// aapt resource value: 0x7f0200a0
 			public const int avd_show_password_3 = 2130837664;
+			
+			// aapt resource value: 0x7f0200a1
+			public const int Green = 2130837665;
+			
+			// aapt resource value: 0x7f0200a2
+			public const int Red = 2130837666;
+			
+			// aapt resource value: 0x7f0200a3
+			public const int Yellow = 2130837667;
+			
+			// aapt resource value: 0x7f0200a4
+			public const int arrow_black = 2130837668;
+			
+			// aapt resource value: 0x7f0200a5
+			public const int arrow_red = 2130837669;
+			
+			// aapt resource value: 0x7f0200a6
+			public const int blinkColor = 2130837670;
+			
+			// aapt resource value: 0x7f0200a7
+			public const int cell_shape_headerchart = 2130837671;
+			
+			// aapt resource value: 0x7f0200a8
+			public const int dir_icon = 2130837672;
+			
+			// aapt resource value: 0x7f0200a9
+			public const int djpllogo = 2130837673;
+			
+			// aapt resource value: 0x7f0200aa
+			public const int doc_icon = 2130837674;
+			
+			// aapt resource value: 0x7f0200ab
+			public const int header_background = 2130837675;
+			
+			// aapt resource value: 0x7f0200ac
+			public const int pdf_icon = 2130837676;
+			
+			// aapt resource value: 0x7f0200ad
+			public const int rec_header_color = 2130837677;
+			
+			// aapt resource value: 0x7f0200ae
+			public const int tabIconMessages = 2130837678;
+			
+			// aapt resource value: 0x7f0200af
+			public const int tabIconNews = 2130837679;
+			
+			// aapt resource value: 0x7f0200b0
+			public const int tabIconProductSettings = 2130837680;
+			
+			// aapt resource value: 0x7f0200b1
+			public const int tabIconSettings = 2130837681;
+			
+			// aapt resource value: 0x7f0200b2
+			public const int tabIconWindow = 2130837682;
 			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

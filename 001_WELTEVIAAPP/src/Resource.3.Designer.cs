@@ -1059,6 +1059,336 @@ namespace WELTEVIA.APP {
 			
 			public const int wrap_content = 2131230791;
 			
+			public const int AddRemoveCols = 2131231246;
+			
+			public const int EditFont = 2131231247;
+			
+			public const int EditSave = 2131231248;
+			
+			public const int Export = 2131231249;
+			
+			public const int Font = 2131231250;
+			
+			public const int MoveCols = 2131231251;
+			
+			public const int Save = 2131231252;
+			
+			public const int ScrollViewOrderEntry = 2131231253;
+			
+			public const int SettingstoolBar = 2131231254;
+			
+			public const int SurveillanceGridHeader = 2131231255;
+			
+			public const int action_Addremove_col = 2131231256;
+			
+			public const int action_add_remove_symbol_mw_option_menu = 2131231257;
+			
+			public const int action_cancelAll = 2131231258;
+			
+			public const int action_enable_trading_mw_option_menu = 2131231259;
+			
+			public const int action_font = 2131231260;
+			
+			public const int action_font_size = 2131231261;
+			
+			public const int action_move_col = 2131231262;
+			
+			public const int action_move_symbol = 2131231263;
+			
+			public const int action_move_symbol_mw_option_menu = 2131231264;
+			
+			public const int action_reset = 2131231265;
+			
+			public const int action_save = 2131231266;
+			
+			public const int action_save_ws_mw_option_menu = 2131231267;
+			
+			public const int action_symbol = 2131231268;
+			
+			public const int action_watlist_info_mw_option_menu = 2131231269;
+			
+			public const int btnCancel = 2131231270;
+			
+			public const int btnCloseMoveSymbol = 2131231271;
+			
+			public const int btnContactWhatsApp = 2131231272;
+			
+			public const int btnDownDirection = 2131231273;
+			
+			public const int btnDownMoveSymbol = 2131231274;
+			
+			public const int btnLogin = 2131231275;
+			
+			public const int btnMail1 = 2131231276;
+			
+			public const int btnMail2 = 2131231277;
+			
+			public const int btnOKMoveSymbol = 2131231278;
+			
+			public const int btnOrderEntryCancel = 2131231279;
+			
+			public const int btnOrderEntrySubmit = 2131231280;
+			
+			public const int btnPhone1 = 2131231281;
+			
+			public const int btnPhone2 = 2131231282;
+			
+			public const int btnPhone3 = 2131231283;
+			
+			public const int btnPoweredBy = 2131231284;
+			
+			public const int btnQUADELIONews = 2131231285;
+			
+			public const int btnSavePosMoveSymbol = 2131231286;
+			
+			public const int btnSaveResetPassword = 2131231287;
+			
+			public const int btnSaveSettings = 2131231288;
+			
+			public const int btnSend = 2131231289;
+			
+			public const int btnSupportMail = 2131231290;
+			
+			public const int btnTel01 = 2131231291;
+			
+			public const int btnTel02 = 2131231292;
+			
+			public const int btnTel03 = 2131231293;
+			
+			public const int btnTraderMail = 2131231294;
+			
+			public const int btnUpDirection = 2131231295;
+			
+			public const int btnUpMoveSymbol = 2131231296;
+			
+			public const int btnUpdatePassword = 2131231297;
+			
+			public const int btnWebSiteLogin = 2131231298;
+			
+			public const int btnWebSiteWhatsApp = 2131231299;
+			
+			public const int buttonMoveClose_MoveSymbol = 2131231300;
+			
+			public const int buttonMoveDown_MoveSymbol = 2131231301;
+			
+			public const int buttonMoveUp_MoveSymbol = 2131231302;
+			
+			public const int ctxAddRemoveColumn = 2131231303;
+			
+			public const int ctxAllOnly = 2131231304;
+			
+			public const int ctxFont = 2131231305;
+			
+			public const int ctxMoveSymbol = 2131231306;
+			
+			public const int ctxOrderReset = 2131231307;
+			
+			public const int ctxTodayOnly = 2131231308;
+			
+			public const int filterAll = 2131231309;
+			
+			public const int filterCancelled = 2131231310;
+			
+			public const int filterExecuted = 2131231311;
+			
+			public const int filterPartialExecuted = 2131231312;
+			
+			public const int filterPending = 2131231313;
+			
+			public const int filterRejected = 2131231314;
+			
+			public const int hView1 = 2131231315;
+			
+			public const int imgConnectionStatus = 2131231316;
+			
+			public const int imgFileDir = 2131231317;
+			
+			public const int imgLogin = 2131231318;
+			
+			public const int imgPoweredBy = 2131231319;
+			
+			public const int lblNewsHeadLine = 2131231320;
+			
+			public const int lblWebSiteDataStatus = 2131231321;
+			
+			public const int lblWebSiteUpdateTime = 2131231322;
+			
+			public const int line0 = 2131231323;
+			
+			public const int line10 = 2131231324;
+			
+			public const int line11 = 2131231325;
+			
+			public const int line2 = 2131231326;
+			
+			public const int line4 = 2131231327;
+			
+			public const int line5 = 2131231328;
+			
+			public const int line6 = 2131231329;
+			
+			public const int line7 = 2131231330;
+			
+			public const int line8 = 2131231331;
+			
+			public const int line9 = 2131231332;
+			
+			public const int linearLayout1 = 2131231333;
+			
+			public const int listViewExplorer = 2131231334;
+			
+			public const int listViewMGs_MoveSymbol = 2131231335;
+			
+			public const int listViewOB = 2131231336;
+			
+			public const int listviewMoveSymbol = 2131231337;
+			
+			public const int login_progress = 2131231338;
+			
+			public const int lstHeadView = 2131231339;
+			
+			public const int lstSym = 2131231340;
+			
+			public const int lstSymbolMoveSymbol = 2131231341;
+			
+			public const int lstView = 2131231342;
+			
+			public const int lstViewHeader = 2131231343;
+			
+			public const int lstViewRows = 2131231344;
+			
+			public const int lstViewWebsite = 2131231345;
+			
+			public const int lstView_MarketWatch_FragmentMarketWatch = 2131231346;
+			
+			public const int lv = 2131231347;
+			
+			public const int navAboutUs = 2131231348;
+			
+			public const int navAlert = 2131231349;
+			
+			public const int navChangePassword = 2131231350;
+			
+			public const int navContactUs = 2131231351;
+			
+			public const int navLogout = 2131231352;
+			
+			public const int navMessage = 2131231353;
+			
+			public const int navNews = 2131231354;
+			
+			public const int navRateUs = 2131231355;
+			
+			public const int navReportError = 2131231356;
+			
+			public const int navSettings = 2131231357;
+			
+			public const int navUpdate = 2131231358;
+			
+			public const int navWebSite = 2131231359;
+			
+			public const int pager = 2131231360;
+			
+			public const int progressBar = 2131231361;
+			
+			public const int select_directory = 2131231362;
+			
+			public const int spnSymbolPopupSymbolInfo = 2131231363;
+			
+			public const int switchENableTrading_ActionbarMarketWatch = 2131231364;
+			
+			public const int tabLayout = 2131231365;
+			
+			public const int textViewAboutUs = 2131231366;
+			
+			public const int textViewMain_FirstActivity = 2131231367;
+			
+			public const int toolbar = 2131231368;
+			
+			public const int tvBuyBrokerageLabelPopupSymbolInfo = 2131231369;
+			
+			public const int tvBuyBrokeragePopupSymbolInfo = 2131231370;
+			
+			public const int tvDailyPriceRangePopupSymbolInfo = 2131231371;
+			
+			public const int tvExDateOrderEntry = 2131231372;
+			
+			public const int tvFriPopupSymbolInfo = 2131231373;
+			
+			public const int tvLotSizePopupSymbolInfo = 2131231374;
+			
+			public const int tvMarginLabelPopupSymbolInfo = 2131231375;
+			
+			public const int tvMarginPopupSymbolInfo = 2131231376;
+			
+			public const int tvMaxLotSizePopupSymbolInfo = 2131231377;
+			
+			public const int tvMonPopupSymbolInfo = 2131231378;
+			
+			public const int tvPriceQuotationPopupSymbolInfo = 2131231379;
+			
+			public const int tvSatPopupSymbolInfo = 2131231380;
+			
+			public const int tvSelectedSymbolPopupSymbolInfo = 2131231381;
+			
+			public const int tvSellBrokerageLabelPopupSymbolInfo = 2131231382;
+			
+			public const int tvSellBrokeragePopupSymbolInfo = 2131231383;
+			
+			public const int tvSunPopupSymbolInfo = 2131231384;
+			
+			public const int tvSymbolOrderEntry = 2131231385;
+			
+			public const int tvThuPopupSymbolInfo = 2131231386;
+			
+			public const int tvTickSizePopupSymbolInfo = 2131231387;
+			
+			public const int tvTradablePopupSymbolInfo = 2131231388;
+			
+			public const int tvTuePopupSymbolInfo = 2131231389;
+			
+			public const int tvValueDateLablePopupSymbolInfo = 2131231390;
+			
+			public const int tvValueDatePopupSymbolInfo = 2131231391;
+			
+			public const int tvWedPopupSymbolInfo = 2131231392;
+			
+			public const int txtBhav0 = 2131231393;
+			
+			public const int txtBhav1 = 2131231394;
+			
+			public const int txtBhav10 = 2131231395;
+			
+			public const int txtBhav11 = 2131231396;
+			
+			public const int txtBhav2 = 2131231397;
+			
+			public const int txtBhav3 = 2131231398;
+			
+			public const int txtBhav4 = 2131231399;
+			
+			public const int txtBhav5 = 2131231400;
+			
+			public const int txtBhav6 = 2131231401;
+			
+			public const int txtBhav7 = 2131231402;
+			
+			public const int txtBhav8 = 2131231403;
+			
+			public const int txtBhav9 = 2131231404;
+			
+			public const int txtImage = 2131231405;
+			
+			public const int txtMiniAdminID = 2131231406;
+			
+			public const int txtMobileForgot = 2131231407;
+			
+			public const int txtStory = 2131231408;
+			
+			public const int txtTitle = 2131231409;
+			
+			public const int txtUserNameForgot = 2131231410;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

@@ -1584,6 +1584,72 @@ namespace WELTEVIA.APP {
             
             // aapt resource value: 0x7f0901fd
             public const int symbolInfoTextSize = 2131296765;
+            
+            // aapt resource value: 0x7f09020d
+            public const int AppThemeNoActionBar = 2131296781;
+            
+            // aapt resource value: 0x7f09020e
+            public const int AppTheme_BG = 2131296782;
+            
+            // aapt resource value: 0x7f09020f
+            public const int AppTheme_Dialog = 2131296783;
+            
+            // aapt resource value: 0x7f090210
+            public const int AppTheme_MDI = 2131296784;
+            
+            // aapt resource value: 0x7f090211
+            public const int CustomAppCompatDialog = 2131296785;
+            
+            // aapt resource value: 0x7f090212
+            public const int CustomAppCompatDialogAnimation = 2131296786;
+            
+            // aapt resource value: 0x7f090213
+            public const int CustomDialogTheme = 2131296787;
+            
+            // aapt resource value: 0x7f090214
+            public const int DataDialog = 2131296788;
+            
+            // aapt resource value: 0x7f090215
+            public const int FontSizeStyle_07 = 2131296789;
+            
+            // aapt resource value: 0x7f090216
+            public const int FontSizeStyle_09 = 2131296790;
+            
+            // aapt resource value: 0x7f090217
+            public const int FontSizeStyle_11 = 2131296791;
+            
+            // aapt resource value: 0x7f090218
+            public const int FontSizeStyle_13 = 2131296792;
+            
+            // aapt resource value: 0x7f090219
+            public const int FontSizeStyle_15 = 2131296793;
+            
+            // aapt resource value: 0x7f09021a
+            public const int FontSizeStyle_18 = 2131296794;
+            
+            // aapt resource value: 0x7f09021b
+            public const int FullHeightDialog = 2131296795;
+            
+            // aapt resource value: 0x7f09021c
+            public const int MoveSymbolStyle = 2131296796;
+            
+            // aapt resource value: 0x7f09021d
+            public const int MyDialogTheme = 2131296797;
+            
+            // aapt resource value: 0x7f09021e
+            public const int ThemeDialog = 2131296798;
+            
+            // aapt resource value: 0x7f09021f
+            public const int clsLargeFont = 2131296799;
+            
+            // aapt resource value: 0x7f090220
+            public const int defaultfontsize_medium = 2131296800;
+            
+            // aapt resource value: 0x7f090221
+            public const int fontMedium = 2131296801;
+            
+            // aapt resource value: 0x7f090222
+            public const int fontSmall = 2131296802;
         }
     }
 }

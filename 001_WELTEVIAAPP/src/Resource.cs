@@ -325,6 +325,126 @@ namespace WELTEVIA.APP
 			// aapt resource value: 0x7f030066
 			public const int website_row_layout = 2130903142;
 			
+			// aapt resource value: 0x7f030067
+			public const int ChangePassword = 2130903143;
+			
+			// aapt resource value: 0x7f030068
+			public const int Connecting = 2130903144;
+			
+			// aapt resource value: 0x7f030069
+			public const int ContactUs = 2130903145;
+			
+			// aapt resource value: 0x7f03006a
+			public const int ExplorerRow = 2130903146;
+			
+			// aapt resource value: 0x7f03006b
+			public const int FragmentSurveillance = 2130903147;
+			
+			// aapt resource value: 0x7f03006c
+			public const int GridFragment = 2130903148;
+			
+			// aapt resource value: 0x7f03006d
+			public const int Item_Surveiillance = 2130903149;
+			
+			// aapt resource value: 0x7f03006e
+			public const int Item_TradeBook = 2130903150;
+			
+			// aapt resource value: 0x7f03006f
+			public const int MarketWatchRow = 2130903151;
+			
+			// aapt resource value: 0x7f030070
+			public const int MoveSymbol = 2130903152;
+			
+			// aapt resource value: 0x7f030071
+			public const int Movesymbol = 2130903153;
+			
+			// aapt resource value: 0x7f030072
+			public const int NetPositionRow = 2130903154;
+			
+			// aapt resource value: 0x7f030073
+			public const int OrderBook = 2130903155;
+			
+			// aapt resource value: 0x7f030074
+			public const int PriceRow = 2130903156;
+			
+			// aapt resource value: 0x7f030075
+			public const int SearchTabLayout = 2130903157;
+			
+			// aapt resource value: 0x7f030076
+			public const int Settings = 2130903158;
+			
+			// aapt resource value: 0x7f030077
+			public const int Splash = 2130903159;
+			
+			// aapt resource value: 0x7f030078
+			public const int SurveillanceGridHeaderItem = 2130903160;
+			
+			// aapt resource value: 0x7f030079
+			public const int WELTEVIATabItem = 2130903161;
+			
+			// aapt resource value: 0x7f03007a
+			public const int WebSite = 2130903162;
+			
+			// aapt resource value: 0x7f03007b
+			public const int about_us = 2130903163;
+			
+			// aapt resource value: 0x7f03007c
+			public const int explorer = 2130903164;
+			
+			// aapt resource value: 0x7f03007d
+			public const int fragment_order_book = 2130903165;
+			
+			// aapt resource value: 0x7f03007e
+			public const int include_row_item_ob = 2130903166;
+			
+			// aapt resource value: 0x7f03007f
+			public const int layout_ForgotPassword = 2130903167;
+			
+			// aapt resource value: 0x7f030080
+			public const int layout_LoginActivity = 2130903168;
+			
+			// aapt resource value: 0x7f030081
+			public const int layout_ResetPassword = 2130903169;
+			
+			// aapt resource value: 0x7f030082
+			public const int layout_trade_book = 2130903170;
+			
+			// aapt resource value: 0x7f030083
+			public const int layout_tradebook_header_rows = 2130903171;
+			
+			// aapt resource value: 0x7f030084
+			public const int lv_news = 2130903172;
+			
+			// aapt resource value: 0x7f030085
+			public const int main = 2130903173;
+			
+			// aapt resource value: 0x7f030086
+			public const int market_watch = 2130903174;
+			
+			// aapt resource value: 0x7f030087
+			public const int move_symbol = 2130903175;
+			
+			// aapt resource value: 0x7f030088
+			public const int movedialog = 2130903176;
+			
+			// aapt resource value: 0x7f030089
+			public const int news = 2130903177;
+			
+			// aapt resource value: 0x7f03008a
+			public const int newsDialogs = 2130903178;
+			
+			// aapt resource value: 0x7f03008b
+			public const int popupSymbolInfo = 2130903179;
+			
+			// aapt resource value: 0x7f03008c
+			public const int popup_modify_remark = 2130903180;
+			
+			// aapt resource value: 0x7f03008d
+			public const int popup_move_symbol = 2130903181;
+			
+			// aapt resource value: 0x7f03008e
+			public const int textview_middle = 2130903182;
+			
 			/// <summary>
 			/// The static constructor runs before the first access to a static member of the class
 			/// that is not const. Const ids are copied inline, so reading one alone may never
@@ -383,6 +503,27 @@ namespace WELTEVIA.APP
 			
 			// aapt resource value: 0x7f0f0008
 			public const int tradebook_menu = 2131689480;
+			
+			// aapt resource value: 0x7f0f0009
+			public const int FontSize_MoveColumn_Menu = 2131689481;
+			
+			// aapt resource value: 0x7f0f000a
+			public const int Menu_Explorer = 2131689482;
+			
+			// aapt resource value: 0x7f0f000b
+			public const int SettingsMenu = 2131689483;
+			
+			// aapt resource value: 0x7f0f000c
+			public const int contextmenu = 2131689484;
+			
+			// aapt resource value: 0x7f0f000d
+			public const int menu_common_option = 2131689485;
+			
+			// aapt resource value: 0x7f0f000e
+			public const int order_menu = 2131689486;
+			
+			// aapt resource value: 0x7f0f000f
+			public const int tradebook = 2131689487;
 			
 			/// <summary>
 			/// Same pattern as Layout: this runs the runtime id refresh before the first access to
@@ -677,6 +818,51 @@ namespace WELTEVIA.APP
 			
 			// aapt resource value: 0x7f0b0039
 			public const int title_activity_splash = 2131427385;
+			
+			// aapt resource value: 0x7f0b0058
+			public const int Error_field_required = 2131427416;
+			
+			// aapt resource value: 0x7f0b0059
+			public const int Error_password_compare = 2131427417;
+			
+			// aapt resource value: 0x7f0b005a
+			public const int Error_password_length = 2131427418;
+			
+			// aapt resource value: 0x7f0b005b
+			public const int Error_valid_password = 2131427419;
+			
+			// aapt resource value: 0x7f0b005c
+			public const int error_field_confirm_password_not_match = 2131427420;
+			
+			// aapt resource value: 0x7f0b005d
+			public const int error_min_password = 2131427421;
+			
+			// aapt resource value: 0x7f0b005e
+			public const int lbl_modify_remark = 2131427422;
+			
+			// aapt resource value: 0x7f0b005f
+			public const int tabTitleMessages = 2131427423;
+			
+			// aapt resource value: 0x7f0b0060
+			public const int tabTitleNews = 2131427424;
+			
+			// aapt resource value: 0x7f0b0061
+			public const int tabTitleProductSettings = 2131427425;
+			
+			// aapt resource value: 0x7f0b0062
+			public const int tabTitleSettings = 2131427426;
+			
+			// aapt resource value: 0x7f0b0063
+			public const int tabTitleWindow = 2131427427;
+			
+			// aapt resource value: 0x7f0b0064
+			public const int txtCancel = 2131427428;
+			
+			// aapt resource value: 0x7f0b0065
+			public const int txtModify = 2131427429;
+			
+			// aapt resource value: 0x7f0b0066
+			public const int version = 2131427430;
 			
 			/// <summary>
 			/// Same pattern as the other nested classes: the runtime id refresh runs before the

@@ -15,6 +15,7 @@ using System;
 
 namespace WELTEVIA.APP
 {
+    [Activity(Label = "@string/title_activity_splash")]
     public class SplashActivity : Activity
     {
         /// <summary>

@@ -37,7 +37,7 @@ namespace WELTEVIA.APP
         List<clsSurveillanceHolder> lstGridRowValues;
 
         SurveillanceAdapter objGridRowAdapter;
-        public DataHolder.clsBlink RowColor = new DataHolder.clsBlink();
+        public DataHolder.clsBlink RowColor;
 
         public string GridLineDirection = "Both";
         public Android.Graphics.Color GridLineColor = Android.Graphics.Color.Black;

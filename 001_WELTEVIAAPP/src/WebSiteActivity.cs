@@ -14,7 +14,6 @@ using Android.Net;
 using WELTEVIA.APP.Classes;
 using System.Threading.Tasks;
 using Android.Graphics;
-using Org.Json;
 using WELTEVIA.APP.ViewHolder.WebSiteHolders;
 
 namespace WELTEVIA.APP
@@ -455,10 +454,9 @@ namespace WELTEVIA.APP
                     {
                         lblNewsHeadline.Text = arrNewsHeadline[iNewsCnt].Replace("&amp;#039;", "'");
                         iNewsCnt++;
-                        // The index wraps at Length-2, so both the last part (update time) and the
-                        // one before it are never shown; with parts [a,b,c,time] only a and b
-                        // rotate.
-                        if (iNewsCnt == arrNewsHeadline.Length - 2)
+                        // The index wraps before the last part (update time), so every headline
+                        // is shown in turn.
+                        if (iNewsCnt == arrNewsHeadline.Length - 1)
                         {
                             iNewsCnt = 0;
                         }

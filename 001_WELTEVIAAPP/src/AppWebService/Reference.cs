@@ -30,7 +30,7 @@ namespace WELTEVIA.APP.AppWebService {
         
         /// <remarks/>
         public AppWebService() {
-            this.Url = "https://www.storefront.example/AppWebService.asmx";
+            this.Url = System.Environment.GetEnvironmentVariable("WELTEVIA_WEB_SERVICE_URL") ?? "https://www.storefront.example/AppWebService.asmx";
             if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
                 this.UseDefaultCredentials = true;
                 this.useDefaultCredentialsSetExplicitly = false;

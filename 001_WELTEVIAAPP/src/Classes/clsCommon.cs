@@ -1,7 +1,6 @@
 using Android.Content;
 using Android.Graphics;
 using Android.OS;
-using Android.Text.Method;
 using Android.Util;
 using Android.Views;
 using Android.Widget;

@@ -4,7 +4,7 @@ using WELTEVIA.APP.DataHolder;
 
 using TalnoVex;
 using TalnoVex.Network;
-using TalnoVex.StructureDataType;
+using static TalnoVex.StructureDataType;
 
 using System;
 using System.Collections;

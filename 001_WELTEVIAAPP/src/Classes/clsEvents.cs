@@ -1,5 +1,5 @@
 using TalnoVex.DataHolder;
-using TalnoVex.StructureDataType;
+using static TalnoVex.StructureDataType;
 using System;
 
 namespace WELTEVIA.APP.Classes

@@ -5,6 +5,7 @@ using TalnoVex;
 using WELTEVIA.APP.DataHolder;
 using System;
 using TalnoVex.DataHolder;
+using clsLotDescription = WELTEVIA.APP.DataHolder.clsLotDescription;
 
 namespace WELTEVIA.APP.Classes
 {

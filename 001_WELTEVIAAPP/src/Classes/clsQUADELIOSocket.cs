@@ -66,7 +66,7 @@ namespace WELTEVIA.APP.Classes
         /// <summary>
         /// store endpoint
         /// </summary>
-        private static string _endPoint = "wss://feed.example/ws.ashx?key=" + Guid.NewGuid().ToString();
+        private static string _endPoint = (System.Environment.GetEnvironmentVariable("WELTEVIA_FEED_URL") ?? "wss://feed.example/ws.ashx") + "?key=" + Guid.NewGuid().ToString();
 
         /// <summary>
         /// Any exception while reading the state counts as not connected.
@@ -146,7 +146,7 @@ namespace WELTEVIA.APP.Classes
                 else if (e.Code == 1002)
                     OnWSClose("1002");
                 else
-                    OnWSClose(String.Format("[{0}]: Disconnected from Websocket feed", DateTime.Now.ToString()));
+                    OnWSClose(string.Format("[{0}]: Disconnected from Websocket feed", DateTime.Now.ToString()));
                 if (ws.IsAlive)
                     ws.Close();
             };

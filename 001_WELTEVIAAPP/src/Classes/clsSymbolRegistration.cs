@@ -131,7 +131,7 @@ namespace WELTEVIA.APP.Classes
             {
                 tskReconnection.Cancel(true);
             }
-            cqReg.Clear();
+            while (cqReg.TryDequeue(out _)) { }
             sListRegisteredSymbols.Clear();
             sArrayListRunningSymbols.Clear();
             tskReconnection = null;

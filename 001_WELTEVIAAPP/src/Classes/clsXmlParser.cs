@@ -1,5 +1,4 @@
 using Android.Content.Res;
-using Android.Preferences;
 using Android.Util;
 using TalnoVex;
 using System;

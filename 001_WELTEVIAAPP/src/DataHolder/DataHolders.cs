@@ -12,8 +12,6 @@ namespace WELTEVIA.APP.DataHolder
     using System;
     using System.ComponentModel;
 using Java.Lang;
-using WELTEVIA.APP.MarketDataStructures;
-using WELTEVIA.APP.MarketDataParser;
 
     /// <summary>
     /// Lot terms for one symbol from StartDate on; LotSize and PriceQuo are short, so nothing above

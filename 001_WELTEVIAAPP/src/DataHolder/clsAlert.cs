@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Java.Interop;
 using TalnoVex.DataHolder;
 using WELTEVIA.APP.Classes;
 using WELTEVIA.APP;

@@ -13,10 +13,7 @@ using WELTEVIA.APP.Classes;
 using WELTEVIA.APP.DataHolder;
 using TalnoVex.DataHolder;
 using Java.Lang;
-using Java.Lang.Ref;
-using Java.Security;
 using Java.Util;
-using Java.Util.Concurrent.Atomic;
 
 namespace WELTEVIA.APP.ViewHolder.MarketWatchHolders
 {

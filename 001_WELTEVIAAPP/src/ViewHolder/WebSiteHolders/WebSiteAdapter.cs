@@ -232,7 +232,7 @@ namespace WELTEVIA.APP.ViewHolder.WebSiteHolders
             string objItem = "^^^";
             string[] arrItems;
             arrItems = objLiveRate.Split(new string[] { objItem }, StringSplitOptions.None);
-            lstTrades[symbolIndex].DayChge = "[" + arrItems[2] + "]";
+            lstTrades[symbolIndex].DayChge = "[" + arrItems[4] + "]";
             // Both prices must parse as doubles, or Convert throws. A lower new price flashes red
             // with the down arrow. An equal or higher price takes the other branch.
             if (Convert.ToDouble(lstTrades[symbolIndex].Price) > Convert.ToDouble(arrItems[1]))
