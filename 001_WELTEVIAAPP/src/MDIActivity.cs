@@ -54,6 +54,45 @@ namespace WELTEVIA.APP
         private AppCompatDialog pd;
         string newPasswordStr;
 
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            try
+            {
+                SetContentView(Resource.Layout.activity_mdi);
+                SetSupportActionBar(FindViewById<Android.Support.V7.Widget.Toolbar>(Resource.Id.toolbar));
+                clsStatic.iActionBarTitle = Resource.String.tabTitleNews;
+                clsStatic.contextMDIActivity = this;
+                drawerLayout = FindViewById<DrawerLayout>(Resource.Id.drawer_layout);
+                lblMarketStatus = FindViewById<TextView>(Resource.Id.tvTradingServer);
+                SetMarketStatus(false);
+                tskBroadCast = new SocketAsyncTask(this);
+                FindViewById<NavigationView>(Resource.Id.nav_view).NavigationItemSelected += NavigationView_NavigationItemSelected;
+                clsEventObjects.objEvent.OnSocketDataArrival += ObjEvents_OnSocketDataArrival;
+                clsEventObjects.objEvent.OnOrderPlaced += ObjEvent_OnOrderPlaced;
+                clsEventObjects.objEvent.OnReadPoint += ObjEvent_OnReadPoint;
+                clsEventObjects.objEvent.OnEnableApplication += ObjEvents_OnEnableApplication;
+                clsEventObjects.objEvent.OnDisableApplication += ObjEvents_OnDisableApplication;
+                clsEventObjects.objEvent.OnFinishChildActivity += Finish;
+                SupportFragmentManager.BeginTransaction().Replace(Resource.Id.mdiFrameHolder, new WELTEVIATabFragment()).Commit();
+            }
+            catch (Exception ex)
+            {
+                clsErrorWrite.WriteLogFiles(ex);
+            }
+        }
+
+        protected override void OnDestroy()
+        {
+            clsEventObjects.objEvent.OnSocketDataArrival -= ObjEvents_OnSocketDataArrival;
+            clsEventObjects.objEvent.OnOrderPlaced -= ObjEvent_OnOrderPlaced;
+            clsEventObjects.objEvent.OnReadPoint -= ObjEvent_OnReadPoint;
+            clsEventObjects.objEvent.OnEnableApplication -= ObjEvents_OnEnableApplication;
+            clsEventObjects.objEvent.OnDisableApplication -= ObjEvents_OnDisableApplication;
+            clsEventObjects.objEvent.OnFinishChildActivity -= Finish;
+            base.OnDestroy();
+        }
+
         public void CancelNotification(int notifyId)
         {
             try

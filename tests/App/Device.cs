@@ -99,6 +99,19 @@ namespace WELTEVIA.Tests.App
             }
         }
 
+        /// <summary>From the public page, logs in through the login screen and waits for the main screen.</summary>
+        public void LogIn(string id = "1001", string password = "pass1001", string adminId = "ADMIN")
+        {
+            WaitFor("started: WebSiteActivity");
+            Send("click btnWebSiteLogin");
+            WaitFor("started: LoginActivity");
+            Send("type txtUserName " + id);
+            Send("type txtPassword " + password);
+            Send("type txtMiniAdminID " + adminId);
+            Send("click btnLogin");
+            WaitFor("started: MDIActivity", 60);
+        }
+
         /// <summary>Repeats `screen` until it shows the text.</summary>
         public string WaitScreen(string text, int seconds = 20)
         {
