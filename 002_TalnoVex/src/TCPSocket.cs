@@ -593,11 +593,10 @@ namespace TalnoVex
             }
             else
             {
-                if (TaskOnByteThread.IsCompleted)
-                {
-                    var xx = TaskOnByteThread.ContinueWith(t => ProcessOnByteThread());
-                    TaskOnByteThread = xx;
-                }
+                // Always chained, as in OnByteReceived: a packet queued while the running pass is
+                // finishing would otherwise wait for the next packet.
+                var xx = TaskOnByteThread.ContinueWith(t => ProcessOnByteThread());
+                TaskOnByteThread = xx;
             }
         }
 
