@@ -832,6 +832,7 @@ namespace WELTEVIA.APP
                             val.Remark = objTrade.Remark;
                             return val;
                         });
+                        clsEventObjects.objEvent.RaiseTradeEntryChanged(objTrade.OrderNo);
                     }
                     clsOrderEntryHolder objOrder;
                     if (clsStatic.cDictOrderBook.TryGetValue(objStruct.ulOrderNo, out objOrder))
@@ -1411,6 +1412,7 @@ namespace WELTEVIA.APP
             clsNetPositionManager.LiveRateNetPosition(sSymbol, clsStatic.cDictNetPositionAll, true);
             clsNetPositionManager.LiveRateNetPosition(sSymbol, clsStatic.cDictNetPositionToday, false);
             clsNetPositionManager.LiveRateNetPosition(sSymbol, clsStatic.cDictNetPositionPrev, false);
+            clsStatic.mHandler.Post(new Java.Lang.Runnable(() => clsEventObjects.objEvent.RaiseOnNetPositionChanged(sSymbol)));
         }
         private void ObjEvents_OnEnableApplication()
         {
@@ -1856,6 +1858,7 @@ namespace WELTEVIA.APP
                     if (Convert.ToInt16(strUserString) == 1)
                     {
                         clsStatic.sPassword = newPasswordStr;
+                        clsCommon.SaveCredential();
                         Toast.MakeText(this, "Password successfully changed.", ToastLength.Long).Show();
                     }
                     else

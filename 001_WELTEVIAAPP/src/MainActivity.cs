@@ -208,6 +208,7 @@ namespace WELTEVIA.APP
 
                                 WELTEVIA.APP.Classes.clsStatic.IsOrderFormOpened = false;
                                 WELTEVIA.APP.Classes.clsStatic.isTradingSwitchON = false;
+                                WELTEVIA.APP.Classes.clsStatic.InitializationComplete = false;
 
                                 if (!WELTEVIA.APP.Classes.clsStatic.isAutoLogin)
                                 {
@@ -579,8 +580,8 @@ namespace WELTEVIA.APP
                 }
                 /// <summary>
                 /// The order of these steps matters. Child screens are closed first. Then the tasks
-                /// are cancelled, so the StartReconnection inside CloseConnection finds a cancelled
-                /// task and does not reconnect. Only after that is the socket closed.
+                /// are cancelled and the state is set to logged off, so CloseConnection starts no
+                /// reconnect. Only after that is the socket closed.
                 /// ObjEvent_OnLogout runs even if one of these steps throws.
                 /// </summary>
                 public void ForciblyClosed()
@@ -589,7 +590,7 @@ namespace WELTEVIA.APP
                         {
                                 Classes.clsEventObjects.objEvent.RaiseFinishChildActivity();
                                 this.CancelKeepAliveTimer();
-                                TalnoVex.clsConnectionStatus.SetTcpSocketState((byte)TalnoVex.enumSocketStatus.ConnectionAttempt);
+                                TalnoVex.clsConnectionStatus.SetTcpSocketState((byte)TalnoVex.enumLogOnState.ClientLogOff);
                                 CloseConnection();
                                 Java.Lang.Runnable mRunnable = new Java.Lang.Runnable(delegate
                                          {

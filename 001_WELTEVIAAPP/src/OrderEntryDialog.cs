@@ -411,23 +411,23 @@ namespace WELTEVIA.APP
                     {
                         if (sOrderEntryReq.cOrderType == 'R' && _price > clsLIBFunction.GetPriceIPR(IsBuy, _buyRate, objSymbol.IPR))
                         {
-                            clsCommon.ShowOKMessageBox(contex, _reqMessage, _messageTitle);
+                            clsCommon.ShowOKMessageBox(contex, _messageTitle, _reqMessage);
                             return;
                         }
                         if (sOrderEntryReq.cOrderType == 'R' && (_price > clsLIBFunction.GetMaxDPR(IsBuy, _buyRate, objSymbol.DPR) || Convert.ToDouble(_price) < clsLIBFunction.GetMinDPR(IsBuy, _buyRate, objSymbol.DPR)))
                         {
-                            clsCommon.ShowOKMessageBox(contex, _reqMessage, _messageTitle);
+                            clsCommon.ShowOKMessageBox(contex, _messageTitle, _reqMessage);
                             return;
                         }
 
                         if (sOrderEntryReq.cOrderType == 'S' && _price > clsLIBFunction.GetMaxDPR(IsBuy, _buyRate, objSymbol.DPR))
                         {
-                            clsCommon.ShowOKMessageBox(contex, _stopLossMessage, _messageTitle);
+                            clsCommon.ShowOKMessageBox(contex, _messageTitle, _stopLossMessage);
                             return;
                         }
                         if (sOrderEntryReq.cOrderType == 'S' && _price <= _buyRate)
                         {
-                            clsCommon.ShowOKMessageBox(contex, _stopLossMessage, _messageTitle);
+                            clsCommon.ShowOKMessageBox(contex, _messageTitle, _stopLossMessage);
                             return;
                         }
                     }
@@ -435,23 +435,23 @@ namespace WELTEVIA.APP
                     {
                         if (sOrderEntryReq.cOrderType == 'R' && _price < clsLIBFunction.GetPriceIPR(IsBuy, _sellRate, objSymbol.IPR))
                         {
-                            clsCommon.ShowOKMessageBox(contex, _reqMessage, _messageTitle);
+                            clsCommon.ShowOKMessageBox(contex, _messageTitle, _reqMessage);
                             return;
                         }
                         if (sOrderEntryReq.cOrderType == 'R' && (_price > clsLIBFunction.GetMaxDPR(IsBuy, _sellRate, objSymbol.DPR) || _price < clsLIBFunction.GetMinDPR(IsBuy, _sellRate, objSymbol.DPR)))
                         {
-                            clsCommon.ShowOKMessageBox(contex, _reqMessage, _messageTitle);
+                            clsCommon.ShowOKMessageBox(contex, _messageTitle, _reqMessage);
                             return;
                         }
 
                         if (sOrderEntryReq.cOrderType == 'S' && _price < clsLIBFunction.GetMinDPR(IsBuy, _sellRate, objSymbol.DPR))
                         {
-                            clsCommon.ShowOKMessageBox(contex, _stopLossMessage, _messageTitle);
+                            clsCommon.ShowOKMessageBox(contex, _messageTitle, _stopLossMessage);
                             return;
                         }
                         if (sOrderEntryReq.cOrderType == 'S' && _price >= _sellRate)
                         {
-                            clsCommon.ShowOKMessageBox(contex, _stopLossMessage, _messageTitle);
+                            clsCommon.ShowOKMessageBox(contex, _messageTitle, _stopLossMessage);
                             return;
                         }
                     }

@@ -76,7 +76,7 @@ namespace WELTEVIA.APP
                 NotifyHeaderChanged();
 
                 lstGridRowValues = new List<clsSurveillanceHolder>();
-                lstViewRows = Activity.FindViewById<ListView>(Resource.Id.lstViewRows);
+                lstViewRows = View.FindViewById<ListView>(Resource.Id.lstViewRows);
 
                 objGridRowAdapter = new SurveillanceAdapter(this, lstGridRowValues);
 

@@ -326,6 +326,7 @@ namespace WELTEVIA.APP
                                 { val.Remark = objTradeEntry.Remark;
                                     return val;
                                 });
+                                clsEventObjects.objEvent.RaiseTradeEntryChanged(iOrderNo);
                             }
                             clsOrderEntryHolder objOrderEntry;
                             if (clsStatic.cDictOrderBook.TryGetValue(iOrderNo, out objOrderEntry))
@@ -339,6 +340,7 @@ namespace WELTEVIA.APP
                                     val.Remark = objTradeEntry.Remark;
                                     return val;
                                 });
+                                clsEventObjects.objEvent.RaiseOrderEntryChanged(iOrderNo);
                             }
 
                             clsLIBGlobalVar.objTcpSocket.OnSocketDataArrival -= objTcpSocket_OnSocketDataArrival;

@@ -246,6 +246,10 @@ namespace Servers
                             var msg = new clsMessage { MessageID = 1, IsFlash = true, Body = rest, Time = DateTime.Now };
                             SendToAll(Wire.Json(clsStructMsgCode.SEND_MESSAGE_MSG_CODE, new List<clsMessage> { msg }));
                             return "flash message sent";
+                        case "smtp":
+                            mail?.Stop();
+                            mail = w[1] == "on" ? new MailServer(SmtpPort, MailDir) : null;
+                            return "smtp: " + (mail != null ? "on" : "off");
                         case "permission":
                             return Trading.Permission(uint.Parse(w[1]), w[2], w[3] == "on");
                         case "edittrade":
@@ -272,7 +276,7 @@ namespace Servers
         public const string Help =
             "version N | open | close | kill USERID | shutdown | drop USERID | hold | price SYMBOLID BID\n" +
             "news CATEGORYID flash|plain TITLE | BODY | message TEXT | permission USERID email|sms|voice on|off\n" +
-            "edittrade ORDERNO QTY PRICE [REMARK] | deletetrade ORDERNO\n" +
+            "edittrade ORDERNO QTY PRICE [REMARK] | deletetrade ORDERNO | smtp on|off\n" +
             "symbol SYMBOLID desc|maxlot|incdec|dpr|ipr|marginlot|marginpercent|lotsize VALUE\n" +
             "brokerage SYMBOLID L|P BUYAMOUNT [SELLAMOUNT] | quit";
     }

@@ -339,7 +339,7 @@ namespace Servers
                 if (s != null)
                 {
                     t.Rows.Add(s.SymbolID.ToString(), s.Symbol, s.Desc, s.ReadOnly ? "True" : "False", s.ValueDate.ToString(), s.DateApply.ToString(),
-                        Data.ParseDate(s.Expiry).ToString("yyyy-MM-dd", Inv), s.MaxLot.ToString(), Num(s.IncDec), Num(s.MarginLot), Num(s.MarginPercent),
+                        Data.ParseDate(s.Expiry).ToString("dd MMM yyyy", Inv), s.MaxLot.ToString(), Num(s.IncDec), Num(s.MarginLot), Num(s.MarginPercent),
                         s.MarginApply.ToString(), us.MarginType.ToString(), Num(us.MarginValue), us.BrokerageType.ToString(), Num(us.BrokerageValue),
                         s.BrokerageApply.ToString(), Num(s.DPR), Num(s.IPR));
                 }
@@ -729,6 +729,7 @@ namespace Servers
             if (c.HoldReload)
             {
                 c.HoldReload = false;
+                ServerHost.Print("reload: " + c.Session.User.Id + " held without answer");
                 return;
             }
             var rq = Wire.ToStruct<S.ReLoadOrderEntry>(p);

@@ -304,15 +304,15 @@ namespace WELTEVIA.APP.Classes
             {
                 cqDownload.Enqueue(new object[] { bReceivePacket, state, msgCode });
 
-                // The first packet creates a new token source and starts the worker task. A packet
-                // arriving while the worker is still running needs no new task, because the
-                // running loop will pick it up from the queue.
+                // The first packet creates a new token source and starts the worker task. Later
+                // packets chain a pass after the current one, so a packet queued while the running
+                // pass is finishing is not left waiting.
                 if (tskDownload == null)
                 {
                     ctsDownload = new CancellationTokenSource();
                     tskDownload = Task.Factory.StartNew(ProcessOnDownload, ctsDownload.Token);
                 }
-                else if (tskDownload.IsCompleted)
+                else
                 {
                     Task tsk = tskDownload.ContinueWith((tsk1) => { ProcessOnDownload(); }, ctsDownload.Token);
                     tskDownload = tsk;
@@ -329,9 +329,8 @@ namespace WELTEVIA.APP.Classes
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
 
-                // The loop exits when the queue is empty. A packet enqueued right after that,
-                // while tskDownload is not yet seen as completed, waits until the next packet
-                // arrives.
+                // The loop exits when the queue is empty; a packet enqueued after that is taken by
+                // the pass chained for it.
                 while (cqDownload.TryDequeue(out object[] objData))
                 {
                     byte[] bReceivePacket = (byte[])objData[0];

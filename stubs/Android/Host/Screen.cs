@@ -89,7 +89,9 @@ namespace AndroidHost
                 for (int i = 0; i < list.ChildCount; i++)
                 {
                     string mark = list is AbsListView lv && lv.CheckedPositions.Contains(i) ? " checked" : "";
-                    Device.Print(inner + "row " + i + ": " + Texts(list.GetChildAt(i)) + mark);
+                    var row = list.GetChildAt(i);
+                    string bg = row.BackgroundColor.ToArgb() != 0 ? " bg=" + row.BackgroundColor : "";
+                    Device.Print(inner + "row " + i + ": " + Texts(row) + bg + mark);
                 }
                 return;
             }
@@ -111,7 +113,8 @@ namespace AndroidHost
             foreach (var i in items.Where(i => i.Action != null)) PrintTree(i.Action, indent + "  ");
         }
 
-        /// <summary>Console "screen": the context menu or dialog on top, else the top activity with its fragments.</summary>
+        /// <summary>Console "screen": the context menu or dialog on top, else the top activity with its fragments; a list row
+        /// with a background colour set shows it as bg=#AARRGGBB.</summary>
         internal static void Print()
         {
             if (Activities.ContextMenu is Menu cm)
