@@ -1,6 +1,7 @@
 using System;
 using System.Security.Cryptography;
 using System.Text;
+using WELTEVIAZlib;
 
 namespace TalnoVex
 {
@@ -20,7 +21,7 @@ namespace TalnoVex
                 return "";
             }
             byte[] data = Encoding.UTF8.GetBytes(plain);
-            return Convert.ToBase64String(Transform(data, true));
+            return Convert.ToBase64String(Zip.Transform(data, key, iv, true));
         }
 
         public static string Decrypt(string line)
@@ -29,20 +30,7 @@ namespace TalnoVex
             {
                 return "";
             }
-            return Encoding.UTF8.GetString(Transform(Convert.FromBase64String(line.Trim()), false));
-        }
-
-        private static byte[] Transform(byte[] data, bool encrypt)
-        {
-            using (var aes = Aes.Create())
-            {
-                aes.Key = key;
-                aes.IV = iv;
-                using (var crypto = encrypt ? aes.CreateEncryptor() : aes.CreateDecryptor())
-                {
-                    return crypto.TransformFinalBlock(data, 0, data.Length);
-                }
-            }
+            return Encoding.UTF8.GetString(Zip.Transform(Convert.FromBase64String(line.Trim()), key, iv, false));
         }
     }
 }

@@ -46,10 +46,7 @@ namespace TalnoVex
     /// </summary>
     public enum ConnectionStatus
     {
-        CONNECTED = clsConnectionStatus.CONNECTED,
-        TERMINATE = clsConnectionStatus.TERMINATE,
-        CONNECTING = clsConnectionStatus.CONNECTING,
-        DISCONNECTED = clsConnectionStatus.DISCONNECTED
+        CONNECTED = clsConnectionStatus.CONNECTED
     }
 
     public enum enumLogOnState : byte
@@ -61,7 +58,6 @@ namespace TalnoVex
     public enum enumSocketStatus : byte
     {
         Connected = clsConnectionStatus.CONNECTED,
-        ConnectionAttempt = clsConnectionStatus.CONNECTING,
         Disconnected = clsConnectionStatus.DISCONNECTED
     }
 

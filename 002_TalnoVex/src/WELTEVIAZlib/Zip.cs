@@ -31,7 +31,7 @@ namespace WELTEVIAZlib
             {
                 deflate.Write(plain, 0, plain.Length);
             }
-            return Transform(packed.ToArray(), true);
+            return Transform(packed.ToArray(), key, iv, true);
         }
 
         public byte[] DataUncompress(byte[] body)
@@ -39,7 +39,7 @@ namespace WELTEVIAZlib
             try
             {
                 var plain = new MemoryStream();
-                using (var deflate = new DeflateStream(new MemoryStream(Transform(body, false)), CompressionMode.Decompress))
+                using (var deflate = new DeflateStream(new MemoryStream(Transform(body, key, iv, false)), CompressionMode.Decompress))
                 {
                     deflate.CopyTo(plain);
                 }
@@ -51,7 +51,10 @@ namespace WELTEVIAZlib
             }
         }
 
-        private byte[] Transform(byte[] data, bool encrypt)
+        /// <summary>
+        /// AES over the whole array with the given key; also the line encryption of ConfigEncryptDecrypt.
+        /// </summary>
+        internal static byte[] Transform(byte[] data, byte[] key, byte[] iv, bool encrypt)
         {
             using (var aes = Aes.Create())
             {
