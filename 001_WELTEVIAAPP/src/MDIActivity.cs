@@ -322,8 +322,7 @@ namespace WELTEVIA.APP
 
         /// <summary>
         /// Adds each news item by NewsID; an ID already present is kept as it was and not replaced.
-        /// Only the first flash item gets a toast, because the loop breaks after posting it. Later
-        /// items in that packet are then neither stored nor announced.
+        /// Every item is announced, and each flash item gets a toast.
         /// </summary>
         private void NewsDownload(byte[] bReceivePacket)
         {
@@ -346,7 +345,6 @@ namespace WELTEVIA.APP
                             }
                         });
                         clsStatic.mHandler.Post(uiRunnable);
-                        break;
                     }
                 }
             }
@@ -795,8 +793,7 @@ namespace WELTEVIA.APP
         /// <summary>
         /// Orders and trades share OrderNo as their key in cDictTradeBook and cDictOrderBook. A
         /// delete (148) removes the entry from both books. An edit updates the trade if present,
-        /// and updates the order only when quantity or price actually changed, so a remark-only
-        /// edit does not reach the order book.
+        /// and updates the order only when its quantity, price or remark changed.
         /// </summary>
         private void EditAndDeleteTrade(byte[] bReceivePacket, ushort iMsgCode)
         {
@@ -839,7 +836,7 @@ namespace WELTEVIA.APP
                     {
                         // The float price is converted the same way as the stored price, so an
                         // unchanged price compares equal.
-                        if (objOrder.Qty != objStruct.iQty || objOrder.Price != Convert.ToDouble(objStruct.fPrice.ToString()))
+                        if (objOrder.Qty != objStruct.iQty || objOrder.Price != Convert.ToDouble(objStruct.fPrice.ToString()) || objOrder.Remark != objStruct.sRemark)
                         {
                             objOrder.Qty = objStruct.iQty;
                             objOrder.Price = Convert.ToDouble(objStruct.fPrice.ToString());
@@ -1412,7 +1409,7 @@ namespace WELTEVIA.APP
             clsNetPositionManager.LiveRateNetPosition(sSymbol, clsStatic.cDictNetPositionAll, true);
             clsNetPositionManager.LiveRateNetPosition(sSymbol, clsStatic.cDictNetPositionToday, false);
             clsNetPositionManager.LiveRateNetPosition(sSymbol, clsStatic.cDictNetPositionPrev, false);
-            clsStatic.mHandler.Post(new Java.Lang.Runnable(() => clsEventObjects.objEvent.RaiseOnNetPositionChanged(sSymbol)));
+            clsEventObjects.objEvent.RaiseOnNetPositionChanged(sSymbol);
         }
         private void ObjEvents_OnEnableApplication()
         {

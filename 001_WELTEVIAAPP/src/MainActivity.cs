@@ -437,14 +437,15 @@ namespace WELTEVIA.APP
                                 // a zero length. It is rebuilt on every call.
                                 this.bKeepAlivePacketEndUser = TalnoVex.clsStructOperation.CreateHeaderOnlyMessage((ushort)TalnoVex.GenericMessageCode.KeepAlivePacketEndUser, (ushort)0);
 
-                                if (tskKeepAlive == null)
+                                // A task cancelled by a log-off is replaced, and so is the cancelled
+                                // reconnect task, so a new login keeps alive and reconnects again. A
+                                // running task is reused: a second execute throws and the catch logs it.
+                                if (tskKeepAlive == null || tskKeepAlive.IsCancelled)
                                 {
                                         tskKeepAlive = new KeepAliveTask(this);
+                                        tskReconnection = null;
                                 }
 
-                                // The same KeepAliveTask instance is reused. An AsyncTask that has
-                                // already been executed throws on a second execute, and the catch
-                                // below logs that.
                                 if (!tskKeepAlive.IsCancelled)
                                 {
                                         tskKeepAlive.ExecuteOnExecutor(AsyncTask.ThreadPoolExecutor);
@@ -458,8 +459,8 @@ namespace WELTEVIA.APP
 
                 /// <summary>
                 /// Cancel(true) interrupts the running tasks, which breaks the Thread.Sleep in
-                /// KeepAliveTask. Once cancelled, tskReconnection also blocks StartReconnection
-                /// from starting new attempts.
+                /// KeepAliveTask. Until the next StartKeepAliveThread, the cancelled tskReconnection
+                /// also blocks StartReconnection from starting new attempts.
                 /// </summary>
                 public void CancelKeepAliveTimer()
                 {

@@ -141,38 +141,43 @@ namespace WELTEVIA.APP
         /// </summary>
         void objEvent_OnNetPositionChanged(string sSymbol)
         {
-            try
+            // The event can arrive off the UI thread, so the rows are changed through
+            // clsStatic.mHandler, the thread that draws the list.
+            clsStatic.mHandler.Post(new Java.Lang.Runnable(() =>
             {
-                clsNetPositionHolder objVal = null;
-                if (ViewTodayOnly)
+                try
                 {
-                    if (!clsStatic.cDictNetPositionToday.TryGetValue(sSymbol, out objVal))
-                        return;
-                }
-                else
-                {
-                    if (!clsStatic.cDictNetPositionAll.TryGetValue(sSymbol, out objVal))
-                        return;
-                }
+                    clsNetPositionHolder objVal = null;
+                    if (ViewTodayOnly)
+                    {
+                        if (!clsStatic.cDictNetPositionToday.TryGetValue(sSymbol, out objVal))
+                            return;
+                    }
+                    else
+                    {
+                        if (!clsStatic.cDictNetPositionAll.TryGetValue(sSymbol, out objVal))
+                            return;
+                    }
 
-                // Rows are matched by Symbol, so each symbol appears at most once in the grid.
-                if (lstGridRowValues.Count(c => c.Symbol == sSymbol) == 0)
-                {
-                    lstGridRowValues.Add(objVal);
-                    RegisterSymbol(objVal.Symbol);
-                    NotifyHeaderChanged();
-                    NotifyGridRowChanged();
+                    // Rows are matched by Symbol, so each symbol appears at most once in the grid.
+                    if (lstGridRowValues.Count(c => c.Symbol == sSymbol) == 0)
+                    {
+                        lstGridRowValues.Add(objVal);
+                        RegisterSymbol(objVal.Symbol);
+                        NotifyHeaderChanged();
+                        NotifyGridRowChanged();
+                    }
+                    else
+                    {
+                        
+                        NotifyGridRowChanged();
+                    }
                 }
-                else
+                catch (Exception ex)
                 {
-                    
-                    NotifyGridRowChanged();
+                    clsErrorWrite.WriteLogFiles(ex);
                 }
-            }
-            catch (Exception ex)
-            {
-                clsErrorWrite.WriteLogFiles(ex);
-            }
+            }));
         }
 
         /// <summary>

@@ -125,14 +125,18 @@ namespace WELTEVIA.APP
 
         void objEvent_OnTradeEntryRemoved(ulong orderNo)
         {
-            // Runs on whatever thread raises the event. Only the first row with this order number
-            // is removed.
-            clsOrderEntryHolder objRD = lstGridRowValues.Where(c => c.OrderNo == orderNo).FirstOrDefault();
-            if (objRD != null)
+            // The row is removed on the handler's thread, the same thread that draws the list.
+            // Only the first row with this order number is removed.
+            Java.Lang.Runnable ActRemove = new Java.Lang.Runnable(() =>
             {
-                lstGridRowValues.Remove(objRD);
-                NotifyGridRowChanged();
-            }
+                clsOrderEntryHolder objRD = lstGridRowValues.Where(c => c.OrderNo == orderNo).FirstOrDefault();
+                if (objRD != null)
+                {
+                    lstGridRowValues.Remove(objRD);
+                    NotifyGridRowChanged();
+                }
+            });
+            clsStatic.mHandler.Post(ActRemove);
         }
 
         private void ObjEvent_OnOrderEntryChanged(ulong orderNo)

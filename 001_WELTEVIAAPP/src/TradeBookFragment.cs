@@ -39,6 +39,7 @@ namespace WELTEVIA.APP
         private AppCompatDialog dgModifyRemark;
         private TextView tvTradeNoModifyTradeRemark, tvOrderNoModifyTradeRemark;
         private EditText txtRemarkModifyTradeRemark;
+        private string sSentRemark;
         private Button btnModifyTradeRemark;
 
         public string GridLineDirection = "Both";
@@ -130,47 +131,56 @@ namespace WELTEVIA.APP
 
         private void objEvent_OnTradeEntryRemoved(ulong orderNo)
         {
-            try
+            // The event can arrive off the UI thread, so the row is removed on the handler's
+            // thread, the same thread that draws the list.
+            clsStatic.mHandler.Post(new Runnable(() =>
             {
-                // Only the first row with this order number is removed; the add path never lists
-                // the same order number twice, so one match is expected.
-                var obj = lstGridRowValues.Where(c => c.OrderNo == orderNo).FirstOrDefault();
-                if (obj != null)
+                try
                 {
-                    lstGridRowValues.Remove(obj);
-                    NotifyGridRowChanged();
+                    // Only the first row with this order number is removed; the add path never lists
+                    // the same order number twice, so one match is expected.
+                    var obj = lstGridRowValues.Where(c => c.OrderNo == orderNo).FirstOrDefault();
+                    if (obj != null)
+                    {
+                        lstGridRowValues.Remove(obj);
+                        NotifyGridRowChanged();
+                    }
                 }
-            }
-            catch (Exception ex)
-            {
-                clsErrorWrite.WriteLogFiles(ex);
-            }
+                catch (Exception ex)
+                {
+                    clsErrorWrite.WriteLogFiles(ex);
+                }
+            }));
         }
 
         private void ObjEvent_OnTradeEntryChanged(ulong orderNo)
         {
-            try
+            // As above, the list is changed on the handler's thread.
+            clsStatic.mHandler.Post(new Runnable(() =>
             {
-                if (lstGridRowValues.Where(c => c.OrderNo == orderNo).Count() <= 0)
+                try
                 {
-                    clsTradeEntryHolder objTradeEntry;
-                    if (clsStatic.cDictTradeBook.TryGetValue(orderNo, out objTradeEntry))
-                        lstGridRowValues.Add(objTradeEntry);
+                    if (lstGridRowValues.Where(c => c.OrderNo == orderNo).Count() <= 0)
+                    {
+                        clsTradeEntryHolder objTradeEntry;
+                        if (clsStatic.cDictTradeBook.TryGetValue(orderNo, out objTradeEntry))
+                            lstGridRowValues.Add(objTradeEntry);
+                    }
+
+                    // The list is re-sorted on every change, including when nothing was added, because
+                    // an existing entry may have changed in place and moved in sort order.
+                    lstGridRowValues.Sort(new TradeBookSort());
+
+                    // The header is refreshed too because header column widths are computed from the
+                    // longest value in the trade book, which a new or changed trade can alter.
+                    NotifyHeaderChanged();
+                    NotifyGridRowChanged();
                 }
-
-                // The list is re-sorted on every change, including when nothing was added, because
-                // an existing entry may have changed in place and moved in sort order.
-                lstGridRowValues.Sort(new TradeBookSort());
-
-                // The header is refreshed too because header column widths are computed from the
-                // longest value in the trade book, which a new or changed trade can alter.
-                NotifyHeaderChanged();
-                NotifyGridRowChanged();
-            }
-            catch (Exception ex)
-            {
-                clsErrorWrite.WriteLogFiles(ex);
-            }
+                catch (Exception ex)
+                {
+                    clsErrorWrite.WriteLogFiles(ex);
+                }
+            }));
         }
 
         public override void OnCreateContextMenu(IContextMenu menu, View vValue, IContextMenuContextMenuInfo menuInfo)
@@ -262,6 +272,7 @@ namespace WELTEVIA.APP
                               structEditTradeRemark.structMessageHeader.shMessageCode = 123;
                               structEditTradeRemark.ulOrderNo = Convert.ToUInt64(tvOrderNoModifyTradeRemark.Text);
                               structEditTradeRemark.sRemark = txtRemarkModifyTradeRemark.Text.Trim()+sAdminRemark;
+                              sSentRemark = structEditTradeRemark.sRemark;
                               if (clsLIBGlobalVar.objTcpState.wSocket != null && clsLIBGlobalVar.objTcpState.wSocket.Connected)
                               {
                                   // The button is disabled and the handler attached before sending
@@ -315,9 +326,8 @@ namespace WELTEVIA.APP
                             ulong iOrderNo = Convert.ToUInt64(tvOrderNoModifyTradeRemark.Text);
                             if (clsStatic.cDictTradeBook.TryGetValue(iOrderNo, out objTradeEntry))
                             {
-                                // The local remark is set from the edit box without the admin
-                                // marker that was sent to the server.
-                                objTradeEntry.Remark = txtRemarkModifyTradeRemark.Text.Trim();
+                                // The local remark is the one sent, admin marker included.
+                                objTradeEntry.Remark = sSentRemark;
 
                                 // The entry has already been changed through the reference fetched
                                 // above; AddOrUpdate also covers the case where it was replaced in
@@ -333,7 +343,7 @@ namespace WELTEVIA.APP
                             {
                                 // The matching order-book entry, if any, is given the same remark
                                 // so both screens agree.
-                                objOrderEntry.Remark = txtRemarkModifyTradeRemark.Text.Trim();
+                                objOrderEntry.Remark = sSentRemark;
 
                                 clsStatic.cDictOrderBook.AddOrUpdate(iOrderNo, objOrderEntry, (key, val) =>
                                 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml;
-using Servers;
 using Xunit;
 
 namespace WELTEVIA.Tests.App
@@ -181,10 +180,7 @@ namespace WELTEVIA.Tests.App
             using (var servers = new RunningServers())
             using (var device = new Device())
             {
-                var log = new StringWriter();
-                TextWriter writer = TextWriter.Synchronized(log);
-                ServerHost.Log = writer;
-                Func<string> serverLog = () => { lock (writer) return log.ToString(); };
+                Func<string> serverLog = servers.KeepLog();
                 LogIn(device);
                 servers.Operator("hold");
                 device.Send("click btnAskMarketWatch");
@@ -383,6 +379,22 @@ namespace WELTEVIA.Tests.App
                 device.WaitScreen("| GOLD | 3 | 61990 | Buy | ");
                 device.Send("tab 1");
                 Assert.Matches(@"\| GOLD \| Regular \| 3 \| 61990 \| Buy \| [^|]+\| Executed \| corrected \| [^|]+\| 100001", device.WaitScreen("| corrected |"));
+                // A remark-only edit reaches the order book too, and a remark edited in the trade book
+                // keeps the admin marker it was sent with.
+                servers.Operator("edittrade 100001 3 61990 Entered by admin");
+                device.WaitScreen("| Executed | Entered by admin |");
+                device.Send("tab 2");
+                device.WaitScreen("| Entered by admin |");
+                device.Send("hold lstViewRows 0");
+                device.Send("menu Modify Remark");
+                Assert.Contains("txtRemarkModifyTradeRemark EditText \"\"", device.Screen());
+                device.Send("type txtRemarkModifyTradeRemark gift");
+                device.Send("click btnModifyTradeRemark");
+                device.WaitFor("dialog: Message: Information update successfully. [OK]");
+                device.Send("button OK");
+                device.WaitScreen("| giftEntered by admin |");
+                device.Send("tab 1");
+                device.WaitScreen("| Executed | giftEntered by admin |");
                 servers.Operator("deletetrade 100001");
                 device.WaitScreen("listViewOB ListView 0 rows");
                 device.Send("tab 2");

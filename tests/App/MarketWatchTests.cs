@@ -1,6 +1,8 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Xunit;
 
 namespace WELTEVIA.Tests.App
@@ -177,6 +179,32 @@ namespace WELTEVIA.Tests.App
                 first.WaitFor("started: WebSiteActivity");
                 Assert.Single(Regex.Matches(first.Output, "logged on somewhere else"));
                 Assert.DoesNotContain("logged on somewhere else", second.Output);
+            }
+        }
+
+        [Fact]
+        public void AfterALogOffAndASecondLoginADroppedConnectionIsReconnected()
+        {
+            using (var servers = new RunningServers())
+            using (var device = new Device())
+            {
+                Func<string> serverLog = servers.KeepLog();
+                device.LogIn();
+                device.Send("menu Logout");
+                device.Send("button Yes");
+                device.LogIn();
+                device.WaitScreen("ListView 3 rows");
+                servers.Operator("drop 1001");
+                for (int i = 0; i < 300 && !serverLog().Contains("relogon: 1001 ok"); i++)
+                {
+                    Thread.Sleep(100);
+                }
+                Assert.Contains("relogon: 1001 ok", serverLog());
+                for (int i = 0; i < 20 && device.Screen().Contains("Reconnecting..."); i++)
+                {
+                    Thread.Sleep(250);
+                }
+                Assert.DoesNotContain("Reconnecting...", device.Screen());
             }
         }
 

@@ -24,6 +24,15 @@ namespace WELTEVIA.Tests.App
 
         public string Operator(string line) => ServerHost.Operator(line);
 
+        /// <summary>From now on keeps what the servers print; the function gives what they printed so far.</summary>
+        public Func<string> KeepLog()
+        {
+            var log = new StringWriter();
+            TextWriter writer = TextWriter.Synchronized(log);
+            ServerHost.Log = writer;
+            return () => { lock (writer) return log.ToString(); };
+        }
+
         public void Dispose() => ServerHost.Stop();
     }
 }

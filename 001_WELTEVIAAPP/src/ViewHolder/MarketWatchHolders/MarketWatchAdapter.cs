@@ -62,12 +62,8 @@ namespace WELTEVIA.APP.ViewHolder.MarketWatchHolders
 				// initialize the view holder
 				viewHolder = new MarketWatchViewHolder(convertView);
 
-				// The position is stored once, when the row is first inflated; a recycled row
-				// keeps the tag of the position it was inflated for.
-				viewHolder.btnAsk.Tag = position;
 				viewHolder.btnAsk.Click += BtnAsk_Click;
 
-				viewHolder.btnBid.Tag = position;
 				viewHolder.btnBid.Click += BtnBid_Click;
 
 				convertView.Tag = viewHolder;
@@ -76,6 +72,10 @@ namespace WELTEVIA.APP.ViewHolder.MarketWatchHolders
 			{
 				viewHolder = (MarketWatchViewHolder)convertView.Tag;
 			}
+
+			// The buttons' position is set on every call, so a recycled row orders its own symbol.
+			viewHolder.btnAsk.Tag = position;
+			viewHolder.btnBid.Tag = position;
 
 			// set the item text
 			viewHolder.txtSymbol.SetText(lstLiveRate[position].Symbol, TextView.BufferType.Normal);

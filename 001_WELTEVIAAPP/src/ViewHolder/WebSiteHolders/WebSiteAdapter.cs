@@ -210,8 +210,8 @@ namespace WELTEVIA.APP.ViewHolder.WebSiteHolders
         #region update
 
         /// <summary>
-        /// objLiveRate is split on "^^^". Index 1 is the new price and index 2 the day change, so
-        /// at least three parts are required or indexing throws.
+        /// objLiveRate is split on "^^^". Index 1 is the new price and index 4 the day change, so
+        /// at least five parts are required or indexing throws.
         /// </summary>
         public View UpdateView(int symbolIndex, View v, string objLiveRate)
         {
