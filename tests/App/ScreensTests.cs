@@ -34,7 +34,7 @@ namespace WELTEVIA.Tests.App
 
                 servers.Operator("news 2 flash Gold jumps | Gold rose two percent.");
                 device.WaitFor("toast: News Arriverd ::   Gold jumps");
-                Assert.Contains("row 0: Notice | Gold jumps | ", device.WaitScreen("lstViewRows ListView 3 rows"));
+                Assert.Contains("lstViewRows ListView 3 rows", device.WaitScreen("row 0: Notice | Gold jumps | "));
                 servers.Operator("message Markets close early today");
                 device.WaitFor("dialog: Flash Message: Markets close early today");
             }
