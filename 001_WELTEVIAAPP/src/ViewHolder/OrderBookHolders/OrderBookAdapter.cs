@@ -43,14 +43,54 @@ namespace WELTEVIA.APP.ViewHolder.OrderBookHolders
     #region OrderBookAdapter
 
     /// <summary>
-    /// Order book list; each row takes the colours of its order status. The header row
-    /// (include_row_item_ob) is the same layout as the rows, so cells line up.
+    /// Order book list with the trade book's 2 s redraw throttle; each row takes the colours of
+    /// its order status.
     /// </summary>
-    public class OrderBookAdapter : GridRowAdapter<clsOrderEntryHolder, OrderBookViewHolder>
+    public class OrderBookAdapter : BaseAdapter<clsOrderEntryHolder>
     {
+        #region Task
+
+        /// <summary>
+        /// Throttle timer. After 2 s it clears isDrawing and isFontSizeChanged.
+        /// </summary>
+        class PaintTask : AsyncTask
+        {
+            private OrderBookAdapter adp;
+            public bool IsCompleted = true;
+            public PaintTask(OrderBookAdapter adp1)
+            {
+                adp = adp1;
+            }
+            protected override void OnPreExecute()
+            {
+                IsCompleted = false;
+                base.OnPreExecute();
+            }
+            protected override Java.Lang.Object DoInBackground(params Java.Lang.Object[] @params)
+            {
+                Thread.Sleep(2000);
+                adp.isDrawing = false;
+                adp.isFontSizeChanged = false;
+                return null;
+            }
+            protected override void OnPostExecute(Java.Lang.Object result)
+            {
+                IsCompleted = true;
+                base.OnPostExecute(result);
+            }
+        }
+        #endregion
+
         #region Declarations
 
+        private List<clsOrderEntryHolder> lstOrders;
+        private LayoutInflater l_Inflater;
+        private Context contex;
         private OrderBookFragment frgOrderBook;
+        public int iRowPos = -1;
+        private PaintTask objPaintTask;
+        public Boolean isDrawing;
+        public Boolean isFontSizeChanged;
 
         #endregion
 
@@ -60,29 +100,87 @@ namespace WELTEVIA.APP.ViewHolder.OrderBookHolders
         /// Holds the fragment's list without copying it. cont.Activity must be non-null at
         /// construction time.
         /// </summary>
-        public OrderBookAdapter(OrderBookFragment cont, List<clsOrderEntryHolder> results) : base(cont.Activity.BaseContext, results)
+        public OrderBookAdapter(OrderBookFragment cont, List<clsOrderEntryHolder> results)
         {
+            lstOrders = results;
+            contex = cont.Activity.BaseContext;
             frgOrderBook = cont;
+            l_Inflater = LayoutInflater.From(contex);
+            objPaintTask = new PaintTask(this);
         }
 
         #endregion
 
         #region Overriden Methods
 
-        protected override int RowLayout => Resource.Layout.include_row_item_ob;
-
-        protected override OrderBookViewHolder NewHolder(View convertView) => new OrderBookViewHolder(convertView);
-
-        protected override void DrawRow(View convertView, OrderBookViewHolder objHolder, clsOrderEntryHolder row)
+        public override View GetView(Int32 position, View convertView, ViewGroup parent)
         {
-            objHolder.objColors = GetRowBackGroundColor(row);
+            OrderBookViewHolder objHolder = null;
+
+            if (convertView == null)
+            {
+                // The header row (include_row_item_ob) is the same layout, so cells line up.
+                convertView = this.l_Inflater.Inflate(Resource.Layout.include_row_item_ob, parent, false);
+                objHolder = new OrderBookViewHolder(convertView);
+                convertView.Tag = objHolder;
+            }
+            else
+            {
+                objHolder = (OrderBookViewHolder)convertView.Tag;
+            }
+            if (lstOrders.Count == 0)
+                return convertView;
+            if (!clsConstant.ISDBUG)
+            {
+                if (!isDrawing || (iRowPos != position) || isFontSizeChanged)
+                {
+                    iRowPos = position;
+                    if (!isDrawing)
+                    {
+                        isDrawing = true;
+                        if (objPaintTask.IsCompleted)
+                        {
+                            objPaintTask = new PaintTask(this);
+                            objPaintTask.ExecuteOnExecutor(AsyncTask.ThreadPoolExecutor);
+                        }
+                    }
+                }
+                else
+                    return convertView;
+            }
+
+            objHolder.objColors = GetRowBackGroundColor(lstOrders[position]);
             convertView.SetBackgroundColor(objHolder.objColors.BackColor);
-            clsCommon.SetOrderBookGridLine(objHolder, frgOrderBook.GridLineDirection,false,frgOrderBook.GridLineColor);
-        }
+            clsCommon.SetOrderBookGridLine(objHolder, frgOrderBook.GridLineDirection, false, frgOrderBook.GridLineColor);
 
-        protected override void SetColumn(OrderBookViewHolder objHolder, string colName, string val)
+            // Each public property is mapped to a column by its name.
+            foreach (PropertyInfo objPropInfo in lstOrders[position].GetType().GetProperties())
+            {
+                string strPropValue = "";
+                try
+                {
+                    strPropValue = Convert.ToString(objPropInfo.GetValue(lstOrders[position], null));
+                }
+                catch (System.Exception ex)
+                {
+                    continue;
+                }
+                frgOrderBook.GetTextViewByColIndex(objHolder, objPropInfo.Name, strPropValue, false);
+                strPropValue = null;
+            }
+
+            return convertView;
+        }
+        protected override void Dispose(bool disposing)
         {
-            frgOrderBook.GetTextViewByColIndex(objHolder, colName, val, false);
+            try
+            {
+                objPaintTask.Cancel(true);
+            }
+            catch (System.Exception ex)
+            {
+            }
+            base.Dispose(disposing);
         }
 
         #endregion
@@ -115,6 +213,27 @@ namespace WELTEVIA.APP.ViewHolder.OrderBookHolders
         }
 
         #endregion
+
+        public override clsOrderEntryHolder this[int position]
+        {
+            get
+            {
+                if (lstOrders == null || position >= lstOrders.Count)
+                    return null;
+                return lstOrders[position];
+            }
+        }
+        public override Int32 Count
+        {
+            get
+            {
+                return lstOrders.Count;
+            }
+        }
+        public override long GetItemId(Int32 position)
+        {
+            return Convert.ToInt64(position);
+        }
     }
 
     #endregion

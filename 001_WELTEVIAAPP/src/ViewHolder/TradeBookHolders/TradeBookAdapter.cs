@@ -42,11 +42,53 @@ namespace WELTEVIA.APP.ViewHolder.TradeBookHolders
 
     #region TradeBookAdapter
 
-    public class TradeBookAdapter : GridRowAdapter<clsTradeEntryHolder, TradeBookViewHolder>
+    public class TradeBookAdapter : BaseAdapter<clsTradeEntryHolder>
     {
+        #region Task
+
+        /// <summary>
+        /// Throttle timer. After 2 s it clears isDrawing and isFontSizeChanged, which ends the
+        /// window in which GetView skips redraws.
+        /// </summary>
+        class PaintTask : AsyncTask
+        {
+            private TradeBookAdapter adp;
+            public bool IsCompleted = true;
+            public PaintTask(TradeBookAdapter adp1)
+            {
+                adp = adp1;
+            }
+            protected override void OnPreExecute()
+            {
+                IsCompleted = false;
+                base.OnPreExecute();
+            }
+            protected override Java.Lang.Object DoInBackground(params Java.Lang.Object[] @params)
+            {
+                // Runs on a pool thread, so the flags it clears are written off the UI thread.
+                Thread.Sleep(2000);
+                adp.isDrawing = false;
+                adp.isFontSizeChanged = false;
+                return null;
+            }
+            protected override void OnPostExecute(Java.Lang.Object result)
+            {
+                IsCompleted = true;
+                base.OnPostExecute(result);
+            }
+        }
+        #endregion
+
         #region Declarations
 
+        private List<clsTradeEntryHolder> lstTrades;
+        private LayoutInflater l_Inflater;
+        private Context contex;
         private TradeBookFragment frgTradeBook;
+        public int iRowPos = -1;
+        private PaintTask objPaintTask;
+        public Boolean isDrawing;
+        public Boolean isFontSizeChanged;
 
         #endregion
 
@@ -56,31 +98,98 @@ namespace WELTEVIA.APP.ViewHolder.TradeBookHolders
         /// Holds the fragment's list without copying it. cont.Activity must be non-null at
         /// construction time.
         /// </summary>
-        public TradeBookAdapter(TradeBookFragment cont, List<clsTradeEntryHolder> results) : base(cont.Activity.BaseContext, results)
+        public TradeBookAdapter(TradeBookFragment cont, List<clsTradeEntryHolder> results)
         {
+            lstTrades = results;
+            contex = cont.Activity.BaseContext;
             frgTradeBook = cont;
+            l_Inflater = LayoutInflater.From(contex);
+            objPaintTask = new PaintTask(this);
         }
 
         #endregion
 
         #region Overriden Methods
 
-        protected override int RowLayout => Resource.Layout.Item_TradeBook;
-
-        protected override TradeBookViewHolder NewHolder(View convertView) => new TradeBookViewHolder(convertView);
-
-        protected override void DrawRow(View convertView, TradeBookViewHolder objHolder, clsTradeEntryHolder row)
+        public override View GetView(Int32 position, View convertView, ViewGroup parent)
         {
+            TradeBookViewHolder objHolder = null;
+
+            if (convertView == null)
+            {
+                convertView = this.l_Inflater.Inflate(Resource.Layout.Item_TradeBook, parent, false);
+                objHolder = new TradeBookViewHolder(convertView);
+                convertView.Tag = objHolder;
+            }
+            else
+            {
+                objHolder = (TradeBookViewHolder)convertView.Tag;
+            }
+            // With an empty list the row is returned unfilled, since indexing would throw.
+            if (lstTrades.Count == 0)
+                return convertView;
+            // Outside debug builds, a repeated request for the same row during the 2 s window
+            // returns the row unchanged. A different position or a font-size change still redraws.
+            if (!clsConstant.ISDBUG)
+            {
+                if (!isDrawing || (iRowPos != position) || isFontSizeChanged)
+                {
+                    iRowPos = position;
+                    if (!isDrawing)
+                    {
+                        isDrawing = true;
+                        // A new timer starts only after the previous one has finished, because an
+                        // AsyncTask instance runs just once.
+                        if (objPaintTask.IsCompleted)
+                        {
+                            objPaintTask = new PaintTask(this);
+                            objPaintTask.ExecuteOnExecutor(AsyncTask.ThreadPoolExecutor);
+                        }
+                    }
+                }
+                else
+                    return convertView;
+            }
+
             // Only the exact string "Buy" gets buy colours. Anything else, null included, uses
             // sell colours.
-            objHolder.objColors = GetRowBackGroundColor(row.BuyOrSell);
+            objHolder.objColors = GetRowBackGroundColor(lstTrades[position].BuyOrSell);
             convertView.SetBackgroundColor(objHolder.objColors.BackColor);
             clsCommon.SetTradeBookGridLine(objHolder, frgTradeBook.GridLineDirection,false,frgTradeBook.GridLineColor);
-        }
+           
+            // Each public property is mapped to a column by its name, so renaming a property
+            // changes which column it fills.
+            foreach (PropertyInfo objPropInfo in lstTrades[position].GetType().GetProperties())
+            {
+                string strPropValue = "";
+                try
+                {
+                    strPropValue = Convert.ToString(objPropInfo.GetValue(lstTrades[position], null));
+                }
+                catch (System.Exception ex)
+                {
+                    // A property that throws on read is skipped and its cell keeps whatever the
+                    // recycled view showed.
+                    continue;
+                }
+                frgTradeBook.GetTextViewByColIndex(objHolder, objPropInfo.Name, strPropValue, false);
+                strPropValue = null;
+            }
 
-        protected override void SetColumn(TradeBookViewHolder objHolder, string colName, string val)
+            return convertView;
+        }
+        protected override void Dispose(bool disposing)
         {
-            frgTradeBook.GetTextViewByColIndex(objHolder, colName, val, false);
+            try
+            {
+                // Cancel is wrapped in try because the task may never have run or may already be
+                // done.
+                objPaintTask.Cancel(true);
+            }
+            catch (System.Exception ex)
+            {
+            }
+            base.Dispose(disposing);
         }
 
         #endregion
@@ -99,6 +208,28 @@ namespace WELTEVIA.APP.ViewHolder.TradeBookHolders
 
 
         #endregion
+
+        public override clsTradeEntryHolder this[int position]
+        {
+            get
+            {
+                if (lstTrades == null || position >= lstTrades.Count)
+                    return null;
+                return lstTrades[position];
+            }
+        }
+        public override Int32 Count
+        {
+            get
+            {
+
+                return lstTrades.Count;
+            }
+        }
+        public override long GetItemId(Int32 position)
+        {
+            return Convert.ToInt64(position);
+        }
     }
 
     #endregion
