@@ -404,7 +404,9 @@ namespace WELTEVIA.Tests.App
                 servers.Operator("brokerage 1 L 150 170");
                 device.Send("tab 0");
                 string info = "";
-                for (int i = 0; i < 20 && !info.Contains("tvSellBrokeragePopupSymbolInfo TextView \"170\""); i++)
+                // The push is handled off the UI thread, so a dialog opened while it is applied may show the buy side
+                // before it changes; wait for both sides.
+                for (int i = 0; i < 20 && !(info.Contains("tvBuyBrokeragePopupSymbolInfo TextView \"150\"") && info.Contains("tvSellBrokeragePopupSymbolInfo TextView \"170\"")); i++)
                 {
                     device.Send("menu Symbol Info");
                     info = device.Screen();
