@@ -65,6 +65,10 @@ namespace WELTEVIA.APP
                 lstViewHeader = Activity.FindViewById<LinearLayout>(Resource.Id.lstHeadView);
                 NotifyHeaderChanged();
 
+                // A view made again without a destroy runs this again: the old rows' symbols are
+                // released before their list is replaced, and the event is subscribed once.
+                if (lstGridRowValues != null)
+                    UnRegisterSymbol();
                 lstGridRowValues = new List<clsNetPositionHolder>();
                 lstViewRows = Activity.FindViewById<ListView>(Resource.Id.lstView);
                 objGridRowAdapter = new NetPositionAdapter(this, lstGridRowValues);
@@ -79,6 +83,7 @@ namespace WELTEVIA.APP
                 NotifyHeaderChanged();
 
                 //Event Register
+                clsEventObjects.objEvent.OnNetPositionChanged -= objEvent_OnNetPositionChanged;
                 clsEventObjects.objEvent.OnNetPositionChanged += objEvent_OnNetPositionChanged;
             }
             catch (Exception ex)

@@ -102,8 +102,10 @@ namespace WELTEVIA.APP
                 FilterOrder(FilterStatus, true);
                 RegisterForContextMenu(lstViewRows);
                 lstViewRows.Adapter = objGridRowAdapter;
-                // These subscriptions are removed in OnDestroy. Adding them anywhere else would
-                // deliver events twice or after the list is gone.
+                // These subscriptions are removed in OnDestroy. A view made again without a
+                // destroy runs this again, so any earlier subscription is removed first.
+                clsEventObjects.objEvent.OnOrderEntryChanged -= ObjEvent_OnOrderEntryChanged;
+                clsEventObjects.objEvent.OnTradeEntryRemoved -= objEvent_OnTradeEntryRemoved;
                 clsEventObjects.objEvent.OnOrderEntryChanged += ObjEvent_OnOrderEntryChanged;
                 clsEventObjects.objEvent.OnTradeEntryRemoved += objEvent_OnTradeEntryRemoved;
             }
@@ -265,7 +267,7 @@ namespace WELTEVIA.APP
         private void NotifyGridRowChanged()
         {
             // Swallows the failure when the adapter is null, e.g. after OnDestroy. The posted
-            // notify below would still run.
+            // notify below then does nothing.
             try
             {
                 // Set on every row change, not only on font changes, so the adapter restyles rows
@@ -275,7 +277,8 @@ namespace WELTEVIA.APP
             catch (Exception) { }
             Java.Lang.Runnable ActSettHeader = new Java.Lang.Runnable(() =>
             {
-                objGridRowAdapter.NotifyDataSetChanged();
+                if (objGridRowAdapter != null)
+                    objGridRowAdapter.NotifyDataSetChanged();
             });
             clsStatic.mHandler.Post(ActSettHeader);
         }

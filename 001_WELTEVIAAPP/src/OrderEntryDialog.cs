@@ -129,13 +129,12 @@ namespace WELTEVIA.APP
                 {
                     sHashFormat += "#";
                 }
-                maxVal = PriceFormat(maxVal);
-                minVal = PriceFormat(minVal);
-                // Snaps both band limits to a multiple of the step. Convert.ToInt32 rounds to
-                // nearest (banker's rounding on .5), so e.g. 101.37 / 0.05 = 2027.4 gives 2027 *
-                // 0.05 = 101.35.
-                maxVal = Convert.ToDouble(Convert.ToInt32(maxVal / objSymbol.IncDec) * objSymbol.IncDec);
-                minVal = Convert.ToDouble(Convert.ToInt32(minVal / objSymbol.IncDec) * objSymbol.IncDec);
+                // Snaps both band limits to a multiple of the step inside the band: the maximum
+                // down and the minimum up, so e.g. 101.39 / 0.05 = 2027.8 gives 2027 * 0.05 =
+                // 101.35. The quotient is rounded to 6 places first, so a quotient such as
+                // 2026.9999999 that stands for 2027 keeps its step.
+                maxVal = PriceFormat(Math.Floor(Math.Round(maxVal / objSymbol.IncDec, 6)) * objSymbol.IncDec);
+                minVal = PriceFormat(Math.Ceiling(Math.Round(minVal / objSymbol.IncDec, 6)) * objSymbol.IncDec);
 
                 // One display string per step from minVal to maxVal; the price picker shows these
                 // instead of its raw integer values.
@@ -151,10 +150,10 @@ namespace WELTEVIA.APP
                     spnOrderTypeOrderEntry.SetSelection(objOrder.OrderType == "Regular" ? 0 : 1);
                     spnOrderTypeOrderEntry.Enabled = false;
                 }
-                // With a whole step, the picker's integer value is the price itself. Otherwise the
-                // picker runs from floor(minVal) over Digits.Length values, so value minus minVal
-                // acts as an index into Digits.
-                if (precision == 0)
+                // With a step of 1, the picker's integer value is the price itself. Otherwise the
+                // picker runs from floor(minVal) over Digits.Length values, so value minus
+                // floor(minVal) is the index into Digits.
+                if (objSymbol.IncDec == 1)
                 {
                     npPriceOrderEntry.MinValue = Convert.ToInt32(minVal);
                     npPriceOrderEntry.MaxValue = Convert.ToInt32(maxVal);
@@ -166,9 +165,10 @@ namespace WELTEVIA.APP
                     int maxValue = Convert.ToInt32(Math.Floor(Convert.ToDouble(minVal))) + Digits.Length - 1;
                     npPriceOrderEntry.MaxValue = maxValue;
                     // Maps a price to a picker position: (price - minVal) / step is the index,
-                    // offset by minVal. E.g. minVal 100, step 0.5, price 101 gives index 2, value
-                    // 102.
-                    npPriceOrderEntry.Value = Convert.ToInt32(Math.Floor((tradePrice - minVal) / objSymbol.IncDec + minVal));
+                    // offset by floor(minVal). E.g. minVal 100, step 0.5, price 101 gives index 2,
+                    // value 102. The index is rounded to 6 places first, so 0.3 / 0.1 =
+                    // 2.9999999 still gives 3.
+                    npPriceOrderEntry.Value = Convert.ToInt32(Math.Floor(minVal) + Math.Floor(Math.Round((tradePrice - minVal) / objSymbol.IncDec, 6)));
                 }
                 // Displayed values must have at least MaxValue - MinValue + 1 entries or Android
                 // throws; Digits.Length matches the range set above.
@@ -286,14 +286,15 @@ namespace WELTEVIA.APP
         }
 
         /// <summary>
-        /// Returns floor((max - min) / step + 1) + 1 entries, one more than the steps in the band,
-        /// e.g. 100..101 step 0.5 gives 4 entries with the last being 101.5.
+        /// Returns one entry per step from min to max, both included, e.g. 100..101 step 0.5
+        /// gives 100, 100.5 and 101. The step count is rounded to 6 places first, so 1.9999999
+        /// steps count as 2.
         /// </summary>
         public string[] GetArrayWithSteps(double iMinValue, double iMaxValue, double iStep)
         {
-            int iSizeOfArray = Convert.ToInt32(Math.Floor((iMaxValue - iMinValue) / iStep + 1));
-            String[] _Digits = new String[iSizeOfArray + 1];
-            for (int i = 0; i <= iSizeOfArray; i++)
+            int iSizeOfArray = Convert.ToInt32(Math.Floor(Math.Round((iMaxValue - iMinValue) / iStep, 6) + 1));
+            String[] _Digits = new String[iSizeOfArray];
+            for (int i = 0; i < iSizeOfArray; i++)
             {
                 _Digits[i] = PriceFormat(Convert.ToDouble(iMinValue) + (i * iStep)).ToString();
             }
@@ -353,7 +354,7 @@ namespace WELTEVIA.APP
             try
             {
                 double _price;
-                if (precision == 0)
+                if (objSymbol.IncDec == 1)
                 {
                     _price = npPriceOrderEntry.Value;
                 }

@@ -321,6 +321,9 @@ namespace WELTEVIA.APP
             { }
             Java.Lang.Runnable runnable = new Java.Lang.Runnable(() =>
             {
+                // A redraw posted just before OnDestroy finds no adapter and does nothing.
+                if (objGridRowAdapter == null)
+                    return;
                 objGridRowAdapter.isDrawing = false;
                 objGridRowAdapter.iRowPos = -1;
                 objGridRowAdapter.NotifyDataSetChanged();

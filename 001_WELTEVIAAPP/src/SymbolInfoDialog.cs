@@ -198,8 +198,10 @@ namespace WELTEVIA.APP
                     tvLotSizeSymbolInfo.Text = objClotDescription.LotSize.ToString() + " " + objClotDescription.LotSizeUnit.ToUpper();
                     tvPriceQuotationSymbolInfo.Text = objClotDescription.PriceQuo.ToString() + " " + objClotDescription.PriceQuoUnit.ToUpper();
 
-                    // Days with no session entry for this symbol keep whatever text the previous
-                    // selection wrote, so switching symbols can leave stale hours on those rows.
+                    // Days with no session entry for this symbol are left blank, so hours from a
+                    // symbol selected before do not stay on them.
+                    tvSunSymbolInfo.Text = tvMonSymbolInfo.Text = tvTueSymbolInfo.Text = tvWedSymbolInfo.Text = "";
+                    tvThuSymbolInfo.Text = tvFriSymbolInfo.Text = tvSatSymbolInfo.Text = "";
                     foreach (var item in clsStatic.cDictSymbolTradingSession.Values.Where(c => c.Symbol == objSymbol.Symbol).OrderBy(c => c.Day))
                     {
                         // Only the end-time part gets ToUpper, because it binds to the last Format

@@ -103,6 +103,10 @@ namespace WELTEVIA.APP
 
                 RegisterForContextMenu(lstViewRows);
                 lstViewRows.Adapter = objGridRowAdapter;
+                // A view made again without a destroy runs this again, so any earlier
+                // subscription is removed first.
+                clsEventObjects.objEvent.OnTradeEntryChanged -= ObjEvent_OnTradeEntryChanged;
+                clsEventObjects.objEvent.OnTradeEntryRemoved -= objEvent_OnTradeEntryRemoved;
                 clsEventObjects.objEvent.OnTradeEntryChanged += ObjEvent_OnTradeEntryChanged;
                 clsEventObjects.objEvent.OnTradeEntryRemoved += objEvent_OnTradeEntryRemoved;
             }
@@ -118,6 +122,7 @@ namespace WELTEVIA.APP
             {
                 clsEventObjects.objEvent.OnTradeEntryRemoved -= objEvent_OnTradeEntryRemoved;
                 clsEventObjects.objEvent.OnTradeEntryChanged -= ObjEvent_OnTradeEntryChanged;
+                clsLIBGlobalVar.objTcpSocket.OnSocketDataArrival -= objTcpSocket_OnSocketDataArrival;
                 lstGridRowValues.Clear();
                 objGridRowAdapter = null;
                 Log.Info("WELTEVIA", "***OnDestroy  TradeBook Fragment");
@@ -289,6 +294,10 @@ namespace WELTEVIA.APP
                           }
                           catch (Exception ex)
                           {
+                              // A failed send gets no reply, so the handler is detached and the
+                              // button enabled again here.
+                              clsLIBGlobalVar.objTcpSocket.OnSocketDataArrival -= objTcpSocket_OnSocketDataArrival;
+                              btnModifyTradeRemark.Enabled = true;
                               clsErrorWrite.WriteLogFiles(ex);
                           }
                       };
@@ -576,9 +585,8 @@ namespace WELTEVIA.APP
                 page.Graphics.DrawString("Thanks for choosing Example Traders", titleFont, brush,
                     new PointF(margin, result.Bounds.Bottom + 50));
 
-                // The timestamp uses a 12-hour clock with no AM/PM marker, so two exports twelve
-                // hours apart in the same second and folder would have the same file name.
-                Stream stream = File.Create(Path.Combine(sPath, "TradeFile_" + String.Format("{0:ddMMMyyyy_hh_mm_ss}", DateTime.Now) + ".pdf"));
+                // The timestamp uses a 24-hour clock, so exports on the same day differ by name.
+                Stream stream = File.Create(Path.Combine(sPath, "TradeFile_" + String.Format("{0:ddMMMyyyy_HH_mm_ss}", DateTime.Now) + ".pdf"));
 
                 try
                 {
@@ -593,15 +601,18 @@ namespace WELTEVIA.APP
                     clsStatic.mHandler.Post(RunFinishExport);
                 } 
 
-                // The stream and document are closed even when Save fails, because that failure is
-                // caught just above; an exception before this point leaves them open.
+                // The stream is closed even when Save fails, because that failure is caught just
+                // above; the document is closed below whatever fails.
                 stream.Close();
-                document.Close();
             }
             catch (Exception ex)
             {
                 clsErrorWrite.WriteLogFiles(ex);
-            }            
+            }
+            finally
+            {
+                document.Close();
+            }
         }
 
         private void ShowAddRemoveColumnDialog()
@@ -915,6 +926,9 @@ namespace WELTEVIA.APP
             catch (Exception) { }
             Runnable RunMethod = new Runnable(() =>
                 {
+                    // A redraw posted just before OnDestroy finds no adapter and does nothing.
+                    if (objGridRowAdapter == null)
+                        return;
                     objGridRowAdapter.isDrawing = false;
                     objGridRowAdapter.iRowPos = -1;
                     objGridRowAdapter.NotifyDataSetChanged();

@@ -106,6 +106,66 @@ namespace WELTEVIA.Tests.App
             }
         }
 
+        /// <summary>Waits until the app's Symbol Info shows the text, after an operator's symbol change.</summary>
+        private static void WaitSymbolInfo(Device device, string text)
+        {
+            string info = "";
+            for (int i = 0; i < 20 && !info.Contains(text); i++)
+            {
+                device.Send("menu Symbol Info");
+                info = device.Screen();
+                device.Send("back");
+            }
+            Assert.Contains(text, info);
+        }
+
+        [Fact]
+        public void ThePricePickerKeepsToTheSymbolsStepInsideTheDailyRange()
+        {
+            using (var servers = new RunningServers())
+            using (var device = new Device())
+            {
+                LogIn(device);
+                servers.Operator("symbol 1 incdec 5");
+                WaitSymbolInfo(device, "tvTickSizePopupSymbolInfo TextView \"5\"");
+                device.Send("click btnAskMarketWatch");
+                double ask = Number(Text(device.WaitScreen("Buy Order Entry"), "tvBuyPriceOrderEntry"));
+
+                // Both ends of the picker are steps of 5 inside the daily range, 5 % either side of the ask.
+                device.Send("pick npPriceOrderEntry 99999999");
+                double top = Number(Text(device.Screen(), "npPriceOrderEntry"));
+                device.Send("pick npPriceOrderEntry 0");
+                double bottom = Number(Text(device.Screen(), "npPriceOrderEntry"));
+                Assert.Equal(0, top % 5);
+                Assert.InRange(top, ask * 1.05 - 5, ask * 1.05 + 1e-6);
+                Assert.Equal(0, bottom % 5);
+                Assert.InRange(bottom, ask * 0.95 - 1e-6, ask * 0.95 + 5);
+
+                // The price picked is the price booked.
+                double price = Math.Floor(ask * 0.97 / 5) * 5;
+                device.Send("pick npPriceOrderEntry " + price);
+                device.Send("click btnOrderEntrySubmit");
+                device.Send("button Yes");
+                device.Send("tab 1");
+                device.WaitScreen("| " + price + " | Buy |");
+
+                // A tenth step with a range reaching down to 0: a modified order's picker starts at its own price.
+                servers.Operator("symbol 1 incdec 0.1");
+                servers.Operator("symbol 1 dpr 100");
+                servers.Operator("price 1 100");
+                device.Send("tab 0");
+                WaitSymbolInfo(device, "tvDailyPriceRangePopupSymbolInfo TextView \"100\"");
+                device.Send("click btnAskMarketWatch");
+                device.Send("pick npPriceOrderEntry 60.3");
+                device.Send("click btnOrderEntrySubmit");
+                device.Send("button Yes");
+                device.Send("tab 1");
+                device.Send("hold listViewOB " + Row(device.WaitScreen("| 60.3 | Buy |"), "| 60.3 |").Item1);
+                device.Send("menu Modify");
+                Assert.Equal("60.3", Text(device.Screen(), "npPriceOrderEntry"));
+            }
+        }
+
         [Fact]
         public void TheOrderBookModifiesCancelsFiltersAndKeepsItsLayout()
         {

@@ -81,6 +81,12 @@ namespace WELTEVIA.Tests.Rules
             Assert.Equal(1500.5, flat.MTMPAndL);
 
             Assert.Equal(10000, clsNetPositionManager.CalculateLotValue(2, 500, new clsLotDescription { LotSize = 100, LotSizeUnit = "KG", PriceQuo = 10, PriceQuoUnit = "KG" }));
+
+            // With no live rate yet an open position is not marked at 0, which would show a total loss.
+            clsStatic.cDictSymbolWithLiveRate.TryRemove(1, out _);
+            clsNetPositionHolder unpriced = Revalue(2, -12360000);
+            Assert.Equal(0, unpriced.MarketPrice);
+            Assert.Equal(0, unpriced.MTMPAndL);
         }
 
         [Fact]

@@ -70,6 +70,10 @@ namespace WELTEVIA.APP.Classes
                     // A flat position (NetQty 0) gets market price 0 and MTM value 0, and skips
                     // the lot lookup.
                     marketPrice = GetMarketPriceForNetPosition(objNet.NetQty, objNet.Symbol);
+                    // A price of 0 means the symbol has no live rate yet; the position keeps its
+                    // earlier values rather than being marked at zero.
+                    if (marketPrice == 0)
+                        return;
                 }
                 objNet.MarketPrice = marketPrice;
                 if (objNet.NetQty != 0)

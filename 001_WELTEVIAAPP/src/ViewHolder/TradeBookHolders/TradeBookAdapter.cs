@@ -48,7 +48,8 @@ namespace WELTEVIA.APP.ViewHolder.TradeBookHolders
 
         /// <summary>
         /// Throttle timer. After 2 s it clears isDrawing and isFontSizeChanged, which ends the
-        /// window in which GetView skips redraws.
+        /// window in which GetView skips redraws. They are cleared on the UI thread together with
+        /// IsCompleted, so a GetView in between cannot set isDrawing with no timer left to clear it.
         /// </summary>
         class PaintTask : AsyncTask
         {
@@ -65,14 +66,13 @@ namespace WELTEVIA.APP.ViewHolder.TradeBookHolders
             }
             protected override Java.Lang.Object DoInBackground(params Java.Lang.Object[] @params)
             {
-                // Runs on a pool thread, so the flags it clears are written off the UI thread.
                 Thread.Sleep(2000);
-                adp.isDrawing = false;
-                adp.isFontSizeChanged = false;
                 return null;
             }
             protected override void OnPostExecute(Java.Lang.Object result)
             {
+                adp.isDrawing = false;
+                adp.isFontSizeChanged = false;
                 IsCompleted = true;
                 base.OnPostExecute(result);
             }
@@ -86,6 +86,7 @@ namespace WELTEVIA.APP.ViewHolder.TradeBookHolders
         private Context contex;
         private TradeBookFragment frgTradeBook;
         public int iRowPos = -1;
+        private View vDrawnRow;
         private PaintTask objPaintTask;
         public Boolean isDrawing;
         public Boolean isFontSizeChanged;
@@ -128,13 +129,15 @@ namespace WELTEVIA.APP.ViewHolder.TradeBookHolders
             // With an empty list the row is returned unfilled, since indexing would throw.
             if (lstTrades.Count == 0)
                 return convertView;
-            // Outside debug builds, a repeated request for the same row during the 2 s window
-            // returns the row unchanged. A different position or a font-size change still redraws.
+            // Outside debug builds, a repeated request for the same row in the same view during
+            // the 2 s window returns the row unchanged. A different position or view, or a
+            // font-size change, still redraws.
             if (!clsConstant.ISDBUG)
             {
-                if (!isDrawing || (iRowPos != position) || isFontSizeChanged)
+                if (!isDrawing || (iRowPos != position) || isFontSizeChanged || convertView != vDrawnRow)
                 {
                     iRowPos = position;
+                    vDrawnRow = convertView;
                     if (!isDrawing)
                     {
                         isDrawing = true;
