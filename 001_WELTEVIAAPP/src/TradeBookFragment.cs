@@ -294,10 +294,6 @@ namespace WELTEVIA.APP
                           }
                           catch (Exception ex)
                           {
-                              // A failed send gets no reply, so the handler is detached and the
-                              // button enabled again here.
-                              clsLIBGlobalVar.objTcpSocket.OnSocketDataArrival -= objTcpSocket_OnSocketDataArrival;
-                              btnModifyTradeRemark.Enabled = true;
                               clsErrorWrite.WriteLogFiles(ex);
                           }
                       };
