@@ -295,6 +295,9 @@ namespace WELTEVIA.APP
                 this.txtUserName.Error = null;
                 this.txtPassword.Error = null;
                 clsStatic.IsForceClose = false;
+                // A tap on Login always logs in, even when an earlier SMS request failed before
+                // its reply could leave forgot-password mode.
+                this.isForgotPassord = false;
                 View focusView = null;
 
                 // All three fields are checked so each empty one shows its error. Focus goes to
@@ -402,13 +405,18 @@ namespace WELTEVIA.APP
                 // runs, ConnectedServerIP stays empty and tcpState stays null.
                 if (clsStatic.ConnectedServerIP == string.Empty || tcpState == null)
                 {
-                    AlertDialog aler = clsCommon.GetMessageBox(this, "Login Failed", "Server not connecting.");
-                    aler.SetButton(
-                        "OK",
-                        (b, c) =>
+                    Java.Lang.Runnable mInvokeChild = new Java.Lang.Runnable(
+                        () =>
                             {
+                                AlertDialog aler = clsCommon.GetMessageBox(this, "Login Failed", "Server not connecting.");
+                                aler.SetButton(
+                                    "OK",
+                                    (b, c) =>
+                                        {
+                                        });
+                                aler.Show();
                             });
-                    aler.Show();
+                    clsStatic.mHandler.Post(mInvokeChild);
                     clsStatic.IsForceClose = true;
                     this.ShowProgress(false);
                 }
@@ -509,7 +517,7 @@ namespace WELTEVIA.APP
             {
                 // Both timeout exceptions end here: the error text is shown, the status line
                 // changes and the form comes back.
-                clsCommon.ShowOKMessageBox(this, "Error", ex.Message);
+                clsStatic.mHandler.Post(new Java.Lang.Runnable(() => clsCommon.ShowOKMessageBox(this, "Error", ex.Message)));
                 this.SetMessage("Server not replying");
                 this.ShowProgress(false);
                 Log.WriteLine(LogPriority.Error, "WELTEVIA", ex.Message);
@@ -538,10 +546,8 @@ namespace WELTEVIA.APP
         /// <returns>The <see cref="bool"/></returns>
         private bool ValidatingRequest()
         {
-            // retVal is only set to false inside runnables posted to clsStatic.mHandler. Those
-            // usually run after this method has already returned, so config, internet and
-            // server-list failures can still return true. The early false is returned only for a
-            // user ID that does not parse.
+            // The dialogs are posted to clsStatic.mHandler, but retVal is set here, so a config,
+            // internet or server-list failure returns false and the attempt stops.
             bool retVal = true;
             try
             {
@@ -635,10 +641,9 @@ namespace WELTEVIA.APP
                                 {
                                     clsErrorWrite.WriteLogFiles(ex);
                                 }
-
-                                retVal = false;
                             });
                     clsStatic.mHandler.Post(mInvokeChildOne);
+                    retVal = false;
                 }
                 else
                 {
@@ -668,10 +673,9 @@ namespace WELTEVIA.APP
                                     {
                                         clsErrorWrite.WriteLogFiles(ex);
                                     }
-
-                                    retVal = false;
                                 });
                         clsStatic.mHandler.Post(mInvokeChildOne);
+                        retVal = false;
                     }
                     else
                     {
@@ -708,10 +712,9 @@ namespace WELTEVIA.APP
                                             {
                                                 clsErrorWrite.WriteLogFiles(ex);
                                             }
-
-                                            retVal = false;
                                         });
                                 clsStatic.mHandler.Post(mInvokeChildOne);
+                                retVal = false;
                             }
                         }
 

@@ -167,16 +167,20 @@ namespace WELTEVIA.APP
         /// <summary>
         /// Runs on the socket's thread and only enqueues. A drain task is started only when the
         /// previous one has finished. Packets that arrive while a task is running are picked up by
-        /// that task's TryDequeue loop, so no second task is started.
+        /// that task's TryDequeue loop, or by the task it starts when it ends, so no second task
+        /// runs beside it. The check is made under the queue's lock, as the ending task's is.
         /// </summary>
         private void ObjEvents_OnSocketDataArrival(ushort msgCode, byte[] bReceivePacket)
         {
             cqSocket.Enqueue(new object[] { msgCode, bReceivePacket });
-            if (tskBroadCast.IsCompleted)
+            lock (cqSocket)
             {
-                clsCommon.RunFinalization();
-                tskBroadCast = new SocketAsyncTask(this);
-                tskBroadCast.ExecuteOnExecutor(AsyncTask.ThreadPoolExecutor, null);
+                if (tskBroadCast.IsCompleted)
+                {
+                    clsCommon.RunFinalization();
+                    tskBroadCast = new SocketAsyncTask(this);
+                    tskBroadCast.ExecuteOnExecutor(AsyncTask.ThreadPoolExecutor, null);
+                }
             }
             // Clearing the parameter only drops this local reference. The queued array still holds
             // the packet.
@@ -210,7 +214,17 @@ namespace WELTEVIA.APP
             }
             protected override void OnPostExecute(Java.Lang.Object result)
             {
-                IsCompleted = true;
+                lock (cqSocket)
+                {
+                    IsCompleted = true;
+                    // A packet queued after the loop's last dequeue, while this task still
+                    // counted as running, gets a new task.
+                    if (!cqSocket.IsEmpty && objActivity.tskBroadCast == this)
+                    {
+                        objActivity.tskBroadCast = new SocketAsyncTask(objActivity);
+                        objActivity.tskBroadCast.ExecuteOnExecutor(AsyncTask.ThreadPoolExecutor, null);
+                    }
+                }
                 base.OnPostExecute(result);
             }
             /// <summary>

@@ -175,8 +175,8 @@ namespace WELTEVIA.APP
                     SendTradeAlert(TalnoVex.AlertType.SMSAlert, switchSMSSettings.Checked);
                 }
                 _messageText = "Information successfully saved.";
-                // Finish runs only if no step throws. Each helper catches its own errors, so a
-                // failed file write or send still reports success.
+                // Finish runs only if no step throws. A failed ob.xml write is passed on, while
+                // SendTradeAlert catches its own errors, so a failed send still reports success.
                 Finish();
             }
             catch (Exception ex)
@@ -192,7 +192,8 @@ namespace WELTEVIA.APP
 
         /// <summary>
         /// Updates the in-memory values first, then edits attributes on the first OrderBook element
-        /// of ob.xml in app storage. That file and both attributes must already exist.
+        /// of ob.xml in app storage. That file and both attributes must already exist; an error is
+        /// logged and passed on, so the screen reports it and stays open.
         /// </summary>
         void SaveOrderBook()
         {
@@ -214,6 +215,7 @@ namespace WELTEVIA.APP
             catch (Exception ex)
             {
                 TalnoVex.clsErrorWrite.WriteLogFiles(ex);
+                throw;
             }
         }
     }

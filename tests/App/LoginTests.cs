@@ -170,6 +170,38 @@ namespace WELTEVIA.Tests.App
         }
 
         [Fact]
+        public void AFailedCheckEndsTheAttemptAndAFailedSmsRequestLeavesTheNextTapALogin()
+        {
+            using (var device = new Device())
+            {
+                device.WaitFor("dialog: Network Error");
+                device.Send("button OK");
+                device.Send("click btnWebSiteLogin");
+                device.WaitFor("started: LoginActivity");
+                device.Send("type txtUserName 1001");
+                device.Send("type txtPassword pass1001");
+                device.Send("type txtMiniAdminID ADMIN");
+                device.Send("click btnLogin");
+                device.WaitFor("dialog: Network Error: Please check internet connection.");
+                device.Send("button OK");
+                device.Send("click btnForgotPassword");
+                device.Send("type txtUserNameForgot 1001");
+                device.Send("type txtMobileForgot 9876543210");
+                device.Send("click btnSend");
+                device.WaitFor("dialog: Network Error: Please check internet connection.");
+                device.Send("button OK");
+                device.Screen();
+                Assert.DoesNotContain("Server not connecting", device.Output);
+
+                using (new RunningServers())
+                {
+                    device.Send("click btnLogin");
+                    device.WaitFor("started: SplashActivity", 30);
+                }
+            }
+        }
+
+        [Fact]
         public void FirstLoginMustResetThePasswordWhichTheServerThenKeeps()
         {
             using (new RunningServers())

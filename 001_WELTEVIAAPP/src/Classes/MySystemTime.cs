@@ -9,7 +9,9 @@ namespace WELTEVIA.APP.Classes
     /// </summary>
     class MySystemTime
     {
-        private static Stopwatch sw = null;
+        // Runs from the start, so a read before the first set gives the local start time plus
+        // the time since.
+        private static Stopwatch sw = Stopwatch.StartNew();
         private static DateTime time = DateTime.Now;
 
         public static DateTime DateTime

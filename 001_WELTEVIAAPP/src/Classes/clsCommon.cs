@@ -448,8 +448,7 @@ namespace WELTEVIA.APP.Classes
 			{
 				viewHeight = (int)TypedValue.ApplyDimension(ComplexUnitType.Dip, float.Parse("0.5"), clsStatic.contextMainActivity.Resources.DisplayMetrics);
 			}
-			else
-				_hLinePrams.Height = viewHeight;
+			_hLinePrams.Height = viewHeight;
 
 			return (new Android.Widget.LinearLayout.LayoutParams[]{_hLinePrams,
 			_vLinePrams});

@@ -183,12 +183,11 @@ namespace WELTEVIA.APP.Classes
             structReqToSend.iSymbolID = iSymbolId;
             structReqToSend.iDate = clsLIBFunction.DateTimeToSecond(date);
 
-            objTcpDownload.Send(structReqToSend, objState); //sending to server
-
-            // A fresh DataSet is created after the send. The wait loop only exits once IsCompleted
-            // is set, and if the response's DataSet replaced it, that one is what gets returned.
-            // On timeout the empty DataSet is returned.
+            // A fresh DataSet is created before the send, so a response processed at once replaces
+            // it and is what gets returned. On timeout the empty DataSet is returned.
             dsHistory = new DataSet();
+
+            objTcpDownload.Send(structReqToSend, objState); //sending to server
 
             // Unlike SendTradeEntryDownloadRequest, this method does not reset IsCompleted or
             // IsTimeout. A value left true by the constructor path or an earlier call ends the

@@ -91,16 +91,17 @@ namespace WELTEVIA.APP.Classes
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                clsErrorWrite.WriteLogFiles(ex);
             }
         }
 
         private static clsSymbolRegistration.RegistrationTask tskReconnection;
         /// <summary>
         /// Resends the full registration list, for example after reconnecting. Calls that arrive
-        /// while a send is running only queue a marker, and that send drains them. This avoids one
-        /// send per call.
+        /// while a send is running only queue a marker, and that send, or the one its task starts
+        /// when it ends, covers them. This avoids one send per call.
         /// </summary>
         public static void RegisterTask()
         {
@@ -166,6 +167,12 @@ namespace WELTEVIA.APP.Classes
             {
                 IsCompleted = true;
                 base.OnPostExecute(result);
+                // A marker queued after the drain above, while this task still counted as running,
+                // gets a send of its own.
+                if (!cqReg.IsEmpty && tskReconnection == this)
+                {
+                    RegisterTask();
+                }
             }
         }
     }

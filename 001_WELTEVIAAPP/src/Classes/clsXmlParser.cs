@@ -60,7 +60,6 @@ namespace WELTEVIA.APP.Classes
                         {
                             writer.Write(buffer, 0, n);
                         }
-                        stream.Close();
                     }
                     catch (Java.IO.IOException e)
                     {
@@ -68,6 +67,10 @@ namespace WELTEVIA.APP.Classes
                         // A read failure returns null, while an open failure returns "". Callers
                         // have to handle both.
                         return null;
+                    }
+                    finally
+                    {
+                        stream.Close();
                     }
                 }
             }
@@ -86,20 +89,23 @@ namespace WELTEVIA.APP.Classes
         /// <returns></returns>
         public string ReadFromFile(Context context, string xmlFile)
         {
+            Java.IO.InputStream inputStream = null;
             try
             {
                 Java.IO.StringWriter writer = new Java.IO.StringWriter();
                 // The file lives in the app's private FilesDir. A missing file raises an
                 // exception, which is logged, and "" is returned.
-                Java.IO.InputStream inputStream = new FileInputStream(new Java.IO.File(context.FilesDir, xmlFile));
+                inputStream = new FileInputStream(new Java.IO.File(context.FilesDir, xmlFile));
                 byte[] bytes = new byte[1024];
+                // The decoder keeps a character split between two chunks until its last bytes come.
+                Decoder decoder = Encoding.UTF8.GetDecoder();
+                char[] chars = new char[Encoding.UTF8.GetMaxCharCount(bytes.Length)];
                 int numRead;
                 while ((numRead = inputStream.Read(bytes)) != -1)
                 {
-                    writer.Write(Encoding.UTF8.GetString(bytes), 0, numRead);
+                    writer.Write(chars, 0, decoder.GetChars(bytes, 0, numRead, chars, 0));
                 }
                 var strData = writer.ToString();
-                inputStream.Close();
                 writer.Close();
 
                 Log.Info("WELTEVIA", "File path ***" + Path.Combine(context.FilesDir.AbsolutePath, xmlFile) + "****");
@@ -108,6 +114,13 @@ namespace WELTEVIA.APP.Classes
             catch (Exception ex)
             {
                 clsErrorWrite.WriteLogFiles(ex);
+            }
+            finally
+            {
+                if (inputStream != null)
+                {
+                    inputStream.Close();
+                }
             }
             return "";
         }
