@@ -139,8 +139,7 @@ namespace WELTEVIA.APP
                 ViewHolder.ExplorerHolders.ExplorerItem selectedItem = objAdapter[e.Position];
                 if (selectedItem.Image == "directory_icon" || selectedItem.Image == "directory_up")
                 {
-                    currentDir = new Java.IO.File(selectedItem.Path);
-                    LoadDirectories(currentDir);
+                    LoadDirectories(new Java.IO.File(selectedItem.Path));
                 }
             }
             catch (Exception ex)
@@ -184,8 +183,7 @@ namespace WELTEVIA.APP
                 }
                 else
                 {
-                    currentDir = new Java.IO.File(currentDir.Parent);
-                    LoadDirectories(currentDir);
+                    LoadDirectories(new Java.IO.File(currentDir.Parent));
                     // This return skips base.OnBackPressed, so going up one level never also
                     // closes the activity.
                     return;
@@ -198,13 +196,14 @@ namespace WELTEVIA.APP
             base.OnBackPressed();
         }
         /// <summary>
-        /// Rebuilds the list for folder f. The top-level listing is outside the try, so an
-        /// unreadable f throws to the caller. The caller's catch then logs it, and the title and
-        /// path still show the old folder.
+        /// Rebuilds the list for folder f and makes it the current folder. The top-level listing is
+        /// outside the try, so an unreadable f throws to the caller. The caller's catch then logs
+        /// it, and the current folder, title and path stay those of the old folder.
         /// </summary>
         private void LoadDirectories(Java.IO.File f)
         {
             string[] dirs = System.IO.Directory.GetDirectories(f.AbsolutePath);
+            currentDir = f;
             SupportActionBar.Title = "Current Dir: " + f.Name;
             tvCurrentPathExporer.Text = f.AbsolutePath;
             // The list is cleared and the adapter notified before the refill, so the view never
@@ -232,7 +231,7 @@ namespace WELTEVIA.APP
                             number_of_files = 0;
                         }
                         string total_files = Convert.ToString(number_of_files);
-                        if (number_of_files == 0)
+                        if (number_of_files == 1)
                         {
                             total_files = total_files + " item";
                         }

@@ -53,7 +53,7 @@ namespace WELTEVIA.APP
         {
             base.OnCreate(savedInstanceState);
             // RetainInstance keeps the fields across activity recreation. That is why the adapter
-            // is only built when savedInstanceState is null.
+            // is only built when the fragment has none yet.
             RetainInstance = true;
             HasOptionsMenu = true;
             Android.Util.Log.Info("WELTEVIA", "in OnCreate market frag");
@@ -75,11 +75,13 @@ namespace WELTEVIA.APP
                 Android.Util.Log.Info("WELTEVIA", "in OnActivityCreated market frag  1");
 
                 // On recreation the retained adapter and lists are reused, and only the ListView
-                // is rebound.
-                if (savedInstanceState == null)
+                // is rebound. A new instance, as after the process was ended, builds them even
+                // with saved state.
+                if (objListAdaptor == null)
                 {
-                    // LoadWorkSpace returns null if ws.xml cannot be read or parsed.
-                    lstGridRowValues = LoadWorkSpace();
+                    // LoadWorkSpace returns null if ws.xml cannot be read or parsed; the list then
+                    // starts empty.
+                    lstGridRowValues = LoadWorkSpace() ?? new List<clsLiveRateHolder>();
                    
                     objListAdaptor = new ViewHolder.MarketWatchHolders.MarketWatchAdapter(Activity, lstGridRowValues);
                 }
@@ -151,7 +153,7 @@ namespace WELTEVIA.APP
         public override void OnDestroy()
         {
             // lstMarketWatchSymbol is only set by a successful LoadWorkSpace.
-            lstMarketWatchSymbol.Clear();
+            lstMarketWatchSymbol?.Clear();
 
             objListAdaptor = null;
 
@@ -243,29 +245,29 @@ namespace WELTEVIA.APP
             }
             try
             {
-                int position = lstMarketWatchSymbol.IndexOf(objLiveRate.Symbol);
-
-                if (position >= 0)
+                Java.Lang.Runnable ll = new Java.Lang.Runnable(() =>
                 {
-                    Java.Lang.Runnable ll = new Java.Lang.Runnable(() =>
+                    try
                     {
-                        try
+                        // The row is looked up on the UI handler, where symbols are added, removed
+                        // and reordered, so the position names the symbol's current row.
+                        int position = lstMarketWatchSymbol.IndexOf(objLiveRate.Symbol);
+
+                        if (position >= 0)
                         {
                             // GetChildAt takes a visible-child index. For example, position 12
                             // with FirstVisiblePosition 10 is child 2. An off-screen row yields no
                             // view there.
                             View v = lstViewMarketWatch.GetChildAt((position - lstViewMarketWatch.FirstVisiblePosition));
-                            // The update runs on the UI handler, so it uses the position captured
-                            // when the event arrived.
                             objListAdaptor.UpdateView(position, v, ref objLiveRate);
                         }
-                        catch (Exception ex)
-                        {
-                            TalnoVex.clsErrorWrite.WriteLogFiles(ex);
-                        }
-                    });
-                    clsStatic.mHandler.Post(ll);
-                }
+                    }
+                    catch (Exception ex)
+                    {
+                        TalnoVex.clsErrorWrite.WriteLogFiles(ex);
+                    }
+                });
+                clsStatic.mHandler.Post(ll);
             }
             catch (Exception ex)
             {

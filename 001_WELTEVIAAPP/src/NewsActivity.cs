@@ -145,49 +145,45 @@ namespace WELTEVIA.APP
         {
             try
             {
-                // The duplicate check runs on the calling thread against the list as it is now.
-                // The add itself is posted and runs later, so two events for the same ID that
-                // arrive before the first post runs can both pass this check.
-                if (lstGridRowValues.Count(c => c.NewsID == iNewsID) == 0)
+                Java.Lang.Runnable runAddData = new Java.Lang.Runnable(() =>
                 {
-                    Java.Lang.Runnable runAddData = new Java.Lang.Runnable(() =>
+                    try
                     {
-                        try
+                        clsNews objNews;
+                        // The duplicate check runs here, on the handler's thread that adds the rows,
+                        // so a second event for the same ID finds the first one's row. The news may
+                        // have left Global.cDictNews before this runnable runs. In either case
+                        // nothing is added and nothing is redrawn.
+                        if (lstGridRowValues.Count(c => c.NewsID == iNewsID) == 0 && Global.cDictNews.TryGetValue(iNewsID, out objNews))
                         {
-                            clsNews objNews;
-                            // The news may have left Global.cDictNews before this runnable runs.
-                            // In that case nothing is added and nothing is redrawn.
-                            if (Global.cDictNews.TryGetValue(iNewsID, out objNews))
+                            WELTEVIA.APP.DataHolder.clsNewsBind objNewsBind = new WELTEVIA.APP.DataHolder.clsNewsBind();
+                            objNewsBind.Title = objNews.Title;
+                            objNewsBind.NewsID = objNews.NewsID;
+                            objNewsBind.Time = Function.DateFormat_dd_MMM_yyyy_HH_mm_ss(objNews.Time);
+
+                            clsNewsCategory objCtgry;
+                            if (Global.cDictNewsCateory.TryGetValue((uint)objNews.CategoryID, out objCtgry))
                             {
-                                WELTEVIA.APP.DataHolder.clsNewsBind objNewsBind = new WELTEVIA.APP.DataHolder.clsNewsBind();
-                                objNewsBind.Title = objNews.Title;
-                                objNewsBind.NewsID = objNews.NewsID;
-                                objNewsBind.Time = Function.DateFormat_dd_MMM_yyyy_HH_mm_ss(objNews.Time);
-
-                                clsNewsCategory objCtgry;
-                                if (Global.cDictNewsCateory.TryGetValue((uint)objNews.CategoryID, out objCtgry))
-                                {
-                                    objNewsBind.Category = objCtgry.Category;
-                                }
-
-                                // The new row is appended at the end. Its position is fixed by the
-                                // sort in NotifyGridRowChanged, which runs in a later post.
-                                lstGridRowValues.Add(objNewsBind);
-                                NotifyHeaderChanged();
-                                NotifyGridRowChanged();
+                                objNewsBind.Category = objCtgry.Category;
                             }
-                        }
-                        catch (Exception ex)
-                        {
-                            TalnoVex.clsErrorWrite.WriteLogFiles(ex);
-                        }
-                    });
 
-                    // The row is built and added on the handler's thread, not the event's thread.
-                    // All changes to lstGridRowValues and the adapter happen inside posted
-                    // runnables.
-                    Classes.clsStatic.mHandler.Post(runAddData);
-                }
+                            // The new row is appended at the end. Its position is fixed by the
+                            // sort in NotifyGridRowChanged, which runs in a later post.
+                            lstGridRowValues.Add(objNewsBind);
+                            NotifyHeaderChanged();
+                            NotifyGridRowChanged();
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        TalnoVex.clsErrorWrite.WriteLogFiles(ex);
+                    }
+                });
+
+                // The row is built and added on the handler's thread, not the event's thread.
+                // All changes to lstGridRowValues and the adapter happen inside posted
+                // runnables.
+                Classes.clsStatic.mHandler.Post(runAddData);
 
             }
             catch (Exception ex)

@@ -42,7 +42,8 @@ namespace WELTEVIA.APP
             pager = view.FindViewById<ViewPager>(Resource.Id.pager);
             tabLayout = view.FindViewById<TabLayout>(Resource.Id.tabLayout);
 
-            pager.Adapter = new TabPagerAdaptor(FragmentManager);
+            // The pages are this fragment's children, so they follow its view when it is rebuilt.
+            pager.Adapter = new TabPagerAdaptor(ChildFragmentManager);
 
             // Tab setup is posted to clsStatic.mHandler rather than run inline, and it replaces
             // each tab's view with one built from WELTEVIATabItem.

@@ -88,6 +88,9 @@ namespace WELTEVIA.APP
                 arrNewsHeadline = savedInstanceState.GetStringArray("arrnews");
                 SetGridHeight(fheight);
                 NewsHeadLineBlinking();
+                // No load pass connects the socket here, so the first resume does, as after a
+                // pause.
+                isOnPause = true;
             }
             else
             {
@@ -189,7 +192,7 @@ namespace WELTEVIA.APP
 
                                 objWebService.ConnectionLogWebsite(msg);
                             }
-                            catch (Java.Lang.Exception e) { }
+                            catch (Exception e) { }
 
                             clsCommon.DeleteOldErrorFile();
                         }
@@ -386,8 +389,8 @@ namespace WELTEVIA.APP
 
         private void NewsHeadLineBlinking()
         {
-            // This reads the current headline index and needs arrNewsHeadline to be set already.
-            string sHeadline = arrNewsHeadline[iNewsCnt];
+            // arrNewsHeadline stays null until a headline fetch succeeds; a later refresh fills it.
+            string sHeadline = arrNewsHeadline?[iNewsCnt];
             Java.Lang.Runnable runnable = new Java.Lang.Runnable(() =>
             {
                 try
@@ -445,21 +448,21 @@ namespace WELTEVIA.APP
 
         private void Anim_AnimationRepeat(object sender, Android.Views.Animations.Animation.AnimationRepeatEventArgs e)
         {
-            // One part alone means no headlines to rotate.
-            if (arrNewsHeadline.Length > 1)
+            // No headlines fetched yet, or one part alone, means no headlines to rotate.
+            if (arrNewsHeadline != null && arrNewsHeadline.Length > 1)
             {
                 Java.Lang.Runnable r = new Java.Lang.Runnable(() =>
                 {
                     try
                     {
-                        lblNewsHeadline.Text = arrNewsHeadline[iNewsCnt].Replace("&amp;#039;", "'");
-                        iNewsCnt++;
                         // The index wraps before the last part (update time), so every headline
-                        // is shown in turn.
-                        if (iNewsCnt == arrNewsHeadline.Length - 1)
+                        // is shown in turn; a refresh with fewer headlines starts over.
+                        if (iNewsCnt >= arrNewsHeadline.Length - 1)
                         {
                             iNewsCnt = 0;
                         }
+                        lblNewsHeadline.Text = arrNewsHeadline[iNewsCnt].Replace("&amp;#039;", "'");
+                        iNewsCnt++;
                     }
                     catch (Exception ex)
                     {
@@ -504,8 +507,8 @@ namespace WELTEVIA.APP
         }
         private bool isOnPause = false;
         /// <summary>
-        /// The socket is closed on pause and reconnected only on a resume that follows a pause, so
-        /// the first resume does not connect early.
+        /// The socket is closed on pause and reconnected only on a resume that follows a pause (or a
+        /// recreation from saved rows), so the first resume does not connect before the rows exist.
         /// </summary>
         protected override void OnPause()
         {
@@ -616,29 +619,28 @@ namespace WELTEVIA.APP
                 string ask = arrFields[2];
                 string time = arrFields[3];
                 string dayChg = arrFields[4];
-                WebSiteItem item = lstGridRowValues.FirstOrDefault(c => c.SymbolID == Convert.ToInt32(symbolID));
+                Java.Lang.Runnable r = new Java.Lang.Runnable(() =>
                 {
-                    if (item != null)
+                    try
                     {
-                        Java.Lang.Runnable r = new Java.Lang.Runnable(() =>
+                        // The row is looked up on the UI thread, where the load pass fills the list.
+                        WebSiteItem item = lstGridRowValues.FirstOrDefault(c => c.SymbolID == Convert.ToInt32(symbolID));
+                        if (item != null)
                         {
-                            try
-                            {
-                                lblUpdateTime.SetText(time, TextView.BufferType.Normal);
+                            lblUpdateTime.SetText(time, TextView.BufferType.Normal);
 
-                                // Only a visible row has a child view, found by the row position
-                                // minus the first visible position.
-                                View view = lstViewRows.GetChildAt(item.SymbolIndex - lstViewRows.FirstVisiblePosition);
-                                objGridRowAdapter.UpdateView(item.SymbolIndex, view, message);
-                            }
-                            catch (Exception ex)
-                            {
-                                Android.Util.Log.Error("WELTEVIA", ex.Message + ex.StackTrace);
-                            }
-                        });
-                        clsStatic.mHandler.Post(r);
+                            // Only a visible row has a child view, found by the row position
+                            // minus the first visible position.
+                            View view = lstViewRows.GetChildAt(item.SymbolIndex - lstViewRows.FirstVisiblePosition);
+                            objGridRowAdapter.UpdateView(item.SymbolIndex, view, message);
+                        }
                     }
-                }
+                    catch (Exception ex)
+                    {
+                        Android.Util.Log.Error("WELTEVIA", ex.Message + ex.StackTrace);
+                    }
+                });
+                clsStatic.mHandler.Post(r);
             }
             catch (Exception ex)
             {

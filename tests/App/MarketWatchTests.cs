@@ -115,6 +115,24 @@ namespace WELTEVIA.Tests.App
         }
 
         [Fact]
+        public void AnUnreadableWatchListShowsNoRowsAndLogOffStillReturnsToThePublicPage()
+        {
+            string data = Path.Combine(Path.GetTempPath(), "android-data-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(data, "files"));
+            File.WriteAllText(Path.Combine(data, "files", "ws.xml"), "<Symbols>");
+            using (new RunningServers())
+            using (var device = new Device(data))
+            {
+                device.LogIn();
+                device.WaitScreen("lstView_MarketWatch_FragmentMarketWatch ListView 0 rows");
+                device.Send("menu Logout");
+                device.Send("button Yes");
+                device.WaitFor("started: WebSiteActivity");
+                Assert.DoesNotContain("error: ", device.Output);
+            }
+        }
+
+        [Fact]
         public void MarketCloseAndOpenByTheOperatorChangeTheLabel()
         {
             using (var servers = new RunningServers())

@@ -191,6 +191,27 @@ namespace WELTEVIA.Tests.App
         }
 
         [Fact]
+        public void TheFolderPickerReturnsTheShownFolderWhenATappedOneCannotBeListed()
+        {
+            using (new RunningServers())
+            using (var device = new Device())
+            {
+                device.LogIn();
+                string top = Path.Combine(device.DataDir, "storage", "emulated", "0");
+                Directory.CreateDirectory(Path.Combine(top, "Gone"));
+                device.Send("tab 2");
+                device.Send("menu Export");
+                device.WaitFor("started: ExplorerActivity");
+                device.WaitScreen("row 0: Gone");
+                Directory.Delete(Path.Combine(top, "Gone"));
+                device.Send("row listViewExplorer 0");
+                Assert.Contains("tvCurrentPathExporer TextView \"" + top + "\"", device.Screen());
+                device.Send("menu Select");
+                Assert.Equal("toast: " + top, device.WaitFor("toast: " + top));
+            }
+        }
+
+        [Fact]
         public void ReportAnErrorMailsTheNewestLogsAndSendsNothingWithTheSmtpSideDown()
         {
             string data = Path.Combine(Path.GetTempPath(), "android-data-" + Guid.NewGuid().ToString("N"));

@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Text;
 using System.Threading;
 using Xunit;
 
@@ -17,6 +22,63 @@ namespace WELTEVIA.Tests.App
                 device.Send("button OK");
                 string screen = device.WaitScreen("lblWebSiteDataStatus TextView \"Connecting...\"");
                 Assert.Contains("btnWebSiteLogin Button \"Login\"", screen);
+            }
+        }
+
+        /// <summary>
+        /// The public page's web service on 8080, answering as Servers.exe does but with a SOAP fault for the failing
+        /// operation; the operations asked are kept in calls.
+        /// </summary>
+        private static HttpListener WebService(string failing, List<string> calls)
+        {
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://*:8080/");
+            listener.Start();
+            new Thread(() =>
+            {
+                var results = new Dictionary<string, string>
+                {
+                    ["GetSymbolSeq"] = "GOLD-1-1 KG", ["GetAnnounceString"] = "Rates are indicative.",
+                    ["GetNewsHeadlines"] = "Gold steady###Last update", ["ConnectionLogWebsite"] = "",
+                };
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext c = listener.GetContext();
+                        string op = (c.Request.Headers["SOAPAction"] ?? "").Trim('"').Replace("http://tempuri.org/", "");
+                        lock (calls) calls.Add(op);
+                        string body = op != failing && results.ContainsKey(op)
+                            ? "<" + op + "Response xmlns=\"http://tempuri.org/\">" + (results[op] == "" ? "" : "<" + op + "Result>" + results[op] + "</" + op + "Result>") + "</" + op + "Response>"
+                            : "<soap:Fault><faultcode>soap:Server</faultcode><faultstring>down</faultstring></soap:Fault>";
+                        byte[] reply = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" + body + "</soap:Body></soap:Envelope>");
+                        c.Response.StatusCode = body.StartsWith("<soap:Fault") ? 500 : 200;
+                        c.Response.ContentType = "text/xml; charset=utf-8";
+                        c.Response.OutputStream.Write(reply, 0, reply.Length);
+                        c.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            return listener;
+        }
+
+        [Fact]
+        public void AFailedHeadlineFetchOrVisitLogLoadsThePublicPageOnce()
+        {
+            foreach (string failing in new[] { "GetNewsHeadlines", "ConnectionLogWebsite" })
+            {
+                var calls = new List<string>();
+                using (WebService(failing, calls))
+                using (var device = new Device())
+                {
+                    device.WaitFor("started: WebSiteActivity");
+                    device.WaitScreen("row 0: GOLD | [1 KG] | 0 | [0]");
+                    Thread.Sleep(5000);
+                    lock (calls) Assert.Contains(failing, calls);
+                    lock (calls) Assert.Single(calls.Where(op => op == "GetSymbolSeq"));
+                    Assert.DoesNotContain("dialog: Network Error", device.Output);
+                }
             }
         }
 

@@ -24,6 +24,9 @@ namespace Android.Support.V4.App
         public Context Context => Activity;
         public Android.Content.Res.Resources Resources => Activity.Resources;
         public FragmentManager FragmentManager { get; internal set; }
+        /// <summary>Child fragments are kept by the activity's manager here, which moves them with the activity; no parent fragment
+        /// is removed or rebuilt on its own in this host.</summary>
+        public FragmentManager ChildFragmentManager => FragmentManager;
         public Android.Views.View View { get; internal set; }
         public bool HasOptionsMenu { get; set; }
         public bool RetainInstance { get; set; }

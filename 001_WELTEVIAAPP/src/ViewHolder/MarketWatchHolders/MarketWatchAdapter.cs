@@ -39,7 +39,10 @@ namespace WELTEVIA.APP.ViewHolder.MarketWatchHolders
 		int mData;
 		LayoutInflater l_Inflater;
 		Context contex;
-		UpdaterTask tskUpdater;
+		/// <summary>
+		/// The drain task of the shared queue, whichever adapter or finished task started it.
+		/// </summary>
+		static UpdaterTask tskUpdater;
 
 		public MarketWatchAdapter(Context cont, List<clsLiveRateHolder> results)
 		{
@@ -473,7 +476,7 @@ namespace WELTEVIA.APP.ViewHolder.MarketWatchHolders
 
 		class UpdaterTask : AsyncTask<Java.Lang.Object, clsUpdater, bool>, Java.IO.ISerializable
 		{
-			bool isProgressUpdated ;
+			volatile bool isProgressUpdated ;
 
 			protected override bool RunInBackground(params Java.Lang.Object[] @params)
 			{
@@ -494,17 +497,13 @@ namespace WELTEVIA.APP.ViewHolder.MarketWatchHolders
 						}
 
 						// At most one reset is in flight on the UI thread; while one is pending,
-						// the dequeued entry is dropped.
-						if (!isProgressUpdated)
-						{
-							isProgressUpdated = true;
-							this.PublishProgress(row);
-						}
-						else
+						// the dequeued entry waits for it.
+						while (isProgressUpdated && !IsCancelled)
 						{
 							Thread.Sleep(20);
-							continue;
 						}
+						isProgressUpdated = true;
+						this.PublishProgress(row);
 
 						// A longer queue gives a shorter pause, e.g. fewer than 5 items waits 25
 						// ms and 20 or more waits 10 ms.
@@ -558,6 +557,14 @@ namespace WELTEVIA.APP.ViewHolder.MarketWatchHolders
 			protected override void OnPostExecute(bool result)
 			{
 				isRunning = false;
+				// An entry queued after the loop found the queue empty saw isRunning still set and
+				// started no task, so one is started for it here.
+				if (!cqUpdater.IsEmpty)
+				{
+					isRunning = true;
+					tskUpdater = new UpdaterTask();
+					tskUpdater.ExecuteOnExecutor(AsyncTask.ThreadPoolExecutor);
+				}
 				base.OnPostExecute(result);
 			}
 		}

@@ -27,7 +27,10 @@ namespace WELTEVIA.APP.ViewHolder.WebSiteHolders
         private List<WebSiteItem> lstTrades;
         private LayoutInflater l_Inflater;
         private Context contex;
-        private WebSiteAdapter.UpdaterTask tskUpdater;
+        /// <summary>
+        /// The drain task of the shared queue, whichever adapter or finished task started it.
+        /// </summary>
+        private static WebSiteAdapter.UpdaterTask tskUpdater;
         public int iRowPos = -1;
         WebSiteActivity frgNews;
         public Boolean isDrawing;
@@ -80,11 +83,12 @@ namespace WELTEVIA.APP.ViewHolder.WebSiteHolders
         /// </summary>
         class UpdaterTask : AsyncTask<Java.Lang.Object, clsUpdater, bool>
         {
-            Boolean isProgressUpdated = false;
+            volatile Boolean isProgressUpdated = false;
 
             /// <summary>
             /// The loop ends as soon as the queue is empty. A later SetUpdater then starts a fresh
-            /// task because isRunning is cleared in OnPostExecute.
+            /// task because isRunning is cleared in OnPostExecute, which itself starts one for an
+            /// entry queued in between.
             /// </summary>
             protected override bool RunInBackground(params Java.Lang.Object[] @params)
             {
@@ -101,19 +105,14 @@ namespace WELTEVIA.APP.ViewHolder.WebSiteHolders
                         if (dMs < 400)
                             Thread.Sleep(Convert.ToInt16(400 - dMs));
                         // Only one reset is in flight at a time. isProgressUpdated is cleared on
-                        // the UI thread after the reset is applied.
-                        if (!isProgressUpdated)
+                        // the UI thread after the reset is applied; until then the dequeued entry
+                        // waits.
+                        while (isProgressUpdated && !IsCancelled)
                         {
-                            isProgressUpdated = true;
-                            PublishProgress(objUpdater);
-                        }
-                        else
-                        {
-                            // While a reset is still pending on the UI thread, the dequeued entry
-                            // is skipped and its row keeps the flash colour.
                             Thread.Sleep(20);
-                            continue;
                         }
+                        isProgressUpdated = true;
+                        PublishProgress(objUpdater);
 
                         // A longer queue gives a shorter pause, so bursts of ticks drain faster:
                         // 25 ms below 5 entries, down to 10 ms at 20 or more.
@@ -145,6 +144,14 @@ namespace WELTEVIA.APP.ViewHolder.WebSiteHolders
             protected override void OnPostExecute(bool result)
             {
                 isRunning = false;
+                // An entry queued after the loop found the queue empty saw isRunning still set and
+                // started no task, so one is started for it here.
+                if (!cqUpdater.IsEmpty)
+                {
+                    isRunning = true;
+                    tskUpdater = new WebSiteAdapter.UpdaterTask();
+                    tskUpdater.ExecuteOnExecutor(AsyncTask.ThreadPoolExecutor);
+                }
                 base.OnPostExecute(result);
             }
         }
