@@ -145,7 +145,7 @@ namespace WELTEVIA.APP
                                 // a non-numeric value throws, and the outer catch then skips the
                                 // rest of the setup.
                                 WELTEVIA.APP.Classes.clsStatic.iUserID = Convert.ToUInt32(preferences.GetString("UserID", "0"));
-                                WELTEVIA.APP.Classes.clsStatic.sPassword = preferences.GetString("Password", "");
+                                WELTEVIA.APP.Classes.clsStatic.sPassword = Xamarin.Essentials.SecureStorage.GetAsync("Password").Result ?? "";
                                 WELTEVIA.APP.Classes.clsStatic.sAdminID = preferences.GetString("AdminID", "");
 
                                 CreateFilesFromAccets();

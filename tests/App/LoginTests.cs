@@ -63,6 +63,8 @@ namespace WELTEVIA.Tests.App
                     device.WaitFor("toast: Account Expiry Date : ");
                     device.WaitFor("started: SplashActivity");
                 }
+                // The saved password is not in plain text in the app's preferences.
+                Assert.DoesNotContain("pass1001", System.IO.File.ReadAllText(System.IO.Path.Combine(data, "shared_prefs", "credential.xml.xml")));
                 using (var device = new Device(data))
                 {
                     device.WaitFor("started: WebSiteActivity");

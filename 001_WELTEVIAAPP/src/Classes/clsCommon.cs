@@ -253,10 +253,13 @@ namespace WELTEVIA.APP.Classes
 			string[] keys = new string[] { "UserID", "Password", "AdminID" };
 			string[] values;
 			if (clsStatic.isAutoLogin)
-				values = new string[] { clsStatic.iUserID.ToString(), clsStatic.sPassword, clsStatic.sAdminID };
+				values = new string[] { clsStatic.iUserID.ToString(), "", clsStatic.sAdminID };
 			else
 				values = new string[] { "0", "", "" };
 			
+			// The password goes to the device's secure storage, encrypted under a key-store key; the
+			// preferences keep its entry empty.
+			Xamarin.Essentials.SecureStorage.SetAsync("Password", clsStatic.isAutoLogin ? clsStatic.sPassword : "").Wait();
 			SavePreferences(keys, values);
 		}
 
