@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -76,7 +75,7 @@ namespace WELTEVIA.Tests.App
                     device.WaitScreen("row 0: GOLD | [1 KG] | 0 | [0]");
                     Thread.Sleep(5000);
                     lock (calls) Assert.Contains(failing, calls);
-                    lock (calls) Assert.Single(calls.Where(op => op == "GetSymbolSeq"));
+                    lock (calls) Assert.Single(calls, op => op == "GetSymbolSeq");
                     Assert.DoesNotContain("dialog: Network Error", device.Output);
                 }
             }
