@@ -21,6 +21,11 @@ namespace TalnoVex
         /// so the stages must run in order.
         /// </summary>
         private static string okResult = "";
+        /// <summary>
+        /// Format of a value spliced back into the text: never in exponent notation, whose sign
+        /// would be read as an operator.
+        /// </summary>
+        private const string strPlainNumber = "0.############################";
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public clsFormulaParser()
@@ -269,7 +274,7 @@ namespace TalnoVex
                 System.String srRightPart = "";
                 if (liNumberRIndex < strRTrimString.Length - 1) srRightPart = strRTrimString.Substring(liNumberRIndex + 1).Trim();
                 double dlResult = PercentValue(strRightPart);
-                strTmpString = strNumber1 + Convert.ToString(dlResult) + srRightPart;
+                strTmpString = strNumber1 + dlResult.ToString(strPlainNumber) + srRightPart;
                 EvaluatePercent(strTmpString);
             }
         }
@@ -373,13 +378,12 @@ namespace TalnoVex
                         dlValue = dlFirstNumber / dlSecondNumber;
                 }
 
-                // Convert.ToString uses the current culture, so the spliced value may contain ","
-                // as its decimal separator. NormalizeDecimalSeparator reads either separator on
-                // the next pass.
-                strTmpString = strNumber1 + Convert.ToString(dlValue) + strNumber3;
+                // The spliced value uses the current culture, so it may contain "," as its decimal
+                // separator. NormalizeDecimalSeparator reads either separator on the next pass.
+                strTmpString = strNumber1 + dlValue.ToString(strPlainNumber) + strNumber3;
                 if (strNumber2 == "")
                 {
-                    strTmpString = strNumber1 + Convert.ToString(dlValue);
+                    strTmpString = strNumber1 + dlValue.ToString(strPlainNumber);
                 }
 
                 EvaluateDivision(strTmpString);
@@ -493,10 +497,10 @@ namespace TalnoVex
                         dlValue = dlFirstNumber * dlSecondNumber;
                 }
 
-                strTmpString = strNumber1 + Convert.ToString(dlValue) + strNumber3;
+                strTmpString = strNumber1 + dlValue.ToString(strPlainNumber) + strNumber3;
                 if (strNumber2 == "")
                 {
-                    strTmpString = strNumber1 + Convert.ToString(dlValue);
+                    strTmpString = strNumber1 + dlValue.ToString(strPlainNumber);
                 }
 
                 EvaluateMultiplication(strTmpString);
@@ -511,6 +515,9 @@ namespace TalnoVex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void EvaluateSubtraction(System.String astrexpr)
         {
+            // A minus right after "+" or "-" is the sign of the next number, as in "1+-3" left by
+            // an earlier step: "+-" is a minus and "--" a plus.
+            astrexpr = astrexpr.Replace("+-", "-").Replace("--", "+");
             intNumberParCount = 0;
             CountChar(astrexpr, '-');
             int intTmpCount = IndexOfChar(astrexpr.Trim(), '-');
@@ -609,11 +616,11 @@ namespace TalnoVex
                 double dlValue = 0;
                 dlValue = dlFirstNumber - dlSecondNumber;
 
-                strTmpString = strNumber1 + Convert.ToString(dlValue) + strNumber3;
+                strTmpString = strNumber1 + dlValue.ToString(strPlainNumber) + strNumber3;
 
                 if (strNumber2 == "")
                 {
-                    strTmpString = strNumber1 + Convert.ToString(dlValue);
+                    strTmpString = strNumber1 + dlValue.ToString(strPlainNumber);
                 }
 
                 EvaluateSubtraction(strTmpString);
@@ -711,11 +718,11 @@ namespace TalnoVex
                 double dlValue = 0;
                 dlValue = dlFirstNumber + dlSecondNumber;
 
-                strTmpString = strNumber1 + Convert.ToString(dlValue) + strNumber3;
+                strTmpString = strNumber1 + dlValue.ToString(strPlainNumber) + strNumber3;
 
                 if (strNumber2 == "")
                 {
-                    strTmpString = strNumber1 + Convert.ToString(dlValue);
+                    strTmpString = strNumber1 + dlValue.ToString(strPlainNumber);
                 }
 
                 EvaluateAddition(strTmpString);
@@ -755,8 +762,7 @@ namespace TalnoVex
             }
             if (bolAddFlag)
             {
-                // This parse uses the current culture and skips NormalizeDecimalSeparator.
-                dlReturn = (Convert.ToDouble(astrexpr)) / 100;
+                dlReturn = (Convert.ToDouble(NormalizeDecimalSeparator(astrexpr))) / 100;
             }
             else
                 throw new Exception("Not numeric value!");
