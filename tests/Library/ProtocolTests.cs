@@ -90,6 +90,15 @@ namespace WELTEVIA.Tests.Library
             Assert.Equal(clsStructMsgCode.CHANGE_PASSWORD_CLIENT_MSG_CODE, clsStructOperation.GetMessageCode(plain));
             Assert.Equal("n3wPass", clsStructOperation.GetDynamicDataString(plain));
 
+            framed = clsStructOperation.GetDynamicDataStringMessageToSend(155, new List<uint> { 7, 9 });
+            plain = zip.DataUncompress(framed.Skip(9).ToArray());
+            Assert.Equal(new uint[] { 7, 9 }, (List<uint>)clsStructOperation.GetDynamicDataObject(plain));
+
+            // A payload of a type the protocol does not carry is refused, not built.
+            framed = clsStructOperation.GetDynamicDataStringMessageToSend(155, new List<string> { "7" });
+            plain = zip.DataUncompress(framed.Skip(9).ToArray());
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => clsStructOperation.GetDynamicDataObject(plain));
+
             var news = new List<clsErrorCode> { new clsErrorCode { Code = 5, Message = "Invalid password" } };
             framed = clsStructOperation.SendDynamicListJson(clsStructMsgCode.ERROR_CODE_DOWNLOAD, news);
             plain = zip.DataUncompress(framed.Skip(9).ToArray());
