@@ -89,7 +89,6 @@ namespace TalnoVex
         private string _IpAddress;
         private int _iPort;
         public Int32 LastLoginRecivedDurationMs;
-        private byte[] _dataByteSocket;
 
         internal ConcurrentQueue<object[]> SocketDataAwaitingForProcess = new ConcurrentQueue<object[]>();
         private Task TaskOnSocketData;
@@ -116,7 +115,7 @@ namespace TalnoVex
             try
             {
                 // Create a TCP/IP socket
-                IPEndPoint localEndPoint = new IPEndPoint(IPAddress.Any, _iPort);
+                IPEndPoint localEndPoint = new IPEndPoint(IPAddress.Parse(_IpAddress), _iPort);
 
                 sockMain = new Socket(localEndPoint.AddressFamily, SocketType.Stream, P);
 
@@ -166,6 +165,7 @@ namespace TalnoVex
             }
             catch (SocketException) // Handle this, the server is down or did not respond
             {
+                sockMain.Close();
                 return null;
             }
             catch (Exception)
@@ -227,6 +227,7 @@ namespace TalnoVex
             clsTcpState m_state = (clsTcpState)iar.AsyncState;
             try
             {
+                m_state.wSocket.EndConnect(iar);
                 m_state.wSocket.BeginReceive(m_state.buffer, 0, m_state.bufferSize, SocketFlags.None, new AsyncCallback(SocketDataArrival), m_state);
             }
             catch (ObjectDisposedException) // Close(); called before connect completed
@@ -249,6 +250,7 @@ namespace TalnoVex
             {
                 // Get the socket and handler that handle client request.
                 clsTcpState m_state = new clsTcpState();
+                bool blnAccepted = false;
                 try
                 {
                     Socket clientHandler = sockMain.EndAccept(ar);
@@ -261,6 +263,7 @@ namespace TalnoVex
 
                     // get the incoming data  
                     clientHandler.BeginReceive(m_state.buffer, 0, m_state.bufferSize, SocketFlags.None, new AsyncCallback(SocketDataArrival), m_state);
+                    blnAccepted = true;
                 }
                 catch (ObjectDisposedException) // Close(); called before connect completed
                 {
@@ -276,7 +279,8 @@ namespace TalnoVex
                     try
                     {
                         sockMain.BeginAccept(new AsyncCallback(SocketAccept), this);
-                        RaisSocketAccept(m_state);
+                        if (blnAccepted)
+                            RaisSocketAccept(m_state);
                     }
                     catch
                     {
@@ -401,9 +405,10 @@ namespace TalnoVex
         {
             try
             {
-                if (state != null && state.wSocket.Connected)
+                if (state != null)
                 {
-                    state.wSocket.Shutdown(SocketShutdown.Both);
+                    if (state.wSocket.Connected)
+                        state.wSocket.Shutdown(SocketShutdown.Both);
                     state.wSocket.Close();
                 }
             }
@@ -483,8 +488,12 @@ namespace TalnoVex
                 {
                     m_state.wSocket.BeginReceive(m_state.buffer, 0, m_state.bufferSize, SocketFlags.None, new AsyncCallback(SocketDataArrival), m_state);
                 }
+                catch (ObjectDisposedException)
+                {
+                }
                 catch (Exception)
                 {
+                    RaisSocketConnectionClosed(m_state);
                 }
             }
         }
@@ -493,14 +502,19 @@ namespace TalnoVex
         private void OnByteReceived(byte[] bytesReceived, clsTcpState state)
         {
             SocketDataAwaitingForProcess.Enqueue(new object[] { bytesReceived, state });
-            if (TaskOnSocketData == null)
+            // Receive callbacks of several connections run at once; the lock keeps one chain of
+            // passes, so no two passes run together.
+            lock (SocketDataAwaitingForProcess)
             {
-                TaskOnSocketData = Task.Factory.StartNew(ProcessOnSocketData);
-            }
-            else
-            {
-                var xx = TaskOnSocketData.ContinueWith(t => ProcessOnSocketData());
-                TaskOnSocketData = xx;
+                if (TaskOnSocketData == null)
+                {
+                    TaskOnSocketData = Task.Factory.StartNew(ProcessOnSocketData);
+                }
+                else
+                {
+                    var xx = TaskOnSocketData.ContinueWith(t => ProcessOnSocketData());
+                    TaskOnSocketData = xx;
+                }
             }
         }
 
@@ -523,40 +537,40 @@ namespace TalnoVex
                 clsTcpState state = (clsTcpState)objData[1];
 
 
-                if (_dataByteSocket == null)
+                if (state._dataByteSocket == null)
                 {
-                    _dataByteSocket = InBytes;
+                    state._dataByteSocket = InBytes;
                 }
                 else
                 {
-                    Array.Resize(ref _dataByteSocket, _dataByteSocket.Length + InBytes.Length);
-                    Array.Copy(InBytes, 0, _dataByteSocket, _dataByteSocket.Length - InBytes.Length, InBytes.Length);
+                    Array.Resize(ref state._dataByteSocket, state._dataByteSocket.Length + InBytes.Length);
+                    Array.Copy(InBytes, 0, state._dataByteSocket, state._dataByteSocket.Length - InBytes.Length, InBytes.Length);
                 }
 
 
-                while (_dataByteSocket.Length > 9)
+                while (state._dataByteSocket.Length > 9)
                 {
 
                     byte[] ssf = new byte[9];
 
-                    Array.Copy(_dataByteSocket, ssf, 9);
+                    Array.Copy(state._dataByteSocket, ssf, 9);
 
                     Int32 ss = 0;
                     Int32.TryParse(System.Text.Encoding.UTF8.GetString(ssf), out ss);
 
-                    if (ss > _dataByteSocket.Length - 9)
+                    if (ss > state._dataByteSocket.Length - 9)
                     {
                         break;
                     }
-                    if (_dataByteSocket.Length >= 9 && ss <= 0)
+                    if (state._dataByteSocket.Length >= 9 && ss <= 0)
                     {
-                        _dataByteSocket = null;
+                        state._dataByteSocket = null;
                         return;
                     }
 
                     ssf = new byte[ss];
 
-                    Array.Copy(_dataByteSocket, 9, ssf, 0, ss);
+                    Array.Copy(state._dataByteSocket, 9, ssf, 0, ss);
 
                     byte[] bpkt = clsLIBGlobalVar.objZipUnZip.DataUncompress(ssf);
 
@@ -565,14 +579,14 @@ namespace TalnoVex
                         Recived(new object[] { bpkt, state });
                     }
 
-                    var llen = _dataByteSocket.Length - (ss + 9);
+                    var llen = state._dataByteSocket.Length - (ss + 9);
                     ssf = new byte[llen];
                     if (llen != 0)
                     {
-                        Array.Copy(_dataByteSocket, ss + 9, ssf, 0, llen);
+                        Array.Copy(state._dataByteSocket, ss + 9, ssf, 0, llen);
                     }
 
-                    _dataByteSocket = ssf;
+                    state._dataByteSocket = ssf;
 
 
                 }

@@ -18,6 +18,10 @@ namespace TalnoVex
         private DateTime _ReconnectionTime;
         private ushort _AppType;
         private DateTime _LastPacketTime;
+        /// <summary>
+        /// Bytes of this connection received and not yet taken as a whole packet.
+        /// </summary>
+        internal byte[] _dataByteSocket;
 
         /// <summary>
         /// Key is Symbol ID and Value is FTID

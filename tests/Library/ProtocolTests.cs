@@ -59,22 +59,28 @@ namespace WELTEVIA.Tests.Library
             Assert.Equal(1234.5f, back.fPrice);
             Assert.Equal("hedge", back.sRemark);
 
-            // Two frames in one write, then one frame split over two writes.
+            // Two frames in one write, then one frame split over two writes with another
+            // client's frame arriving between its halves.
             byte[] a = clsStructOperation.CreateHeaderOnlyMessage(clsStructMsgCode.HEART_BEAT_MSG_CODE, 0);
             byte[] b = clsStructOperation.CreateHeaderOnlyMessage(clsStructMsgCode.TRADING_MARKET_OPEN_BY_ADMIN_MSG_CODE, 0);
             client.Send(a.Concat(b).ToArray(), state);
             byte[] c = clsStructOperation.CreateHeaderOnlyMessage(clsStructMsgCode.TRADING_MARKET_CLOSE_BY_ADMIN_MSG_CODE, 0);
             client.Send(c.Take(5).ToArray(), state);
             Thread.Sleep(300);
+            var other = new TCPSocket();
+            clsTcpState otherState = other.SyncConnect("127.0.0.1", port, ProtocolType.Tcp);
+            other.Send(clsStructOperation.CreateHeaderOnlyMessage(clsStructMsgCode.HEART_BEAT_MSG_CODE, 0), otherState);
+            Thread.Sleep(300);
             client.Send(c.Skip(5).ToArray(), state);
 
             var codes = new List<ushort>();
-            for (int i = 0; i < 3 && arrived.TryTake(out var item, 5000); i++)
+            for (int i = 0; i < 4 && arrived.TryTake(out var item, 5000); i++)
             {
                 codes.Add(item.Item1);
             }
-            Assert.Equal(new[] { clsStructMsgCode.HEART_BEAT_MSG_CODE, clsStructMsgCode.TRADING_MARKET_OPEN_BY_ADMIN_MSG_CODE, clsStructMsgCode.TRADING_MARKET_CLOSE_BY_ADMIN_MSG_CODE }, codes);
+            Assert.Equal(new[] { clsStructMsgCode.HEART_BEAT_MSG_CODE, clsStructMsgCode.TRADING_MARKET_OPEN_BY_ADMIN_MSG_CODE, clsStructMsgCode.HEART_BEAT_MSG_CODE, clsStructMsgCode.TRADING_MARKET_CLOSE_BY_ADMIN_MSG_CODE }, codes);
 
+            other.DisconnectClient(otherState);
             client.DisconnectClient(state);
             server.sockMain.Close();
         }
