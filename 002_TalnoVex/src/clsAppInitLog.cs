@@ -36,11 +36,15 @@ namespace TalnoVex
             }
             iWorkQueue.Enqueue(new Object[] { E, strMethodName });
             // Each call chains one more drain pass after the previous task, so only one pass
-            // touches stwr at a time.
-            if (FileTask == null)
-                FileTask = Task.Factory.StartNew(tskAction, ctssrc.Token);
-            else
-                FileTask = FileTask.ContinueWith((tsk1) => tskAction(), ctssrc.Token);
+            // touches stwr at a time; the lock keeps two callers from both starting or chaining
+            // on the same task.
+            lock (iWorkQueue)
+            {
+                if (FileTask == null)
+                    FileTask = Task.Factory.StartNew(tskAction, ctssrc.Token);
+                else
+                    FileTask = FileTask.ContinueWith((tsk1) => tskAction(), ctssrc.Token);
+            }
 
         }
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -186,11 +186,11 @@ namespace TalnoVex
                         // dont store link info
                         if (!line.ToLower().Contains("link="))
                         {
-                            // will raise exception if IP is not available
-                            IPAddress unused = IPAddress.Parse(line.ToLower().Replace("server=", ""));
-
-                            // IP found. IP server available
-                            blnHasDataServer = true;
+                            // A first data line that is not an IP leaves blnHasDataServer false,
+                            // so the next link server is tried.
+                            IPAddress unused;
+                            if (IPAddress.TryParse(line.ToLower().Replace("server=", ""), out unused))
+                                blnHasDataServer = true;
                             // Only the first non-link line is checked; later lines are not
                             // validated.
                             break;

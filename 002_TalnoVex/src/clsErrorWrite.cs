@@ -32,11 +32,15 @@ namespace TalnoVex
                 return;
             }
             iWorkQueue.Enqueue(new Object[] { E, strMethodName });
-            // Chains one more drain pass per call, so writes to the shared stwr stay serialized.
-            if (FileTask == null)
-                FileTask = Task.Factory.StartNew(tskAction, ctssrc.Token);
-            else
-                FileTask = FileTask.ContinueWith((tsk1) => tskAction(), ctssrc.Token);
+            // Chains one more drain pass per call, so writes to the shared stwr stay serialized;
+            // the lock keeps two callers from both starting or chaining on the same task.
+            lock (iWorkQueue)
+            {
+                if (FileTask == null)
+                    FileTask = Task.Factory.StartNew(tskAction, ctssrc.Token);
+                else
+                    FileTask = FileTask.ContinueWith((tsk1) => tskAction(), ctssrc.Token);
+            }
 
         }
 
@@ -96,9 +100,8 @@ namespace TalnoVex
                     try
                     {
                         stwr.WriteLine("+++============================+++");
-                        // TargetSite is null for an exception that was never thrown; the resulting
-                        // error is swallowed by the catch below, so that entry writes only partly.
-                        stwr.WriteLine("Method : " + strMname + " " + objException.TargetSite.Name + " || Date : " + string.Format("{0:MMM dd hh:mm:ss fff tt}", DateTime.Now));
+                        // TargetSite is null for an exception that was never thrown.
+                        stwr.WriteLine("Method : " + strMname + " " + objException.TargetSite?.Name + " || Date : " + string.Format("{0:MMM dd hh:mm:ss fff tt}", DateTime.Now));
                         stwr.WriteLine("Details : " + objException.ToString());
                         stwr.WriteLine("Line : " + objException.StackTrace);
                     }

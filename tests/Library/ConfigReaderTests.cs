@@ -37,13 +37,14 @@ namespace WELTEVIA.Tests.Library
         }
 
         [Fact]
-        public void FillServerArraySkipsFailingAndServerlessListsAndRewritesTheFile()
+        public void FillServerArraySkipsFailingServerlessAndBadIpListsAndRewritesTheFile()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             string good = Lines("link=http://127.0.0.1:" + port + "/good.txt", "server=127.0.0.1");
             string serverless = Lines("link=http://127.0.0.1:" + port + "/good.txt");
+            string badIp = Lines("server=not-an-ip", "server=127.0.0.1");
             var serve = new Thread(() =>
             {
                 try
@@ -56,7 +57,7 @@ namespace WELTEVIA.Tests.Library
                             var reader = new StreamReader(stream);
                             string request = reader.ReadLine() ?? "";
                             while (!string.IsNullOrEmpty(reader.ReadLine())) { }
-                            string body = request.Contains("/good.txt") ? good : request.Contains("/none.txt") ? serverless : null;
+                            string body = request.Contains("/good.txt") ? good : request.Contains("/none.txt") ? serverless : request.Contains("/badip.txt") ? badIp : null;
                             string head = body == null ? "HTTP/1.0 404 Not Found\r\nContent-Length: 0\r\n\r\n"
                                 : "HTTP/1.0 200 OK\r\nContent-Length: " + Encoding.UTF8.GetByteCount(body) + "\r\n\r\n" + body;
                             byte[] bytes = Encoding.UTF8.GetBytes(head);
@@ -69,7 +70,7 @@ namespace WELTEVIA.Tests.Library
             serve.Start();
 
             string path = Path.Combine(Path.GetTempPath(), "cfg" + Guid.NewGuid().ToString("N") + ".ini");
-            var links = new ArrayList { "http://127.0.0.1:" + port + "/missing.txt", "http://127.0.0.1:" + port + "/none.txt", "http://127.0.0.1:" + port + "/good.txt" };
+            var links = new ArrayList { "http://127.0.0.1:" + port + "/missing.txt", "http://127.0.0.1:" + port + "/none.txt", "http://127.0.0.1:" + port + "/badip.txt", "http://127.0.0.1:" + port + "/good.txt" };
             var servers = new ArrayList();
             Assert.True(clsConfigReader.FillServerArray(path, ref links, ref servers));
             listener.Stop();
