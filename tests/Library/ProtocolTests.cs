@@ -59,22 +59,28 @@ namespace WELTEVIA.Tests.Library
             Assert.Equal(1234.5f, back.fPrice);
             Assert.Equal("hedge", back.sRemark);
 
-            // Two frames in one write, then one frame split over two writes.
+            // Two frames in one write, then one frame split over two writes with another
+            // client's frame arriving between its halves.
             byte[] a = clsStructOperation.CreateHeaderOnlyMessage(clsStructMsgCode.HEART_BEAT_MSG_CODE, 0);
             byte[] b = clsStructOperation.CreateHeaderOnlyMessage(clsStructMsgCode.TRADING_MARKET_OPEN_BY_ADMIN_MSG_CODE, 0);
             client.Send(a.Concat(b).ToArray(), state);
             byte[] c = clsStructOperation.CreateHeaderOnlyMessage(clsStructMsgCode.TRADING_MARKET_CLOSE_BY_ADMIN_MSG_CODE, 0);
             client.Send(c.Take(5).ToArray(), state);
             Thread.Sleep(300);
+            var other = new TCPSocket();
+            clsTcpState otherState = other.SyncConnect("127.0.0.1", port, ProtocolType.Tcp);
+            other.Send(clsStructOperation.CreateHeaderOnlyMessage(clsStructMsgCode.HEART_BEAT_MSG_CODE, 0), otherState);
+            Thread.Sleep(300);
             client.Send(c.Skip(5).ToArray(), state);
 
             var codes = new List<ushort>();
-            for (int i = 0; i < 3 && arrived.TryTake(out var item, 5000); i++)
+            for (int i = 0; i < 4 && arrived.TryTake(out var item, 5000); i++)
             {
                 codes.Add(item.Item1);
             }
-            Assert.Equal(new[] { clsStructMsgCode.HEART_BEAT_MSG_CODE, clsStructMsgCode.TRADING_MARKET_OPEN_BY_ADMIN_MSG_CODE, clsStructMsgCode.TRADING_MARKET_CLOSE_BY_ADMIN_MSG_CODE }, codes);
+            Assert.Equal(new[] { clsStructMsgCode.HEART_BEAT_MSG_CODE, clsStructMsgCode.TRADING_MARKET_OPEN_BY_ADMIN_MSG_CODE, clsStructMsgCode.HEART_BEAT_MSG_CODE, clsStructMsgCode.TRADING_MARKET_CLOSE_BY_ADMIN_MSG_CODE }, codes);
 
+            other.DisconnectClient(otherState);
             client.DisconnectClient(state);
             server.sockMain.Close();
         }
@@ -89,6 +95,15 @@ namespace WELTEVIA.Tests.Library
             byte[] plain = zip.DataUncompress(framed.Skip(9).ToArray());
             Assert.Equal(clsStructMsgCode.CHANGE_PASSWORD_CLIENT_MSG_CODE, clsStructOperation.GetMessageCode(plain));
             Assert.Equal("n3wPass", clsStructOperation.GetDynamicDataString(plain));
+
+            framed = clsStructOperation.GetDynamicDataStringMessageToSend(155, new List<uint> { 7, 9 });
+            plain = zip.DataUncompress(framed.Skip(9).ToArray());
+            Assert.Equal(new uint[] { 7, 9 }, (List<uint>)clsStructOperation.GetDynamicDataObject(plain));
+
+            // A payload of a type the protocol does not carry is refused, not built.
+            framed = clsStructOperation.GetDynamicDataStringMessageToSend(155, new List<string> { "7" });
+            plain = zip.DataUncompress(framed.Skip(9).ToArray());
+            Assert.Throws<System.Runtime.Serialization.SerializationException>(() => clsStructOperation.GetDynamicDataObject(plain));
 
             var news = new List<clsErrorCode> { new clsErrorCode { Code = 5, Message = "Invalid password" } };
             framed = clsStructOperation.SendDynamicListJson(clsStructMsgCode.ERROR_CODE_DOWNLOAD, news);
