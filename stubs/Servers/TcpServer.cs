@@ -1,5 +1,5 @@
 // Stand-in for the trading server: its listeners on 8014 (main) and 8015 (downloads), one thread and one
-// framed stream per connection (TalnoVex.TCPSocket keeps a single receive buffer, so it is not used here).
+// framed stream per connection.
 using System;
 using System.Net;
 using System.Net.Sockets;
