@@ -57,14 +57,15 @@ namespace WELTEVIA.APP.ViewHolder.NewsHolders
             }
             protected override Java.Lang.Object DoInBackground(params Java.Lang.Object[] @params)
             {
-                // Clears the throttle flags after 2 s from a pool thread.
                 Thread.Sleep(2000);
-                adp.isDrawing = false;
-                adp.isFontSizeChanged = false;
                 return null;
             }
             protected override void OnPostExecute(Java.Lang.Object result)
             {
+                // The throttle flags are cleared here, on the UI thread, together with IsCompleted, so
+                // a GetView in between cannot set isDrawing with no task left to clear it.
+                adp.isDrawing = false;
+                adp.isFontSizeChanged = false;
                 IsCompleted = true;
                 base.OnPostExecute(result);
             }
@@ -78,6 +79,7 @@ namespace WELTEVIA.APP.ViewHolder.NewsHolders
         private Context contex;
         private NewsActivity actNews;
         public int iRowPos = -1;
+        private View vDrawnRow;
         private PaintTask objPaintTask;
         public Boolean isDrawing;
         public Boolean isFontSizeChanged;
@@ -116,13 +118,14 @@ namespace WELTEVIA.APP.ViewHolder.NewsHolders
             if (lstNews.Count == 0)
                 return convertView;
 
-            // In non-debug builds, repeated draws of the same row within the window return early
-            // without refreshing values.
+            // In non-debug builds, repeated draws of the same row in the same view within the window
+            // return early without refreshing values.
             if (!clsConstant.ISDBUG)
             {
-                if (!isDrawing || (iRowPos != position) || isFontSizeChanged)
+                if (!isDrawing || (iRowPos != position) || isFontSizeChanged || convertView != vDrawnRow)
                 {
                     iRowPos = position;
+                    vDrawnRow = convertView;
                     if (!isDrawing)
                     {
                         isDrawing = true;

@@ -69,12 +69,14 @@ namespace WELTEVIA.APP.ViewHolder.OrderBookHolders
             protected override Java.Lang.Object DoInBackground(params Java.Lang.Object[] @params)
             {
                 Thread.Sleep(2000);
-                adp.isDrawing = false;
-                adp.isFontSizeChanged = false;
                 return null;
             }
             protected override void OnPostExecute(Java.Lang.Object result)
             {
+                // The throttle flags are cleared here, on the UI thread, together with IsCompleted, so
+                // a GetView in between cannot set isDrawing with no task left to clear it.
+                adp.isDrawing = false;
+                adp.isFontSizeChanged = false;
                 IsCompleted = true;
                 base.OnPostExecute(result);
             }
@@ -88,6 +90,7 @@ namespace WELTEVIA.APP.ViewHolder.OrderBookHolders
         private Context contex;
         private OrderBookFragment frgOrderBook;
         public int iRowPos = -1;
+        private View vDrawnRow;
         private PaintTask objPaintTask;
         public Boolean isDrawing;
         public Boolean isFontSizeChanged;
@@ -132,9 +135,10 @@ namespace WELTEVIA.APP.ViewHolder.OrderBookHolders
                 return convertView;
             if (!clsConstant.ISDBUG)
             {
-                if (!isDrawing || (iRowPos != position) || isFontSizeChanged)
+                if (!isDrawing || (iRowPos != position) || isFontSizeChanged || convertView != vDrawnRow)
                 {
                     iRowPos = position;
+                    vDrawnRow = convertView;
                     if (!isDrawing)
                     {
                         isDrawing = true;
