@@ -72,7 +72,11 @@ namespace WELTEVIA.APP.Classes
                     {
                         sListRegisteredSymbols.TryAdd(iSymbolID, iSymbolID);
 
-                        clsStructOperation.SendDynamicDataStringMessage((ushort)155, sListRegisteredSymbols.Values.ToList(), clsLIBGlobalVar.objTcpState);
+                        // A failed send returns false; the full set goes again on reconnection.
+                        if (!clsStructOperation.SendDynamicDataStringMessage((ushort)155, sListRegisteredSymbols.Values.ToList(), clsLIBGlobalVar.objTcpState))
+                        {
+                            Log.Error("WELTEVIA", "***Symbol registration not sent");
+                        }
                     }
                     else
                     {
@@ -87,7 +91,10 @@ namespace WELTEVIA.APP.Classes
                     if (sArrayListRunningSymbols.IndexOf(iSymbolID) == -1)
                     {
                         sListRegisteredSymbols.TryRemove(iSymbolID, out UInt32 symbolId);
-                        clsStructOperation.SendDynamicDataStringMessage((ushort)155, sListRegisteredSymbols.Values.ToList(), clsLIBGlobalVar.objTcpState);
+                        if (!clsStructOperation.SendDynamicDataStringMessage((ushort)155, sListRegisteredSymbols.Values.ToList(), clsLIBGlobalVar.objTcpState))
+                        {
+                            Log.Error("WELTEVIA", "***Symbol registration not sent");
+                        }
                     }
                 }
             }
@@ -153,7 +160,10 @@ namespace WELTEVIA.APP.Classes
                 // One send covers all markers queued so far. The loop below drops the rest.
                 if (cqReg.TryDequeue(out string result))
                 {
-                    clsStructOperation.SendDynamicDataStringMessage((ushort)155, sListRegisteredSymbols.Values.ToList(), clsLIBGlobalVar.objTcpState);
+                    if (!clsStructOperation.SendDynamicDataStringMessage((ushort)155, sListRegisteredSymbols.Values.ToList(), clsLIBGlobalVar.objTcpState))
+                    {
+                        Log.Error("WELTEVIA", "***Symbol registration not sent");
+                    }
                     Log.Info("WELTEVIA", sListRegisteredSymbols.Values.Count.ToString() + "          Restration");
                     while (cqReg.TryDequeue(out string result1))
                     {
