@@ -160,7 +160,8 @@ namespace WELTEVIA.Tests.App
                 device.Send("click btnOrderEntrySubmit");
                 device.Send("button Yes");
                 device.Send("tab 1");
-                device.Send("hold listViewOB " + Row(device.WaitScreen("| 60.3 | Buy |"), "| 60.3 |").Item1);
+                // The server's pending order, not the placeholder row shown until its answer.
+                device.Send("hold listViewOB " + Row(device.WaitScreen("| 100002"), "| 100002").Item1);
                 device.Send("menu Modify");
                 Assert.Equal("60.3", Text(device.Screen(), "npPriceOrderEntry"));
             }
