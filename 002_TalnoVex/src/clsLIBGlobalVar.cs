@@ -6,7 +6,7 @@ namespace TalnoVex
 {
     public class clsLIBGlobalVar
     {
-        public static int CurLoginStateVar = 2;
+        public static int CurLoginStateVar = clsConnectionStatus.TERMINATE;
         public static ZipUnZip objZipUnZip;
         public static TCPSocket objTcpSocket;
         public static clsTcpState objTcpState;
