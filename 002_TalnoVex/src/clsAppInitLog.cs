@@ -68,9 +68,7 @@ namespace TalnoVex
                     
                 }
 
-                string DirPath = clsLIBGlobalVar.LogFileDirPath;
-                
-                string filepath = DirPath + @"\ApplicationLog";
+                string filepath = clsLIBGlobalVar.LogFileDirPath + @"\ApplicationLog";
                 // One file per day, e.g. AppInit_05Mar24.log; a new date starts a new file.
                 string filename = filepath + @"\AppInit_" + String.Format("{0:ddMMMyy}", DateTime.Now) + ".log";
 

@@ -100,14 +100,12 @@ namespace TalnoVex
 
         public static string DateFormat_dd_MMM_yyyy(this object date)
         {
-            string dateTimeToString = string.Format("{0:dd MMM yyyy}", Convert.ToDateTime(date));
-            return dateTimeToString;
+            return string.Format("{0:dd MMM yyyy}", Convert.ToDateTime(date));
         }
 
         public static string DateFormat_dd_MMM_yyyy_HH_mm_ss(this object date)
         {
-            string dateTimeToString = string.Format("{0:dd MMM yyyy HH:mm:ss}", Convert.ToDateTime(date));
-            return dateTimeToString;
+            return string.Format("{0:dd MMM yyyy HH:mm:ss}", Convert.ToDateTime(date));
         }
 
         public static string FilterExtraChar(string strVal)
