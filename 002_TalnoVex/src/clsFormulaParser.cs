@@ -734,7 +734,7 @@ namespace TalnoVex
                 // numeric, which turns leftover garbage into an error.
                 if (!(IsNumeric(astrexpr)))
                 {
-                    double dlValue2 = PercentValue(astrexpr);
+                    PercentValue(astrexpr);
                 }
             }
         }
