@@ -72,12 +72,12 @@ namespace TalnoVex
                 int intCloseIndex = IndexOfChar(strLocalInput, ')');
                 EvaluateSimple(strLocalInput.Substring(0, intCloseIndex).Trim());
 
-                System.String strRightPart = astrexpr.Substring(0, intOpenIndex);
+                System.String strLeftPart = astrexpr.Substring(0, intOpenIndex);
                 // Skips the bracket body plus both bracket characters, hence the +2.
-                System.String strLeftPart = astrexpr.Substring(intOpenIndex + intCloseIndex + 2);
+                System.String strRightPart = astrexpr.Substring(intOpenIndex + intCloseIndex + 2);
 
                 // The part before the bracket, then the computed value, then the rest of the text.
-                PerformKTHAlgorithm(strRightPart + okResult + strLeftPart);
+                PerformKTHAlgorithm(strLeftPart + okResult + strRightPart);
             }
             else
             {
