@@ -10,16 +10,16 @@ namespace TalnoVex.Network
         /// <summary>
         /// The setters store a value only when it changes. No change notification is raised.
         /// </summary>
-        private UInt32 ArchiveSymbolID;
+        private UInt32 _symbolID;
 
         public UInt32 SymbolID
         {
-            get { return ArchiveSymbolID; }
+            get { return _symbolID; }
             set
             {
-                if (ArchiveSymbolID != value)
+                if (_symbolID != value)
                 {
-                    ArchiveSymbolID = value;
+                    _symbolID = value;
                 }
             }
         }
@@ -27,30 +27,30 @@ namespace TalnoVex.Network
         /// <summary>
         /// Kept as a single character code. The codes themselves are not defined here.
         /// </summary>
-        private char ArchiveBrokerageType;
+        private char _brokerageType;
 
         public char BrokerageType
         {
-            get { return ArchiveBrokerageType; }
+            get { return _brokerageType; }
             set
             {
-                if (ArchiveBrokerageType != value)
+                if (_brokerageType != value)
                 {
-                    ArchiveBrokerageType = value;
+                    _brokerageType = value;
                 }
             }
         }
 
-        private char ArchiveTradeType;
+        private char _tradeType;
 
         public char TradeType
         {
-            get { return ArchiveTradeType; }
+            get { return _tradeType; }
             set
             {
-                if (ArchiveTradeType != value)
+                if (_tradeType != value)
                 {
-                    ArchiveTradeType = value;
+                    _tradeType = value;
                 }
             }
         }
@@ -58,16 +58,16 @@ namespace TalnoVex.Network
         /// <summary>
         /// The date from which this rate applies.
         /// </summary>
-        private DateTime ArchiveStartDate;
+        private DateTime _startDate;
 
         public DateTime StartDate
         {
-            get { return ArchiveStartDate; }
+            get { return _startDate; }
             set
             {
-                if (ArchiveStartDate != value)
+                if (_startDate != value)
                 {
-                    ArchiveStartDate = value;
+                    _startDate = value;
                 }
             }
         }
@@ -75,16 +75,16 @@ namespace TalnoVex.Network
         /// <summary>
         /// A double, so compare amounts with a tolerance rather than exact equality.
         /// </summary>
-        private double ArchiveAmount;
+        private double _amount;
 
         public double Amount
         {
-            get { return ArchiveAmount; }
+            get { return _amount; }
             set
             {
-                if (ArchiveAmount != value)
+                if (_amount != value)
                 {
-                    ArchiveAmount = value;
+                    _amount = value;
                 }
             }
         }

@@ -11,75 +11,75 @@ namespace TalnoVex.Network
         /// CityID and GroupName raise no PropertyChanged, so a bound view will not refresh when
         /// they change.
         /// </summary>
-        private int ArchiveCityID;
+        private int _cityID;
 
         public int CityID
         {
-            get { return ArchiveCityID; }
+            get { return _cityID; }
             set
             {
-                if (ArchiveCityID != value)
+                if (_cityID != value)
                 {
-                    ArchiveCityID = value;
+                    _cityID = value;
                 }
             }
         }
 
-        private string ArchiveGroupName;
+        private string _groupName;
 
         public string GroupName
         {
-            get { return ArchiveGroupName; }
+            get { return _groupName; }
             set
             {
-                if (ArchiveGroupName != value)
+                if (_groupName != value)
                 {
-                    ArchiveGroupName = value;
+                    _groupName = value;
                 }
             }
         }
 
-        private double ArchiveLast;
+        private double _last;
 
         public double Last
         {
-            get { return ArchiveLast; }
+            get { return _last; }
             set
             {
                 // The equality check stops repeated identical ticks from raising events.
-                if (ArchiveLast != value)
+                if (_last != value)
                 {
-                    ArchiveLast = value;
+                    _last = value;
                     PropertyHasChanged(this, "Last");
                 }
             }
         }
 
-        private double ArchiveBid;
+        private double _bid;
 
         public double Bid
         {
-            get { return ArchiveBid; }
+            get { return _bid; }
             set
             {
-                if (ArchiveBid != value)
+                if (_bid != value)
                 {
-                    ArchiveBid = value;
+                    _bid = value;
                     PropertyHasChanged(this, "Bid");
                 }
             }
         }
 
-        private double ArchiveAsk;
+        private double _ask;
 
         public double Ask
         {
-            get { return ArchiveAsk; }
+            get { return _ask; }
             set
             {
-                if (ArchiveAsk != value)
+                if (_ask != value)
                 {
-                    ArchiveAsk = value;
+                    _ask = value;
                     PropertyHasChanged(this, "Ask");
                 }
             }
@@ -88,16 +88,16 @@ namespace TalnoVex.Network
         /// <summary>
         /// Only a flag is held here. The Last value is not derived from Ask in this class.
         /// </summary>
-        private bool ArchiveUseAskAsLast;
+        private bool _useAskAsLast;
 
         public bool UseAskAsLast
         {
-            get { return ArchiveUseAskAsLast; }
+            get { return _useAskAsLast; }
             set
             {
-                if (ArchiveUseAskAsLast != value)
+                if (_useAskAsLast != value)
                 {
-                    ArchiveUseAskAsLast = value;
+                    _useAskAsLast = value;
                     PropertyHasChanged(this, "UseAskAsLast");
                 }
             }

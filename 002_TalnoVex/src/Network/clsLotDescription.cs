@@ -7,30 +7,30 @@ namespace TalnoVex.Network
     /// </summary>
     public class clsLotDescription
     {
-        private UInt32 ArchiveSymbolID;
+        private UInt32 _symbolID;
 
         public UInt32 SymbolID
         {
-            get { return ArchiveSymbolID; }
+            get { return _symbolID; }
             set
             {
-                if (ArchiveSymbolID != value)
+                if (_symbolID != value)
                 {
-                    ArchiveSymbolID = value;
+                    _symbolID = value;
                 }
             }
         }
 
-        private DateTime ArchiveStartDate;
+        private DateTime _startDate;
 
         public DateTime StartDate
         {
-            get { return ArchiveStartDate; }
+            get { return _startDate; }
             set
             {
-                if (ArchiveStartDate != value)
+                if (_startDate != value)
                 {
-                    ArchiveStartDate = value;
+                    _startDate = value;
                 }
             }
         }
@@ -38,16 +38,16 @@ namespace TalnoVex.Network
         /// <summary>
         /// Int16 limits the lot size to 32767.
         /// </summary>
-        private Int16 ArchiveLotSize;
+        private Int16 _lotSize;
 
         public Int16 LotSize
         {
-            get { return ArchiveLotSize; }
+            get { return _lotSize; }
             set
             {
-                if (ArchiveLotSize != value)
+                if (_lotSize != value)
                 {
-                    ArchiveLotSize = value;
+                    _lotSize = value;
                 }
             }
         }
@@ -55,16 +55,16 @@ namespace TalnoVex.Network
         /// <summary>
         /// The unit text goes with LotSize, and PriceQuoUnit goes with PriceQuo.
         /// </summary>
-        private string ArchiveLotSizeUnit;
+        private string _lotSizeUnit;
 
         public string LotSizeUnit
         {
-            get { return ArchiveLotSizeUnit; }
+            get { return _lotSizeUnit; }
             set
             {
-                if (ArchiveLotSizeUnit != value)
+                if (_lotSizeUnit != value)
                 {
-                    ArchiveLotSizeUnit = value;
+                    _lotSizeUnit = value;
                 }
             }
         }
@@ -72,30 +72,30 @@ namespace TalnoVex.Network
         /// <summary>
         /// Int16 limits the price quotation to 32767.
         /// </summary>
-        private Int16 ArchivePriceQuo;
+        private Int16 _priceQuo;
 
         public Int16 PriceQuo
         {
-            get { return ArchivePriceQuo; }
+            get { return _priceQuo; }
             set
             {
-                if (ArchivePriceQuo != value)
+                if (_priceQuo != value)
                 {
-                    ArchivePriceQuo = value;
+                    _priceQuo = value;
                 }
             }
         }
 
-        private string ArchivePriceQuoUnit;
+        private string _priceQuoUnit;
 
         public string PriceQuoUnit
         {
-            get { return ArchivePriceQuoUnit; }
+            get { return _priceQuoUnit; }
             set
             {
-                if (ArchivePriceQuoUnit != value)
+                if (_priceQuoUnit != value)
                 {
-                    ArchivePriceQuoUnit = value;
+                    _priceQuoUnit = value;
                 }
             }
         }

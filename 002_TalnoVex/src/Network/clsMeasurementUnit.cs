@@ -7,16 +7,16 @@ namespace TalnoVex.Network
     /// </summary>
     public class clsMeasurementUnit : INotifyPropertyChanged
     {
-        private string ArchiveUnit;
+        private string _unit;
 
         public string Unit
         {
-            get { return ArchiveUnit; }
+            get { return _unit; }
             set
             {
-                if (ArchiveUnit != value)
+                if (_unit != value)
                 {
-                    ArchiveUnit = value;
+                    _unit = value;
                     PropertyHasChanged(this, "Unit");
                 }
             }
@@ -25,16 +25,16 @@ namespace TalnoVex.Network
         /// <summary>
         /// Value changes are stored silently, so a bound view will not refresh on them.
         /// </summary>
-        private double ArchiveValue;
+        private double _value;
 
         public double Value
         {
-            get { return ArchiveValue; }
+            get { return _value; }
             set
             {
-                if (ArchiveValue != value)
+                if (_value != value)
                 {
-                    ArchiveValue = value;
+                    _value = value;
                 }
             }
         }
@@ -42,16 +42,16 @@ namespace TalnoVex.Network
         /// <summary>
         /// Marks units that belong to the system as opposed to user-defined ones.
         /// </summary>
-        private bool ArchiveIsSystemUnit;
+        private bool _isSystemUnit;
 
         public bool IsSystemUnit
         {
-            get { return ArchiveIsSystemUnit; }
+            get { return _isSystemUnit; }
             set
             {
-                if (ArchiveIsSystemUnit != value)
+                if (_isSystemUnit != value)
                 {
-                    ArchiveIsSystemUnit = value;
+                    _isSystemUnit = value;
                 }
             }
         }

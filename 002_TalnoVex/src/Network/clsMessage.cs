@@ -21,12 +21,12 @@ namespace TalnoVex.Network
 
         public string Body;
 
-        private DateTime ArchiveTime;
+        private DateTime _time;
 
         public DateTime Time
         {
-            get { return ArchiveTime; }
-            set { ArchiveTime = value; }
+            get { return _time; }
+            set { _time = value; }
         }
 
         public clsMessage()

@@ -12,30 +12,30 @@ namespace TalnoVex.Network
         /// SymbolID and ClientID together identify the position. Nothing here enforces their
         /// uniqueness.
         /// </summary>
-        private UInt32 ArchiveSymbolID;
+        private UInt32 _symbolID;
 
         public UInt32 SymbolID
         {
-            get { return ArchiveSymbolID; }
+            get { return _symbolID; }
             set
             {
-                if (ArchiveSymbolID != value)
+                if (_symbolID != value)
                 {
-                    ArchiveSymbolID = value;
+                    _symbolID = value;
                 }
             }
         }
 
-        private UInt32 ArchiveClientID;
+        private UInt32 _clientID;
 
         public UInt32 ClientID
         {
-            get { return ArchiveClientID; }
+            get { return _clientID; }
             set
             {
-                if (ArchiveClientID != value)
+                if (_clientID != value)
                 {
-                    ArchiveClientID = value;
+                    _clientID = value;
                 }
             }
         }
@@ -44,86 +44,86 @@ namespace TalnoVex.Network
         /// Quantities are Int32 and values are double. No totals are derived in this class, so
         /// callers must keep Net consistent with Buy and Sell.
         /// </summary>
-        private Int32 ArchiveBuyQty;
+        private Int32 _buyQty;
 
         public Int32 BuyQty
         {
-            get { return ArchiveBuyQty; }
+            get { return _buyQty; }
             set
             {
-                if (ArchiveBuyQty != value)
+                if (_buyQty != value)
                 {
-                    ArchiveBuyQty = value;
+                    _buyQty = value;
                 }
             }
         }
 
-        private double ArchiveBuyValue;
+        private double _buyValue;
 
         public double BuyValue
         {
-            get { return ArchiveBuyValue; }
+            get { return _buyValue; }
             set
             {
-                if (ArchiveBuyValue != value)
+                if (_buyValue != value)
                 {
-                    ArchiveBuyValue = value;
+                    _buyValue = value;
                 }
             }
         }
 
-        private double ArchiveBuyPrice;
+        private double _buyPrice;
 
         public double BuyPrice
         {
-            get { return ArchiveBuyPrice; }
+            get { return _buyPrice; }
             set
             {
-                if (ArchiveBuyPrice != value)
+                if (_buyPrice != value)
                 {
-                    ArchiveBuyPrice = value;
+                    _buyPrice = value;
                 }
             }
         }
 
-        private Int32 ArchiveSellQty;
+        private Int32 _sellQty;
 
         public Int32 SellQty
         {
-            get { return ArchiveSellQty; }
+            get { return _sellQty; }
             set
             {
-                if (ArchiveSellQty != value)
+                if (_sellQty != value)
                 {
-                    ArchiveSellQty = value;
+                    _sellQty = value;
                 }
             }
         }
 
-        private double ArchiveSellValue;
+        private double _sellValue;
 
         public double SellValue
         {
-            get { return ArchiveSellValue; }
+            get { return _sellValue; }
             set
             {
-                if (ArchiveSellValue != value)
+                if (_sellValue != value)
                 {
-                    ArchiveSellValue = value;
+                    _sellValue = value;
                 }
             }
         }
 
-        private double ArchiveSellPrice;
+        private double _sellPrice;
 
         public double SellPrice
         {
-            get { return ArchiveSellPrice; }
+            get { return _sellPrice; }
             set
             {
-                if (ArchiveSellPrice != value)
+                if (_sellPrice != value)
                 {
-                    ArchiveSellPrice = value;
+                    _sellPrice = value;
                 }
             }
         }
@@ -132,44 +132,44 @@ namespace TalnoVex.Network
         /// NetQty is signed and is not computed here from BuyQty and SellQty. The caller supplies
         /// it.
         /// </summary>
-        private Int32 ArchiveNetQty;
+        private Int32 _netQty;
 
         public Int32 NetQty
         {
-            get { return ArchiveNetQty; }
+            get { return _netQty; }
             set
             {
-                if (ArchiveNetQty != value)
+                if (_netQty != value)
                 {
-                    ArchiveNetQty = value;
+                    _netQty = value;
                 }
             }
         }
 
-        private double ArchiveNetValue;
+        private double _netValue;
 
         public double NetValue
         {
-            get { return ArchiveNetValue; }
+            get { return _netValue; }
             set
             {
-                if (ArchiveNetValue != value)
+                if (_netValue != value)
                 {
-                    ArchiveNetValue = value;
+                    _netValue = value;
                 }
             }
         }
 
-        private double ArchiveNetPrice;
+        private double _netPrice;
 
         public double NetPrice
         {
-            get { return ArchiveNetPrice; }
+            get { return _netPrice; }
             set
             {
-                if (ArchiveNetPrice != value)
+                if (_netPrice != value)
                 {
-                    ArchiveNetPrice = value;
+                    _netPrice = value;
                 }
             }
         }
@@ -177,30 +177,30 @@ namespace TalnoVex.Network
         /// <summary>
         /// The price used for the mark-to-market fields below.
         /// </summary>
-        private double ArchiveMarketPrice;
+        private double _marketPrice;
 
         public double MarketPrice
         {
-            get { return ArchiveMarketPrice; }
+            get { return _marketPrice; }
             set
             {
-                if (ArchiveMarketPrice != value)
+                if (_marketPrice != value)
                 {
-                    ArchiveMarketPrice = value;
+                    _marketPrice = value;
                 }
             }
         }
 
-        private double ArchiveMTMVPos;
+        private double _MTMVPos;
 
         public double MTMVPos
         {
-            get { return ArchiveMTMVPos; }
+            get { return _MTMVPos; }
             set
             {
-                if (ArchiveMTMVPos != value)
+                if (_MTMVPos != value)
                 {
-                    ArchiveMTMVPos = value;
+                    _MTMVPos = value;
                 }
             }
         }
@@ -209,16 +209,16 @@ namespace TalnoVex.Network
         /// The backing field name is spelled differently from the rest of the class. Serializers
         /// that work on fields see that name.
         /// </summary>
-        private double ArchviveMTMPAndL;
+        private double _MTMPAndL;
 
         public double MTMPAndL
         {
-            get { return ArchviveMTMPAndL; }
+            get { return _MTMPAndL; }
             set
             {
-                if (ArchviveMTMPAndL != value)
+                if (_MTMPAndL != value)
                 {
-                    ArchviveMTMPAndL = value;
+                    _MTMPAndL = value;
                 }
             }
         }
@@ -226,16 +226,16 @@ namespace TalnoVex.Network
         /// <summary>
         /// Brokerage charged on this position. It is stored as given, with no rate applied here.
         /// </summary>
-        private double ArchiveBrokerage;
+        private double _brokerage;
 
         public double Brokerage
         {
-            get { return ArchiveBrokerage; }
+            get { return _brokerage; }
             set
             {
-                if (ArchiveBrokerage != value)
+                if (_brokerage != value)
                 {
-                    ArchiveBrokerage = value;
+                    _brokerage = value;
                 }
             }
         }

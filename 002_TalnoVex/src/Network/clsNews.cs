@@ -7,16 +7,16 @@ namespace TalnoVex.Network
     /// </summary>
     public class clsNews
     {
-        private UInt16 ArchiveCategoryID;
+        private UInt16 _categoryID;
 
         public UInt16 CategoryID
         {
-            get { return ArchiveCategoryID; }
+            get { return _categoryID; }
             set
             {
-                if (ArchiveCategoryID != value)
+                if (_categoryID != value)
                 {
-                    ArchiveCategoryID = value;
+                    _categoryID = value;
                 }
             }
         }
@@ -24,26 +24,26 @@ namespace TalnoVex.Network
         /// <summary>
         /// NewsID and Body are set without the change check used by the other members.
         /// </summary>
-        private UInt32 ArchiveNewsID;
+        private UInt32 _newsID;
 
         public UInt32 NewsID
         {
-            get { return ArchiveNewsID; }
-            set { ArchiveNewsID = value; }
+            get { return _newsID; }
+            set { _newsID = value; }
         }
 
         public bool IsFlash;
 
-        private string ArchiveTitle;
+        private string _title;
 
         public string Title
         {
-            get { return ArchiveTitle; }
+            get { return _title; }
             set
             {
-                if (ArchiveTitle != value)
+                if (_title != value)
                 {
-                    ArchiveTitle = value;
+                    _title = value;
                 }
             }
         }
@@ -53,16 +53,16 @@ namespace TalnoVex.Network
         /// <summary>
         /// The publishing time is stored as given, with no time zone conversion here.
         /// </summary>
-        private DateTime ArchiveTime;
+        private DateTime _time;
 
         public DateTime Time
         {
-            get { return ArchiveTime; }
+            get { return _time; }
             set
             {
-                if (ArchiveTime != value)
+                if (_time != value)
                 {
-                    ArchiveTime = value;
+                    _time = value;
                 }
             }
         }

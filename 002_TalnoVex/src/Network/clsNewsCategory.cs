@@ -10,26 +10,26 @@ namespace TalnoVex.Network
         /// <summary>
         /// UInt16 gives the range 0 to 65535.
         /// </summary>
-        private UInt16 ArchiveCategoryID;
+        private UInt16 _categoryID;
 
         public UInt16 CategoryID
         {
-            get { return ArchiveCategoryID; }
+            get { return _categoryID; }
             set
             {
-                if (ArchiveCategoryID != value)
+                if (_categoryID != value)
                 {
-                    ArchiveCategoryID = value;
+                    _categoryID = value;
                 }
             }
         }
 
-        private string ArchiveCategory;
+        private string _category;
 
         public string Category
         {
-            get { return ArchiveCategory; }
-            set { ArchiveCategory = value; }
+            get { return _category; }
+            set { _category = value; }
         }
     }
 }
