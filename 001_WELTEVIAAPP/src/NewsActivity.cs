@@ -87,7 +87,7 @@ namespace WELTEVIA.APP
                     clsNewsCategory objCtgry;
                     // If the category ID is unknown, Category is left unset and the row still
                     // appears.
-                    if (Global.cDictNewsCateory.TryGetValue((uint)item.CategoryID, out objCtgry))
+                    if (Global.cDictNewsCateory.TryGetValue(item.CategoryID, out objCtgry))
                     {
                         objNews.Category = objCtgry.Category;
                     }
@@ -162,7 +162,7 @@ namespace WELTEVIA.APP
                             objNewsBind.Time = Function.DateFormat_dd_MMM_yyyy_HH_mm_ss(objNews.Time);
 
                             clsNewsCategory objCtgry;
-                            if (Global.cDictNewsCateory.TryGetValue((uint)objNews.CategoryID, out objCtgry))
+                            if (Global.cDictNewsCateory.TryGetValue(objNews.CategoryID, out objCtgry))
                             {
                                 objNewsBind.Category = objCtgry.Category;
                             }
