@@ -44,7 +44,7 @@ namespace WELTEVIA.APP
         /// This is used as a style resource ID by TextViewCompat.SetTextAppearance. LoadSettings
         /// and OnFontSelected replace it through GetFontIDByIndex.
         /// </summary>
-        public int FontSize = 2131296777;
+        public int FontSize = Resource.Style.FontMediam;
 
         LinearLayout lstViewHeader = null;
         ListView lstViewRows = null;
