@@ -677,8 +677,7 @@ namespace WELTEVIA.APP
                 {
                     if (tskAlive.IsCompleted)
                     {
-                        Task newTsk = tskAlive.ContinueWith((tsk1) => { AliveTask(); }, ctsAlive.Token);
-                        tskAlive = newTsk;
+                        tskAlive = tskAlive.ContinueWith((tsk1) => { AliveTask(); }, ctsAlive.Token);
                     }
                 }
             }

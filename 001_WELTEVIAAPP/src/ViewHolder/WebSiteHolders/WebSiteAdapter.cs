@@ -341,8 +341,7 @@ namespace WELTEVIA.APP.ViewHolder.WebSiteHolders
 		}
 		public Java.Lang.Object [] NewArray (int size)
 		{
-			Java.Lang.Object [] objs =new WebSiteAdapter [size];
-			return objs;
+			return new WebSiteAdapter [size];
 		}
         #endregion
     }
