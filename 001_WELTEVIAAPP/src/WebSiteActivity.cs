@@ -77,10 +77,10 @@ namespace WELTEVIA.APP
             // service, so no reload thread starts.
             if (savedInstanceState != null)
             {
-                WebSiteAdapter s1 = ((WebSiteAdapter)savedInstanceState.GetParcelable("datasource"));
-                for (int i = 0; i < s1.Count; i++)
+                WebSiteAdapter savedAdapter = ((WebSiteAdapter)savedInstanceState.GetParcelable("datasource"));
+                for (int i = 0; i < savedAdapter.Count; i++)
                 {
-                    lstGridRowValues.Add(s1[i]);
+                    lstGridRowValues.Add(savedAdapter[i]);
                     // Each row is 31 dp high, so five rows give 155 dp.
                     fheight = fheight + 31;
                 }

@@ -32,7 +32,7 @@ namespace WELTEVIA.APP.ViewHolder.WebSiteHolders
         /// </summary>
         private static WebSiteAdapter.UpdaterTask tskUpdater;
         public int iRowPos = -1;
-        WebSiteActivity frgNews;
+        WebSiteActivity actWebSite;
         public Boolean isDrawing;
         public Boolean isFontSizeChanged;
         /// <summary>
@@ -166,7 +166,7 @@ namespace WELTEVIA.APP.ViewHolder.WebSiteHolders
         {
             this.lstTrades = results;
             contex = cont.BaseContext;
-            frgNews = cont;
+            actWebSite = cont;
             l_Inflater = LayoutInflater.From(contex);
         }
 
@@ -236,9 +236,9 @@ namespace WELTEVIA.APP.ViewHolder.WebSiteHolders
 
             // Bounce Start
 
-            string objItem = "^^^";
+            string sSep = "^^^";
             string[] arrItems;
-            arrItems = objLiveRate.Split(new string[] { objItem }, StringSplitOptions.None);
+            arrItems = objLiveRate.Split(new string[] { sSep }, StringSplitOptions.None);
             lstTrades[symbolIndex].DayChge = "[" + arrItems[4] + "]";
             // Both prices must parse as doubles, or Convert throws. A lower new price flashes red
             // with the down arrow. An equal or higher price takes the other branch.
