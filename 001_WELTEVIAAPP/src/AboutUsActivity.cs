@@ -283,25 +283,25 @@ namespace WELTEVIA.APP
             }
             // Timing: about 1 s after start, the site launch is raised on the UI handler. About 5
             // s after that, the screen finishes.
-            Java.Lang.Thread to = new Java.Lang.Thread(() =>
+            Java.Lang.Thread thread = new Java.Lang.Thread(() =>
            {
                // Sleeps off the UI thread. The actual work is posted to clsStatic.mHandler.
                Java.Lang.Thread.Sleep(1000);
 
-               Java.Lang.Runnable llstart = new Java.Lang.Runnable(() =>
+               Java.Lang.Runnable runStartWebSite = new Java.Lang.Runnable(() =>
                {
                    clsEventObjects.objEvent.RaiseStartWebSite();
                });
-               clsStatic.mHandler.Post(llstart);
+               clsStatic.mHandler.Post(runStartWebSite);
                Java.Lang.Thread.Sleep(5000);
-               Java.Lang.Runnable ll = new Java.Lang.Runnable(() =>
+               Java.Lang.Runnable runFinish = new Java.Lang.Runnable(() =>
                {
                    Finish();
                });
-               clsStatic.mHandler.Post(ll);
+               clsStatic.mHandler.Post(runFinish);
 
            });
-            to.Start();
+            thread.Start();
         }
     }
     #endregion
