@@ -19,13 +19,8 @@ using System.Threading;
 using static Android.Widget.AdapterView;
 using Android.Views;
 using Android.Graphics;
-using Android.Support.V7.App;
-using Android.Support.V7.Widget;
 using Android.Text;
-using Android.Util;
-using Android.Views;
 using WELTEVIA.APP.ViewHolder;
-using Android.Widget;
 using Android.Media;
 using Android.Support.V4.Widget;
 using Android.Runtime;
@@ -241,7 +236,7 @@ namespace WELTEVIA.APP
                         }
                         // The "directory_icon" image key is what the item-click handler checks to
                         // allow navigation into this entry.
-                        lstDir.Add(new ViewHolder.ExplorerHolders.ExplorerItem(dir_inf.Name, total_files, dir_inf.LastWriteTime.ToShortTimeString().ToString(), dir_inf.FullName, "directory_icon", 0));
+                        lstDir.Add(new ViewHolder.ExplorerHolders.ExplorerItem(dir_inf.Name, total_files, dir_inf.LastWriteTime.ToShortTimeString(), dir_inf.FullName, "directory_icon", 0));
                     }
                     catch (Exception)
                     {
