@@ -161,8 +161,8 @@ namespace WELTEVIA.APP
                 }
                 else
                 {
-                    npPriceOrderEntry.MinValue = Convert.ToInt32(Math.Floor(Convert.ToDouble(minVal)));
-                    int maxValue = Convert.ToInt32(Math.Floor(Convert.ToDouble(minVal))) + Digits.Length - 1;
+                    npPriceOrderEntry.MinValue = Convert.ToInt32(Math.Floor(minVal));
+                    int maxValue = Convert.ToInt32(Math.Floor(minVal)) + Digits.Length - 1;
                     npPriceOrderEntry.MaxValue = maxValue;
                     // Maps a price to a picker position: (price - minVal) / step is the index,
                     // offset by floor(minVal). E.g. minVal 100, step 0.5, price 101 gives index 2,
@@ -296,7 +296,7 @@ namespace WELTEVIA.APP
             String[] _Digits = new String[iSizeOfArray];
             for (int i = 0; i < iSizeOfArray; i++)
             {
-                _Digits[i] = PriceFormat(Convert.ToDouble(iMinValue) + (i * iStep)).ToString();
+                _Digits[i] = PriceFormat(iMinValue + (i * iStep)).ToString();
             }
             return _Digits;
         }
@@ -319,7 +319,7 @@ namespace WELTEVIA.APP
                     // e.g. "Gold Mini" gives "Gold".
                     string _price = objLoDesc.PriceQuo.ToString() + " " + objLoDesc.PriceQuoUnit.ToString();
                     string _qty = (objLoDesc.LotSize * Convert.ToDouble(npQtyOrderEntry.Value)).ToString();
-                    _qty = _qty + " " + objLoDesc.LotSizeUnit.ToUpper().ToString();
+                    _qty = _qty + " " + objLoDesc.LotSizeUnit.ToUpper();
                     String _details = _qty + " " + objSymbol.Desc.Split(' ')[0] + " " + (IsBuy ? "Buy" : "Sell").ToUpper();
 
                     AlertDialog dialog = clsCommon.GetAppCompactMessageBox(contex, "Order Submission", "Are you sure?\nYou are going to place order for " + _details);
@@ -415,7 +415,7 @@ namespace WELTEVIA.APP
                             clsCommon.ShowOKMessageBox(contex, _messageTitle, _reqMessage);
                             return;
                         }
-                        if (sOrderEntryReq.cOrderType == 'R' && (_price > clsLIBFunction.GetMaxDPR(IsBuy, _buyRate, objSymbol.DPR) || Convert.ToDouble(_price) < clsLIBFunction.GetMinDPR(IsBuy, _buyRate, objSymbol.DPR)))
+                        if (sOrderEntryReq.cOrderType == 'R' && (_price > clsLIBFunction.GetMaxDPR(IsBuy, _buyRate, objSymbol.DPR) || _price < clsLIBFunction.GetMinDPR(IsBuy, _buyRate, objSymbol.DPR)))
                         {
                             clsCommon.ShowOKMessageBox(contex, _messageTitle, _reqMessage);
                             return;
