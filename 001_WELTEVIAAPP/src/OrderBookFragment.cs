@@ -315,7 +315,7 @@ namespace WELTEVIA.APP
                         // struct.
                         objData.structMessageHeader.shMessageCode = 133;
                         objData.structMessageHeader.shMessageSize = (ushort)System.Runtime.InteropServices.Marshal.SizeOf(objData);
-                        objData.ulOrderNo = Convert.ToUInt64(iEditOrderNo);
+                        objData.ulOrderNo = iEditOrderNo;
 
                         // Nothing is queued while disconnected. The user gets an error box
                         // instead.
