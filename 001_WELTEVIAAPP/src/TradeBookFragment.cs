@@ -494,7 +494,7 @@ namespace WELTEVIA.APP
                 // The header band is as tall as the margin (40) and spans the full page width,
                 // because page margins are set to zero.
                 graphics.DrawRectangle(brush, new RectangleF(PointF.Empty, new SizeF(page.Graphics.ClientSize.Width, margin)));
-                page.Graphics.DrawString("Example Traders (Booking Invoice)", titleFont, (PdfBrush)PdfBrushes.White, new PointF(10, 10));
+                page.Graphics.DrawString("Example Traders (Booking Invoice)", titleFont, PdfBrushes.White, new PointF(10, 10));
 
                 List<clsTradeEntryHeaderHolder> lstGridRowHeader = new List<clsTradeEntryHeaderHolder>();
                 clsTradeEntryHeaderHolder objGridRowHeader = new clsTradeEntryHeaderHolder();
