@@ -271,10 +271,10 @@ namespace WELTEVIA.APP
                               // whole struct, not the length of the remark, because the struct is
                               // sent as a fixed-size block.
                               structEditTradeRemark.structMessageHeader.shMessageSize = (ushort)Marshal.SizeOf(structEditTradeRemark);
-                              // Message code 123 must match the code checked in
+                              // The message code must match the code checked in
                               // objTcpSocket_OnSocketDataArrival, which is how the reply to this
                               // request is recognised.
-                              structEditTradeRemark.structMessageHeader.shMessageCode = 123;
+                              structEditTradeRemark.structMessageHeader.shMessageCode = clsStructMsgCode.UPDATE_TRADE_REMARK_MSG_CODE;
                               structEditTradeRemark.ulOrderNo = Convert.ToUInt64(tvOrderNoModifyTradeRemark.Text);
                               structEditTradeRemark.sRemark = txtRemarkModifyTradeRemark.Text.Trim()+sAdminRemark;
                               sSentRemark = structEditTradeRemark.sRemark;
@@ -316,7 +316,7 @@ namespace WELTEVIA.APP
             StructureDataType.MessageHeader objMsgHeader;
             try
             {
-                if (msgCode == 123)
+                if (msgCode == clsStructMsgCode.UPDATE_TRADE_REMARK_MSG_CODE)
                 {
                     objMsgHeader = clsStructOperation.GetMessageHeader(bReceivePacket);
                     // The socket event can arrive off the UI thread, so the dictionary updates and
