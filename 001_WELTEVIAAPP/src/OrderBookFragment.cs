@@ -313,7 +313,7 @@ namespace WELTEVIA.APP
                         OrderCacelationReq objData = new OrderCacelationReq();
                         // Message code 133. The size is the marshalled size of the whole request
                         // struct.
-                        objData.structMessageHeader.shMessageCode = 133;
+                        objData.structMessageHeader.shMessageCode = clsStructMsgCode.CANCEL_ORDER_MSG_CODE;
                         objData.structMessageHeader.shMessageSize = (ushort)System.Runtime.InteropServices.Marshal.SizeOf(objData);
                         objData.ulOrderNo = iEditOrderNo;
 
@@ -362,7 +362,7 @@ namespace WELTEVIA.APP
                         ulong[] arrData = clsStatic.cDictOrderBook.Values.Where(x => x.Status == "Pending").Select(f => f.OrderNo).ToArray();
                         if (arrData.Count() > 0)
                         {
-                            clsStructOperation.SendDynamicListJson((ushort)160, arrData, clsLIBGlobalVar.objTcpState);
+                            clsStructOperation.SendDynamicListJson(clsStructMsgCode.CANCEL_MULTI_ORDER_MSG_CODE, arrData, clsLIBGlobalVar.objTcpState);
                         }
                     }
                     catch (Exception ex)
