@@ -56,7 +56,7 @@ namespace WELTEVIA.APP
         /// by LoadSettings. ob.xml stores only the size index, converted with GetFontIDByIndex and
         /// GetGridFontSizeIndex.
         /// </summary>
-        public int FontSize = 2131296777;
+        public int FontSize = Resource.Style.FontMediam;
         /// <summary>
         /// 'A' shows every order. 'P', 'E', 'S', 'R' and 'C' match the filter menu items and are
         /// turned into a full status text by GetOrderAndTradeStatusFull.
