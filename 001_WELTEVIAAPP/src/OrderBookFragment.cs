@@ -77,8 +77,7 @@ namespace WELTEVIA.APP
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            var view = inflater.Inflate(Resource.Layout.fragment_order_book, container, false);
-            return view;
+            return inflater.Inflate(Resource.Layout.fragment_order_book, container, false);
         }
 
         public override void OnActivityCreated(Bundle savedInstanceState)
@@ -768,8 +767,7 @@ namespace WELTEVIA.APP
                 objGridRowAdapter.iRowPos = -1;
                 NotifyHeaderChanged();
                 NotifyGridRowChanged();
-                var SFDlg = (Android.Content.IDialogInterface)sender;
-                SFDlg.Cancel();
+                ((Android.Content.IDialogInterface)sender).Cancel();
             }
             catch (Exception ex)
             {
