@@ -162,8 +162,7 @@ namespace WELTEVIA.APP
                 else
                 {
                     npPriceOrderEntry.MinValue = Convert.ToInt32(Math.Floor(minVal));
-                    int maxValue = Convert.ToInt32(Math.Floor(minVal)) + Digits.Length - 1;
-                    npPriceOrderEntry.MaxValue = maxValue;
+                    npPriceOrderEntry.MaxValue = Convert.ToInt32(Math.Floor(minVal)) + Digits.Length - 1;
                     // Maps a price to a picker position: (price - minVal) / step is the index,
                     // offset by floor(minVal). E.g. minVal 100, step 0.5, price 101 gives index 2,
                     // value 102. The index is rounded to 6 places first, so 0.3 / 0.1 =
