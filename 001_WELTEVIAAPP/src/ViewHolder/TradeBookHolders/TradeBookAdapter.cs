@@ -27,9 +27,7 @@ namespace WELTEVIA.APP.ViewHolder.TradeBookHolders
         {
             try
             {
-                DateTime dt2;
-                dt2 = Convert.ToDateTime(y.UpdateTime);
-                return dt2.CompareTo(Convert.ToDateTime(x.UpdateTime));
+                return Convert.ToDateTime(y.UpdateTime).CompareTo(Convert.ToDateTime(x.UpdateTime));
             }
             catch
             {
