@@ -130,10 +130,10 @@ namespace WELTEVIA.APP
             // Only the first row with this order number is removed.
             Java.Lang.Runnable ActRemove = new Java.Lang.Runnable(() =>
             {
-                clsOrderEntryHolder objRD = lstGridRowValues.Where(c => c.OrderNo == orderNo).FirstOrDefault();
-                if (objRD != null)
+                clsOrderEntryHolder objOrder = lstGridRowValues.Where(c => c.OrderNo == orderNo).FirstOrDefault();
+                if (objOrder != null)
                 {
-                    lstGridRowValues.Remove(objRD);
+                    lstGridRowValues.Remove(objOrder);
                     NotifyGridRowChanged();
                 }
             });
@@ -274,12 +274,12 @@ namespace WELTEVIA.APP
                 objGridRowAdapter.isFontSizeChanged = true;
             }
             catch (Exception) { }
-            Java.Lang.Runnable ActSettHeader = new Java.Lang.Runnable(() =>
+            Java.Lang.Runnable ActNotifyRows = new Java.Lang.Runnable(() =>
             {
                 if (objGridRowAdapter != null)
                     objGridRowAdapter.NotifyDataSetChanged();
             });
-            clsStatic.mHandler.Post(ActSettHeader);
+            clsStatic.mHandler.Post(ActNotifyRows);
         }
 
         private void ShowModifyLimitBox()
@@ -387,13 +387,13 @@ namespace WELTEVIA.APP
             ListView lv = (ListView)vValue;
             AdapterView.AdapterContextMenuInfo info = (AdapterView.AdapterContextMenuInfo)menuInfo;
             // Only Pending rows get menu items. Other rows open no menu entries.
-            var OB = (clsOrderEntryHolder)lv.GetItemAtPosition(info.Position);
-            if (OB.Status == "Pending")
+            var objOrder = (clsOrderEntryHolder)lv.GetItemAtPosition(info.Position);
+            if (objOrder.Status == "Pending")
             {
-                menu.SetHeaderTitle("Order No. :: " + OB.OrderNo);
+                menu.SetHeaderTitle("Order No. :: " + objOrder.OrderNo);
                 // Stored for ShowModifyLimitBox and CancelLimit, which run after the menu item is
                 // chosen.
-                iEditOrderNo = OB.OrderNo;
+                iEditOrderNo = objOrder.OrderNo;
                 // Both items share the same id, so OnContextItemSelected tells them apart by title
                 // text.
                 menu.Add(0, vValue.Id, 0, Resource.String.txtModify);
@@ -535,8 +535,8 @@ namespace WELTEVIA.APP
         }
         void OnSymbolSelectedClick(object sender, Android.Content.DialogClickEventArgs e)
         {
-            var SCDlg = (Android.Content.IDialogInterface)sender;
-            var lstview = ((Android.Support.V7.App.AlertDialog)SCDlg).ListView;
+            var dlg = (Android.Content.IDialogInterface)sender;
+            var lstview = ((Android.Support.V7.App.AlertDialog)dlg).ListView;
             try
             {
                 for (int i = 0; i < lstview.Count; i++)
@@ -563,7 +563,7 @@ namespace WELTEVIA.APP
                 }
                 NotifyHeaderChanged();
                 NotifyGridRowChanged();
-                SCDlg.Dismiss();
+                dlg.Dismiss();
             }
             catch (Exception ex)
             {
@@ -586,11 +586,11 @@ namespace WELTEVIA.APP
                 {
                     if (objCol.Visible)
                     {
-                        MoveSymbolItem objUD = new MoveSymbolItem();
-                        objUD.Symbol = objCol.Name;
-                        objUD.IsChecked = false;
-                        objCols.Add(objUD);
-                        arrColPos[i] = objUD.Symbol;
+                        MoveSymbolItem objItem = new MoveSymbolItem();
+                        objItem.Symbol = objCol.Name;
+                        objItem.IsChecked = false;
+                        objCols.Add(objItem);
+                        arrColPos[i] = objItem.Symbol;
                         i++;
                     }
                 }
@@ -605,18 +605,18 @@ namespace WELTEVIA.APP
                 {
                     try
                     {
-                        string strColIndex = objMoveSymbolAdapter.GetCheckedSymbol();
-                        if (strColIndex != "")
+                        string strColName = objMoveSymbolAdapter.GetCheckedSymbol();
+                        if (strColName != "")
                         {
-                            int indx = Array.IndexOf(arrColPos, strColIndex);
+                            int indx = Array.IndexOf(arrColPos, strColName);
                             // The first column cannot move up. A name not found gives -1 and is
                             // also skipped.
                             if (indx > 0)
                             {
                                 string prvSymbol = arrColPos[indx - 1];
                                 arrColPos[indx] = prvSymbol;
-                                arrColPos[indx - 1] = strColIndex;
-                                objMoveSymbolAdapter.MoveUp(strColIndex, prvSymbol, indx);
+                                arrColPos[indx - 1] = strColName;
+                                objMoveSymbolAdapter.MoveUp(strColName, prvSymbol, indx);
                             }
                         }
                     }
@@ -629,17 +629,17 @@ namespace WELTEVIA.APP
                 {
                     try
                     {
-                        string strColIndex = objMoveSymbolAdapter.GetCheckedSymbol();
-                        if (strColIndex != "")
+                        string strColName = objMoveSymbolAdapter.GetCheckedSymbol();
+                        if (strColName != "")
                         {
-                            int indx = Array.IndexOf(arrColPos, strColIndex);
+                            int indx = Array.IndexOf(arrColPos, strColName);
                             // The last column cannot move down.
                             if (indx < arrColPos.Length - 1)
                             {
-                                string prvSymbol = arrColPos[indx + 1];
-                                arrColPos[indx] = prvSymbol;
-                                arrColPos[indx + 1] = strColIndex;
-                                objMoveSymbolAdapter.MoveDown(strColIndex, prvSymbol, indx);
+                                string nextSymbol = arrColPos[indx + 1];
+                                arrColPos[indx] = nextSymbol;
+                                arrColPos[indx + 1] = strColName;
+                                objMoveSymbolAdapter.MoveDown(strColName, nextSymbol, indx);
                             }
                         }
                     }
@@ -708,20 +708,20 @@ namespace WELTEVIA.APP
                 FilterStatus = ch;
                 // The list is cleared and refilled on the handler's thread, the same thread that
                 // draws the list.
-                Java.Lang.Runnable ActSettHeader = new Java.Lang.Runnable(() =>
+                Java.Lang.Runnable ActFilter = new Java.Lang.Runnable(() =>
                 {
                     try
                     {
                         lstGridRowValues.Clear();
-                        foreach (clsOrderEntryHolder objED in clsStatic.cDictOrderBook.Values)
+                        foreach (clsOrderEntryHolder objOrder in clsStatic.cDictOrderBook.Values)
                         {
                             if (FilterStatus == 'A')
                             {
-                                lstGridRowValues.Add(objED);
+                                lstGridRowValues.Add(objOrder);
                             }
-                            else if (objED.Status == TalnoVex.clsLIBFunction.GetOrderAndTradeStatusFull(FilterStatus))
+                            else if (objOrder.Status == TalnoVex.clsLIBFunction.GetOrderAndTradeStatusFull(FilterStatus))
                             {
-                                lstGridRowValues.Add(objED);
+                                lstGridRowValues.Add(objOrder);
                             }
                         }
                         // Rows are sorted with OrderBookSort after every rebuild, so the order
@@ -735,7 +735,7 @@ namespace WELTEVIA.APP
                         clsErrorWrite.WriteLogFiles(ex);
                     }
                 });
-                clsStatic.mHandler.Post(ActSettHeader);
+                clsStatic.mHandler.Post(ActFilter);
             }
         }
 
