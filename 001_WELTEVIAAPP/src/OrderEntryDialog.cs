@@ -321,21 +321,21 @@ namespace WELTEVIA.APP
                     _qty = _qty + " " + objLoDesc.LotSizeUnit.ToUpper();
                     String _details = _qty + " " + objSymbol.Desc.Split(' ')[0] + " " + (IsBuy ? "Buy" : "Sell").ToUpper();
 
-                    AlertDialog dialog = clsCommon.GetAppCompactMessageBox(contex, "Order Submission", "Are you sure?\nYou are going to place order for " + _details);
+                    AlertDialog ad = clsCommon.GetAppCompactMessageBox(contex, "Order Submission", "Are you sure?\nYou are going to place order for " + _details);
 
-                    dialog.SetCanceledOnTouchOutside(true);
-                    dialog.SetCancelable(true);
+                    ad.SetCanceledOnTouchOutside(true);
+                    ad.SetCancelable(true);
                     // "Yes" runs the same submit path as when confirmation is turned off; "No"
                     // just closes the prompt and leaves the form open.
-                    dialog.SetButton((int)DialogButtonType.Positive, "Yes", (b, c) =>
+                    ad.SetButton((int)DialogButtonType.Positive, "Yes", (b, c) =>
                     {
                         OrderSubmitProcess();
                     });
-                    dialog.SetButton((int)DialogButtonType.Negative, "No", (b, c) =>
+                    ad.SetButton((int)DialogButtonType.Negative, "No", (b, c) =>
                     {
-                        dialog.Cancel();
+                        ad.Cancel();
                     });
-                    dialog.Show();
+                    ad.Show();
                 }
                 else
                 {
