@@ -95,9 +95,9 @@ namespace WELTEVIA.APP
                 lstViewRows = Activity.FindViewById<ListView>(Resource.Id.lstViewRows);
                 objGridRowAdapter = new TradeBookAdapter(this, lstGridRowValues);
 
-                foreach (var keyValue in clsStatic.cDictTradeBook.Values)
+                foreach (var objTrade in clsStatic.cDictTradeBook.Values)
                 {
-                    lstGridRowValues.Add(keyValue);
+                    lstGridRowValues.Add(objTrade);
                 }
                 lstGridRowValues.Sort(new TradeBookSort());
 
@@ -360,32 +360,32 @@ namespace WELTEVIA.APP
 
                             clsLIBGlobalVar.objTcpSocket.OnSocketDataArrival -= objTcpSocket_OnSocketDataArrival;
 
-                            var AlertDialog = clsCommon.GetAppCompactMessageBox(this.Context, "Message", "Information update successfully.");
-                            AlertDialog.SetCanceledOnTouchOutside(true);
-                            AlertDialog.SetCancelable(true);
-                            AlertDialog.SetButton((int)DialogButtonType.Positive, "OK", (object sender, DialogClickEventArgs e) =>
+                            var ad = clsCommon.GetAppCompactMessageBox(this.Context, "Message", "Information update successfully.");
+                            ad.SetCanceledOnTouchOutside(true);
+                            ad.SetCancelable(true);
+                            ad.SetButton((int)DialogButtonType.Positive, "OK", (object sender, DialogClickEventArgs e) =>
                             {
                                 // The remark dialog closes only after the user confirms success;
                                 // on error it stays open with the button enabled again so the user
                                 // can retry.
                                 this.dgModifyRemark.Dismiss();
-                                AlertDialog.Cancel();
+                                ad.Cancel();
                             });
 
-                            AlertDialog.Show();
+                            ad.Show();
                         }
                         else
                         {
                             clsLIBGlobalVar.objTcpSocket.OnSocketDataArrival -= objTcpSocket_OnSocketDataArrival;
-                            var AlertDialog = clsCommon.GetAppCompactMessageBox(this.Context, "Error Message", "An error occured to saving data.");
-                            AlertDialog.SetCanceledOnTouchOutside(true);
-                            AlertDialog.SetCancelable(true);
-                            AlertDialog.SetButton((int)DialogButtonType.Positive, "OK", (object sender, DialogClickEventArgs e) =>
+                            var ad = clsCommon.GetAppCompactMessageBox(this.Context, "Error Message", "An error occured to saving data.");
+                            ad.SetCanceledOnTouchOutside(true);
+                            ad.SetCancelable(true);
+                            ad.SetButton((int)DialogButtonType.Positive, "OK", (object sender, DialogClickEventArgs e) =>
                             {
                                 btnModifyTradeRemark.Enabled = true;
-                                AlertDialog.Cancel();
+                                ad.Cancel();
                             });
-                            AlertDialog.Show();
+                            ad.Show();
                         }
                     });
                     clsStatic.mHandler.Post(RunUpdateGrid);
@@ -422,20 +422,20 @@ namespace WELTEVIA.APP
                     break;
 
                 case Resource.Id.Export:
-                    ExportToCSV();
+                    ExportToPDF();
                     break;
             }
             return base.OnOptionsItemSelected(item);
         }
 
-        private void ExportToCSV()
+        private void ExportToPDF()
         {
             Intent finalIntent = new Intent(Context, typeof(ExplorerActivity));
             StartActivityForResult(finalIntent, REQUEST_CODE);
         }
 
         /// <summary>
-        /// Only the folder picker started by ExportToCSV uses REQUEST_CODE; any other result, or a
+        /// Only the folder picker started by ExportToPDF uses REQUEST_CODE; any other result, or a
         /// cancelled picker, produces no export.
         /// </summary>
         public override void OnActivityResult(int requestCode, int resultCode, Intent data)
@@ -453,7 +453,7 @@ namespace WELTEVIA.APP
 
                     // The toast is posted to the main handler, but the PDF is built and written
                     // right here, so a large trade list delays the return of this callback.
-                    ConvertHtmlFragmentToPDF(path);
+                    WriteTradesToPDF(path);
                 }
             }
 
@@ -465,7 +465,7 @@ namespace WELTEVIA.APP
         /// column names, so PdfLightTable draws them as a normal data row. Any failure is logged
         /// and nothing is shown, except a save failure, which is shown in a toast.
         /// </summary>
-        public void ConvertHtmlFragmentToPDF(string sPath) 
+        public void WriteTradesToPDF(string sPath) 
         { 
             //Initialize a PDFStandardFont instance and set size
             PdfStandardFont font = new PdfStandardFont(PdfFontFamily.TimesRoman, 5f);
@@ -556,18 +556,18 @@ namespace WELTEVIA.APP
                     {
                     }
 
-                    int bigStr = 0;
+                    int longest = 0;
                     if (header.Length > max)
                     {
-                        bigStr = header.Length;
+                        longest = header.Length;
                     }
                     else
                     {
-                        bigStr = max;
+                        longest = max;
                     }
                     // For example, a 10-character widest value on a density-2 screen gives 10 * 13
                     // * 2 = 260 points.
-                    int colWidth = (int)(bigStr * 13 * Resources.DisplayMetrics.Density);
+                    int colWidth = (int)(longest * 13 * Resources.DisplayMetrics.Density);
                     pdfLightTable.Columns[i].Width = float.Parse(colWidth.ToString());
                 }
 
