@@ -37,27 +37,27 @@ namespace WELTEVIA.APP
         /// <summary>
         /// Defines the message code of the login request
         /// </summary>
-        private const int MSG_CODE_LOGIN_REQUEST = 153;
+        private const int MSG_CODE_LOGIN_REQUEST = clsStructMsgCode.LOGIN_CLIENT_REQ_MSG_CODE;
 
         /// <summary>
         /// Defines the message code of the login response
         /// </summary>
-        private const int MSG_CODE_LOGIN_RESPONSE = 102;
+        private const int MSG_CODE_LOGIN_RESPONSE = clsStructMsgCode.LOGIN_RES_MSG_CODE;
 
         /// <summary>
         /// Defines the message code of the change password notification
         /// </summary>
-        private const int MSG_CODE_CHANGE_PASSWORD_NOTIFICATION_ENDUSER = 143;
+        private const int MSG_CODE_CHANGE_PASSWORD_NOTIFICATION_ENDUSER = clsStructMsgCode.CHANGE_PASSWORD_CLIENT_MSG_CODE;
 
         /// <summary>
         /// Defines the message code of the password SMS request and its success response
         /// </summary>
-        private const int MSG_CODE_CHANGE_PASSWORD_SMS = 137;
+        private const int MSG_CODE_CHANGE_PASSWORD_SMS = clsStructMsgCode.RESET_PASSWORD_SMS_MSG_CODE;
 
         /// <summary>
         /// Defines the message code of the failed password SMS response
         /// </summary>
-        private const int MSG_CODE_CHANGE_FAILED_SMS_RESPONSE = 138;
+        private const int MSG_CODE_CHANGE_FAILED_SMS_RESPONSE = clsStructMsgCode.RESET_PASSWORD_SMS_NOT_SENT_MSG_CODE;
 
         /// <summary>
         /// Defines the application type of the android mobile app
@@ -72,7 +72,7 @@ namespace WELTEVIA.APP
         /// <summary>
         /// Defines the TCP_PORT
         /// </summary>
-        private const int TCP_PORT = 8014;
+        private const int TCP_PORT = clsLIBConst.SOCKET_PORT;
 
         /// <summary>
         /// Defines the CONFIG_FILE_NAME
