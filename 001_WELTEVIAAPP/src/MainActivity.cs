@@ -881,19 +881,19 @@ namespace WELTEVIA.APP
                                         {
                                                 if (TalnoVex.clsLIBGlobalVar.CurLoginStateVar == (byte)TalnoVex.enumLogOnState.ClientLogIn)
                                                 {
-                                                        TalnoVex.clsLIBGlobalVar.objTcpSocket.LastLoginRecivedDurationMs = TalnoVex.clsLIBGlobalVar.objTcpSocket.LastLoginRecivedDurationMs + 7000;
+                                                        TalnoVex.clsLIBGlobalVar.objTcpSocket.LastLoginRecivedDurationMs = TalnoVex.clsLIBGlobalVar.objTcpSocket.LastLoginRecivedDurationMs + TalnoVex.clsLIBConst.KEEP_ALIVE_TIMER_INTERVAL;
 
                                                         // The limit is 22000. Without a reset the counter
                                                         // reads 7000, 14000, 21000, then 28000, so the
                                                         // fourth pass drops the connection and starts a
                                                         // reconnect instead of sending a keep-alive.
-                                                        if (TalnoVex.clsLIBGlobalVar.objTcpSocket.LastLoginRecivedDurationMs > 20000 + 2000)
+                                                        if (TalnoVex.clsLIBGlobalVar.objTcpSocket.LastLoginRecivedDurationMs > TalnoVex.clsLIBConst.LAST_PACKET_RECIEVE_TIMEOUT_MS)
                                                         {
                                                                 objActivity.CloseConnection();
                                                                 objActivity.StartReconnection();
                                                                 // Sleeps 5 s after starting a reconnect before
                                                                 // checking the login state again.
-                                                                Java.Lang.Thread.Sleep(5000);
+                                                                Java.Lang.Thread.Sleep(TalnoVex.clsLIBConst.RECONNECTION_TIMER_INTERVAL);
                                                         }
                                                         else
                                                         {
@@ -911,7 +911,7 @@ namespace WELTEVIA.APP
                                                                         { }
                                                                 });
                                                                 WELTEVIA.APP.Classes.clsStatic.mHandler.Post(mRunnable);
-                                                                Java.Lang.Thread.Sleep(7000);
+                                                                Java.Lang.Thread.Sleep(TalnoVex.clsLIBConst.KEEP_ALIVE_TIMER_INTERVAL);
                                                         }
                                                 }
                                                 else
@@ -921,7 +921,7 @@ namespace WELTEVIA.APP
                                                         // every 5 s. StartReconnection does nothing while an
                                                         // earlier ReconnectionTask is still running.
                                                         objActivity.StartReconnection();
-                                                        Java.Lang.Thread.Sleep(5000);
+                                                        Java.Lang.Thread.Sleep(TalnoVex.clsLIBConst.RECONNECTION_TIMER_INTERVAL);
                                                 }
 
                                         }
@@ -980,7 +980,7 @@ namespace WELTEVIA.APP
                                                         }
                                                         catch (Exception)
                                                         { }
-                                                        clsTcpState stateNew = TalnoVex.clsLIBGlobalVar.objTcpSocket.SyncConnect(WELTEVIA.APP.Classes.clsStatic.ConnectedServerIP, 8014, System.Net.Sockets.ProtocolType.IP);
+                                                        clsTcpState stateNew = TalnoVex.clsLIBGlobalVar.objTcpSocket.SyncConnect(WELTEVIA.APP.Classes.clsStatic.ConnectedServerIP, TalnoVex.clsLIBConst.SOCKET_PORT, System.Net.Sockets.ProtocolType.IP);
                                                         if (stateNew != null)
                                                         {
                                                                 // The keep-alive counter is reset before the relogon
