@@ -435,7 +435,7 @@ namespace WELTEVIA.APP
                         {
                                 // The keep-alive packet is a header with only the message code and
                                 // a zero length. It is rebuilt on every call.
-                                this.bKeepAlivePacketEndUser = TalnoVex.clsStructOperation.CreateHeaderOnlyMessage((ushort)TalnoVex.GenericMessageCode.KeepAlivePacketEndUser, (ushort)0);
+                                this.bKeepAlivePacketEndUser = TalnoVex.clsStructOperation.CreateHeaderOnlyMessage((ushort)TalnoVex.GenericMessageCode.KeepAlivePacketEndUser, 0);
 
                                 // A task cancelled by a log-off is replaced, and so is the cancelled
                                 // reconnect task, so a new login keeps alive and reconnects again. A
