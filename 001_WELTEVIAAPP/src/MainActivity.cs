@@ -434,7 +434,7 @@ namespace WELTEVIA.APP
                         try
                         {
                                 // The keep-alive packet is a header with only the message code and
-                                // a zero length. It is rebuilt on every call.
+                                // a zero error code. It is rebuilt on every call.
                                 this.bKeepAlivePacketEndUser = TalnoVex.clsStructOperation.CreateHeaderOnlyMessage((ushort)TalnoVex.GenericMessageCode.KeepAlivePacketEndUser, 0);
 
                                 // A task cancelled by a log-off is replaced, and so is the cancelled
