@@ -652,11 +652,11 @@ namespace WELTEVIA.APP
                                         // work.
                                         case (int)TalnoVex.GenericMessageCode.DualLogIn:
                                                 Log.Info("WELTEVIA", "***Dual Login");
-                                                Java.Lang.Runnable ha = new Java.Lang.Runnable(delegate
+                                                Java.Lang.Runnable mRunnable = new Java.Lang.Runnable(delegate
                                                 {
                                                         Toast.MakeText(this, "You have logged on somewhere else.", ToastLength.Short).Show();
                                                 });
-                                                WELTEVIA.APP.Classes.clsStatic.mHandler.Post(ha);
+                                                WELTEVIA.APP.Classes.clsStatic.mHandler.Post(mRunnable);
                                                 DualLoginOrKillApp();
                                                 break;
                                         case (int)TalnoVex.GenericMessageCode.KillApp:
