@@ -363,8 +363,7 @@ namespace WELTEVIA.APP
                     // ContinueWith runs LoginRequestThread after the completed task, on a pool
                     // thread, and the new task replaces the old one so the next IsCompleted check
                     // sees this attempt.
-                    System.Threading.Tasks.Task tsk = this.tskLogin.ContinueWith(tsk1 => { this.LoginRequestThread(); }, this.ctsLogin.Token);
-                    this.tskLogin = tsk;
+                    this.tskLogin = this.tskLogin.ContinueWith(tsk1 => { this.LoginRequestThread(); }, this.ctsLogin.Token);
                 }
             }
             catch (ThreadStateException ex)
