@@ -718,17 +718,17 @@ namespace WELTEVIA.APP
                         }
 
                         string temp = "Link Server After  ";
-                        foreach (object pp in this.sLinkServrArrList)
+                        foreach (object objServer in this.sLinkServrArrList)
                         {
-                            temp = temp + "   " + pp;
+                            temp = temp + "   " + objServer;
                         }
 
                         Log.Info("WELTEVIA", temp);
 
                         temp = "IP From Internet   ";
-                        foreach (object pp in this.sDataServrArrList)
+                        foreach (object objServer in this.sDataServrArrList)
                         {
-                            temp = temp + "   " + pp;
+                            temp = temp + "   " + objServer;
                         }
 
                         Log.Info("WELTEVIA", temp);
@@ -908,17 +908,17 @@ namespace WELTEVIA.APP
                     // The float is converted through its string form, so only a whole-number
                     // version parses; a value such as "3.5" makes Convert.ToInt32 throw, and the
                     // exception is only logged.
-                    int sNewVersion = Convert.ToInt32(objLogonResClient.fAppVersion.ToString());
+                    int iNewVersion = Convert.ToInt32(objLogonResClient.fAppVersion.ToString());
                     // A newer server version blocks login: closing the dialog opens the store page
                     // and ends the app.
-                    if (sNewVersion > this.UPDATER_APP_VERSION)
+                    if (iNewVersion > this.UPDATER_APP_VERSION)
                     {
                         Java.Lang.Runnable mInvokeChildOne = new Java.Lang.Runnable(
                             () =>
                                 {
                                     try
                                     {
-                                        Log.Info("WELTEVIA", "***New Version " + sNewVersion);
+                                        Log.Info("WELTEVIA", "***New Version " + iNewVersion);
                                         AlertDialog aler = clsCommon.GetMessageBox(
                                             this,
                                             "Update",
@@ -942,7 +942,7 @@ namespace WELTEVIA.APP
                                     }
                                 });
                         clsStatic.mHandler.Post(mInvokeChildOne);
-                        Log.Info("WELTEVIA", "***Version " + sNewVersion);
+                        Log.Info("WELTEVIA", "***Version " + iNewVersion);
                     }
                     else
                     {
