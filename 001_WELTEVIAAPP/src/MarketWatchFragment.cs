@@ -543,7 +543,7 @@ namespace WELTEVIA.APP
                 dgMoveSymbol.SetContentView(Resource.Layout.movedialog);
                 dgMoveSymbol.SetTitle("Move Symbol");
 
-                ListView lstViewMoveSymbol = (ListView)dgMoveSymbol.FindViewById<ListView>(Resource.Id.listViewMGs_MoveSymbol);
+                ListView lstViewMoveSymbol = dgMoveSymbol.FindViewById<ListView>(Resource.Id.listViewMGs_MoveSymbol);
                 lstViewMoveSymbol.Adapter = objMoveSymbolAdapter;
                 lstViewMoveSymbol.ChoiceMode = ChoiceMode.Single;
                 dgMoveSymbol.Show();
