@@ -447,8 +447,7 @@ namespace WELTEVIA.APP.ViewHolder.MarketWatchHolders
 
 		public Java.Lang.Object[] NewArray(int size) 
 		{
-			Java.Lang.Object[] newArray = new MarketWatchAdapter[size];
-			return newArray;
+			return new MarketWatchAdapter[size];
 		}
 
 		/// <summary>
