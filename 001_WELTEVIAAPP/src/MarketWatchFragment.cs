@@ -217,7 +217,7 @@ namespace WELTEVIA.APP
         /// </summary>
         private void NotifyGridRowChanged()
         {
-            Java.Lang.Runnable ll = new Java.Lang.Runnable(() =>
+            Java.Lang.Runnable runnable = new Java.Lang.Runnable(() =>
             {
                 try
                 {
@@ -228,7 +228,7 @@ namespace WELTEVIA.APP
                     TalnoVex.clsErrorWrite.WriteLogFiles(ex);
                 }
             });
-            clsStatic.mHandler.Post(ll);
+            clsStatic.mHandler.Post(runnable);
         }
         #endregion 
         #region Events
@@ -245,7 +245,7 @@ namespace WELTEVIA.APP
             }
             try
             {
-                Java.Lang.Runnable ll = new Java.Lang.Runnable(() =>
+                Java.Lang.Runnable runnable = new Java.Lang.Runnable(() =>
                 {
                     try
                     {
@@ -267,7 +267,7 @@ namespace WELTEVIA.APP
                         TalnoVex.clsErrorWrite.WriteLogFiles(ex);
                     }
                 });
-                clsStatic.mHandler.Post(ll);
+                clsStatic.mHandler.Post(runnable);
             }
             catch (Exception ex)
             {
