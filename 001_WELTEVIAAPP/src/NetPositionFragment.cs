@@ -299,11 +299,11 @@ namespace WELTEVIA.APP
                 cDictColumnIndex.Clear();
                 XmlDocument xmlSettings = new XmlDocument();
                 xmlSettings.Load(System.IO.Path.Combine(Activity.FilesDir.AbsolutePath, "np.xml"));
-                XmlNode objGenTrader = xmlSettings.GetElementsByTagName("NetPosition").Item(0);
-                FontSize = clsCommon.GetFontIDByIndex(Convert.ToInt32(objGenTrader.Attributes["FontSize"].Value));
-                ViewTodayOnly = Convert.ToBoolean(objGenTrader.Attributes["ViewTodayOnly"].Value);
+                XmlNode objNode = xmlSettings.GetElementsByTagName("NetPosition").Item(0);
+                FontSize = clsCommon.GetFontIDByIndex(Convert.ToInt32(objNode.Attributes["FontSize"].Value));
+                ViewTodayOnly = Convert.ToBoolean(objNode.Attributes["ViewTodayOnly"].Value);
 
-                XmlNode node = objGenTrader.SelectSingleNode("Scheme");
+                XmlNode node = objNode.SelectSingleNode("Scheme");
                 clsCommon.FillGridLineObject(node, ref GridLineDirection, ref GridLineColor, ref GridBackColor);
                 RowColor = clsCommon.GetBlinkObjectFromNode(node, "RowColor");
 
@@ -327,12 +327,12 @@ namespace WELTEVIA.APP
                 XmlDocument xmlSettings = new XmlDocument();
                 xmlSettings.Load(System.IO.Path.Combine(Activity.FilesDir.AbsolutePath, "np.xml"));
 
-                XmlNode objGenTrader = xmlSettings.GetElementsByTagName("NetPosition").Item(0);
+                XmlNode objNode = xmlSettings.GetElementsByTagName("NetPosition").Item(0);
 
                 // FontSize holds a style resource id; the file stores its index in the font list,
                 // and LoadSettings converts it back with GetFontIDByIndex.
-                objGenTrader.Attributes["FontSize"].Value = clsCommon.GetGridFontSizeIndex(FontSize).ToString();
-                objGenTrader.Attributes["ViewTodayOnly"].Value = ViewTodayOnly.ToString();
+                objNode.Attributes["FontSize"].Value = clsCommon.GetGridFontSizeIndex(FontSize).ToString();
+                objNode.Attributes["ViewTodayOnly"].Value = ViewTodayOnly.ToString();
 
 
                 clsCommon.SaveXmlColumn(ref xmlSettings, cDictColumnIndex);
