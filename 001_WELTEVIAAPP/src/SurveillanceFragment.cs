@@ -113,12 +113,12 @@ namespace WELTEVIA.APP
                 var doc = new XmlDocument();
                 doc.Load(Path.Combine(this.Activity.FilesDir.AbsolutePath, "su.xml"));
 
-                var Spreadsheet = doc.GetElementsByTagName("Surveillance").Item(0);
+                var surveillanceNode = doc.GetElementsByTagName("Surveillance").Item(0);
                 // The file stores a position in the font list, not a style resource ID, so it
                 // stays valid when resource IDs change between builds.
-                FontSize = clsCommon.GetFontIDByIndex(Convert.ToInt32(Spreadsheet.Attributes["FontSize"].Value));
+                FontSize = clsCommon.GetFontIDByIndex(Convert.ToInt32(surveillanceNode.Attributes["FontSize"].Value));
 
-                var Settings = Spreadsheet.SelectSingleNode("Scheme");
+                var Settings = surveillanceNode.SelectSingleNode("Scheme");
                 clsCommon.FillGridLineObject(Settings, ref this.GridLineDirection, ref this.GridLineColor, ref this.GridBackColor);
                 RowColor = clsCommon.GetBlinkObjectFromNode(Settings, "RowColor");
 
@@ -142,8 +142,8 @@ namespace WELTEVIA.APP
                 var doc = new XmlDocument();
                 doc.Load(Path.Combine(this.Activity.FilesDir.AbsolutePath, "su.xml"));
 
-                var Spreadsheet = doc.GetElementsByTagName("Surveillance").Item(0);
-                Spreadsheet.Attributes["FontSize"].Value = clsCommon.GetGridFontSizeIndex(FontSize).ToString();
+                var surveillanceNode = doc.GetElementsByTagName("Surveillance").Item(0);
+                surveillanceNode.Attributes["FontSize"].Value = clsCommon.GetGridFontSizeIndex(FontSize).ToString();
 
                 clsCommon.SaveXmlColumn(ref doc, cDictColumnIndex);
 
@@ -225,13 +225,13 @@ namespace WELTEVIA.APP
         {
             try
             {
-                string[] colors = { "Tiny", "Small", "Mediam", "Large", "X-Large", "Huge" };
+                string[] fontSizes = { "Tiny", "Small", "Mediam", "Large", "X-Large", "Huge" };
                 Android.Support.V7.App.AlertDialog.Builder builder = new Android.Support.V7.App.AlertDialog.Builder(this.Context);
                 builder.SetTitle("Font Size");
                 // The checked item is the current font's position in this list, so the order of
                 // these six labels must match the index mapping in GetGridFontSizeIndex and
                 // GetFontIDByIndex.
-                builder.SetSingleChoiceItems(colors, clsCommon.GetGridFontSizeIndex(FontSize), OnFontSelected);
+                builder.SetSingleChoiceItems(fontSizes, clsCommon.GetGridFontSizeIndex(FontSize), OnFontSelected);
                 builder.Show();
             }
             catch (Exception ex)
