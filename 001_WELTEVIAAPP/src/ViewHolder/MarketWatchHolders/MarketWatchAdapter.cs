@@ -309,11 +309,11 @@ namespace WELTEVIA.APP.ViewHolder.MarketWatchHolders
 		/// a rise and queues the reset.
 		/// </summary>
 		private void SetTextToUpdaterFields(Android.Support.V7.Widget.AppCompatButton btn, TextView tv, int fieldType,
-													int rowIndex, string sNewVal, string prevVal1,
+													int rowIndex, string sNewVal, string sPrevVal,
 													bool isUpdater, double dayChg, int rowBackColor)
 		{
 			double iNewVal = Convert.ToDouble(sNewVal);
-			double iPrevVal = Convert.ToDouble(prevVal1);
+			double iPrevVal = Convert.ToDouble(sPrevVal);
 
 			try
 			{
@@ -462,10 +462,10 @@ namespace WELTEVIA.APP.ViewHolder.MarketWatchHolders
 			public double dayChg;
 			public int rowBackColor;
 
-			public clsUpdater(Android.Support.V7.Widget.AppCompatButton txtp, TextView tvp, int row, double dayc, int rowBack)
+			public clsUpdater(Android.Support.V7.Widget.AppCompatButton btnp, TextView tvp, int row, double dayc, int rowBack)
 			{
 				this.startTime = DateTime.Now;
-				this.btn = txtp;
+				this.btn = btnp;
 				this.tv = tvp;
 				this.rowIndex = row;
 				dayChg = dayc;
