@@ -57,7 +57,7 @@ namespace WELTEVIA.APP.ViewHolder.SurveillanceHolders
 
         #region Declarations
 
-        private List<clsSurveillanceHolder> lstTrades;
+        private List<clsSurveillanceHolder> lstSurveillance;
         private LayoutInflater l_Inflater;
         private Context contex;
         private SurveillanceFragment frgSurveillance;
@@ -73,7 +73,7 @@ namespace WELTEVIA.APP.ViewHolder.SurveillanceHolders
 
         public SurveillanceAdapter(SurveillanceFragment cont, List<clsSurveillanceHolder> results)
         {
-            lstTrades = results;
+            lstSurveillance = results;
             contex = cont.Activity.BaseContext;
             frgSurveillance = cont;
             l_Inflater = LayoutInflater.From(contex);
@@ -98,7 +98,7 @@ namespace WELTEVIA.APP.ViewHolder.SurveillanceHolders
             {
                 objHolder = (SurveillanceViewHolder)convertView.Tag;
             }
-            if (lstTrades.Count == 0)
+            if (lstSurveillance.Count == 0)
                 return convertView;
 
             // In non-debug builds, repeated draws of the same row in the same view within the
@@ -132,12 +132,12 @@ namespace WELTEVIA.APP.ViewHolder.SurveillanceHolders
             clsCommon.SetSurveillanceGridLine(objHolder, frgSurveillance.GridLineDirection,false,frgSurveillance.GridLineColor);
             // Property names select the column, so property names and column keys must stay in
             // step.
-            foreach (PropertyInfo objPropInfo in lstTrades[position].GetType().GetProperties())
+            foreach (PropertyInfo objPropInfo in lstSurveillance[position].GetType().GetProperties())
             {
                 string strPropValue = "";
                 try
                 {
-                    strPropValue = Convert.ToString(objPropInfo.GetValue(lstTrades[position], null));
+                    strPropValue = Convert.ToString(objPropInfo.GetValue(lstSurveillance[position], null));
                 }
                 catch (System.Exception ex)
                 {
@@ -165,9 +165,9 @@ namespace WELTEVIA.APP.ViewHolder.SurveillanceHolders
         {
             get
             {
-                if (lstTrades == null || position >= lstTrades.Count)
+                if (lstSurveillance == null || position >= lstSurveillance.Count)
                     return null;
-                return lstTrades[position];
+                return lstSurveillance[position];
             }
         }
         public override Int32 Count
@@ -175,7 +175,7 @@ namespace WELTEVIA.APP.ViewHolder.SurveillanceHolders
             get
             {
 
-                return lstTrades.Count;
+                return lstSurveillance.Count;
             }
         }
         public override long GetItemId(Int32 position)
