@@ -122,7 +122,7 @@ namespace TalnoVex
 
         public clsTcpState()
         {
-            buffer = new byte[256000];
+            buffer = new byte[bufferSize];
             _IP = string.Empty;
             _AppType = 1;
             lstSymbols = new ConcurrentDictionary<uint, uint>();
