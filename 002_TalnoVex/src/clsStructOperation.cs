@@ -88,9 +88,9 @@ namespace TalnoVex
 
             iLength = (ushort)Marshal.SizeOf(_MessageHeaderDownload);
 
-            byte[] _SendBufferStream = new byte[(ushort)iLength];
+            byte[] _SendBufferStream = new byte[iLength];
 
-            Array.Copy(bReceivePacket, _SendBufferStream, (int)iLength);
+            Array.Copy(bReceivePacket, _SendBufferStream, iLength);
             GCHandle _ReceiveHeaderHandle = GCHandle.Alloc(_SendBufferStream, GCHandleType.Pinned);
 
             TalnoVex.StructureDataType.MessageHeaderDownload _ReceivedHeaderStructure = (TalnoVex.StructureDataType.MessageHeaderDownload)Marshal.PtrToStructure(_ReceiveHeaderHandle.AddrOfPinnedObject(), typeof(TalnoVex.StructureDataType.MessageHeaderDownload));
@@ -277,7 +277,7 @@ namespace TalnoVex
         public static string GetDynamicDataString(byte[] bReceivePacket, byte[] bPart, ushort sizeStruct, uint iDataLength)
         {
             bPart = new Byte[iDataLength];
-            Array.Copy(bReceivePacket, (int)sizeStruct, bPart, 0, bPart.Length);
+            Array.Copy(bReceivePacket, sizeStruct, bPart, 0, bPart.Length);
             return clsObjectSerialize.ByteArrayToObject(bPart).ToString();
         }
 
@@ -315,7 +315,7 @@ namespace TalnoVex
         public static object GetDynamicDataObject(byte[] bReceivePacket, byte[] bPart, ushort sizeStruct, uint iDataLength)
         {
             bPart = new Byte[iDataLength];
-            Array.Copy(bReceivePacket, (int)sizeStruct, bPart, 0, bPart.Length);
+            Array.Copy(bReceivePacket, sizeStruct, bPart, 0, bPart.Length);
             return clsObjectSerialize.ByteArrayToObject(bPart);
         }
 
@@ -340,7 +340,7 @@ namespace TalnoVex
             _ReceiveHeaderHandle.Free();
 
             _SendBufferStream = new byte[structRequest.iDataLength];
-            Array.Copy(bReceivePacket, (int)_sizeStruct, _SendBufferStream, 0, _SendBufferStream.Length);
+            Array.Copy(bReceivePacket, _sizeStruct, _SendBufferStream, 0, _SendBufferStream.Length);
             return _SendBufferStream;
         }
 
