@@ -512,8 +512,7 @@ namespace TalnoVex
                 }
                 else
                 {
-                    var xx = TaskOnSocketData.ContinueWith(t => ProcessOnSocketData());
-                    TaskOnSocketData = xx;
+                    TaskOnSocketData = TaskOnSocketData.ContinueWith(t => ProcessOnSocketData());
                 }
             }
         }
@@ -609,8 +608,7 @@ namespace TalnoVex
             {
                 // Always chained, as in OnByteReceived: a packet queued while the running pass is
                 // finishing would otherwise wait for the next packet.
-                var xx = TaskOnByteThread.ContinueWith(t => ProcessOnByteThread());
-                TaskOnByteThread = xx;
+                TaskOnByteThread = TaskOnByteThread.ContinueWith(t => ProcessOnByteThread());
             }
         }
 
