@@ -550,42 +550,42 @@ namespace TalnoVex
                 while (state._dataByteSocket.Length > 9)
                 {
 
-                    byte[] ssf = new byte[9];
+                    byte[] bPart = new byte[9];
 
-                    Array.Copy(state._dataByteSocket, ssf, 9);
+                    Array.Copy(state._dataByteSocket, bPart, 9);
 
-                    Int32 ss = 0;
-                    Int32.TryParse(System.Text.Encoding.UTF8.GetString(ssf), out ss);
+                    Int32 iPacketLength = 0;
+                    Int32.TryParse(System.Text.Encoding.UTF8.GetString(bPart), out iPacketLength);
 
-                    if (ss > state._dataByteSocket.Length - 9)
+                    if (iPacketLength > state._dataByteSocket.Length - 9)
                     {
                         break;
                     }
-                    if (state._dataByteSocket.Length >= 9 && ss <= 0)
+                    if (state._dataByteSocket.Length >= 9 && iPacketLength <= 0)
                     {
                         state._dataByteSocket = null;
                         return;
                     }
 
-                    ssf = new byte[ss];
+                    bPart = new byte[iPacketLength];
 
-                    Array.Copy(state._dataByteSocket, 9, ssf, 0, ss);
+                    Array.Copy(state._dataByteSocket, 9, bPart, 0, iPacketLength);
 
-                    byte[] bpkt = clsLIBGlobalVar.objZipUnZip.DataUncompress(ssf);
+                    byte[] bpkt = clsLIBGlobalVar.objZipUnZip.DataUncompress(bPart);
 
                     if (bpkt.Length != 0)
                     {
                         Recived(new object[] { bpkt, state });
                     }
 
-                    var llen = state._dataByteSocket.Length - (ss + 9);
-                    ssf = new byte[llen];
-                    if (llen != 0)
+                    var iRemainingLength = state._dataByteSocket.Length - (iPacketLength + 9);
+                    bPart = new byte[iRemainingLength];
+                    if (iRemainingLength != 0)
                     {
-                        Array.Copy(state._dataByteSocket, ss + 9, ssf, 0, llen);
+                        Array.Copy(state._dataByteSocket, iPacketLength + 9, bPart, 0, iRemainingLength);
                     }
 
-                    state._dataByteSocket = ssf;
+                    state._dataByteSocket = bPart;
 
 
                 }
