@@ -61,10 +61,10 @@ namespace TalnoVex
 
         public static StructureDataType.MessageHeader GetMessageHeader(byte[] bReceivePacket)
         {
-            byte[] _SendBufferStream = new byte[6];
+            byte[] _ReceiveBufferStream = new byte[6];
 
-            Array.Copy(bReceivePacket, _SendBufferStream, 6);
-            GCHandle _ReceiveHeaderHandle = GCHandle.Alloc(_SendBufferStream, GCHandleType.Pinned);
+            Array.Copy(bReceivePacket, _ReceiveBufferStream, 6);
+            GCHandle _ReceiveHeaderHandle = GCHandle.Alloc(_ReceiveBufferStream, GCHandleType.Pinned);
 
             TalnoVex.StructureDataType.MessageHeader _ReceivedHeaderStructure = (TalnoVex.StructureDataType.MessageHeader)Marshal.PtrToStructure(_ReceiveHeaderHandle.AddrOfPinnedObject(), typeof(TalnoVex.StructureDataType.MessageHeader));
             _ReceiveHeaderHandle.Free();
@@ -88,10 +88,10 @@ namespace TalnoVex
 
             iLength = (ushort)Marshal.SizeOf(_MessageHeaderDownload);
 
-            byte[] _SendBufferStream = new byte[iLength];
+            byte[] _ReceiveBufferStream = new byte[iLength];
 
-            Array.Copy(bReceivePacket, _SendBufferStream, iLength);
-            GCHandle _ReceiveHeaderHandle = GCHandle.Alloc(_SendBufferStream, GCHandleType.Pinned);
+            Array.Copy(bReceivePacket, _ReceiveBufferStream, iLength);
+            GCHandle _ReceiveHeaderHandle = GCHandle.Alloc(_ReceiveBufferStream, GCHandleType.Pinned);
 
             TalnoVex.StructureDataType.MessageHeaderDownload _ReceivedHeaderStructure = (TalnoVex.StructureDataType.MessageHeaderDownload)Marshal.PtrToStructure(_ReceiveHeaderHandle.AddrOfPinnedObject(), typeof(TalnoVex.StructureDataType.MessageHeaderDownload));
 
@@ -107,10 +107,10 @@ namespace TalnoVex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static ushort GetMessageCode(byte[] bReceivePacket)
         {
-            byte[] _SendBufferStream = new byte[6];
-            Array.Copy(bReceivePacket, _SendBufferStream, 6);
+            byte[] _ReceiveBufferStream = new byte[6];
+            Array.Copy(bReceivePacket, _ReceiveBufferStream, 6);
 
-            GCHandle _ReceiveHeaderHandle = GCHandle.Alloc(_SendBufferStream, GCHandleType.Pinned);
+            GCHandle _ReceiveHeaderHandle = GCHandle.Alloc(_ReceiveBufferStream, GCHandleType.Pinned);
 
             TalnoVex.StructureDataType.MessageHeader _ReceivedHeaderStructure = (TalnoVex.StructureDataType.MessageHeader)Marshal.PtrToStructure(_ReceiveHeaderHandle.AddrOfPinnedObject(), typeof(TalnoVex.StructureDataType.MessageHeader));
             _ReceiveHeaderHandle.Free();
@@ -125,10 +125,10 @@ namespace TalnoVex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static ushort GetMessageCode(byte[] bReceivePacket, out ushort iErrorCode)
         {
-            byte[] _SendBufferStream = new byte[6];
-            Array.Copy(bReceivePacket, _SendBufferStream, 6);
+            byte[] _ReceiveBufferStream = new byte[6];
+            Array.Copy(bReceivePacket, _ReceiveBufferStream, 6);
 
-            GCHandle _ReceiveHeaderHandle = GCHandle.Alloc(_SendBufferStream, GCHandleType.Pinned);
+            GCHandle _ReceiveHeaderHandle = GCHandle.Alloc(_ReceiveBufferStream, GCHandleType.Pinned);
 
             TalnoVex.StructureDataType.MessageHeader _ReceivedHeaderStructure = (TalnoVex.StructureDataType.MessageHeader)Marshal.PtrToStructure(_ReceiveHeaderHandle.AddrOfPinnedObject(), typeof(TalnoVex.StructureDataType.MessageHeader));
             _ReceiveHeaderHandle.Free();
@@ -257,15 +257,15 @@ namespace TalnoVex
 
             ushort _sizeStruct = (ushort)Marshal.SizeOf(structRequest);
 
-            byte[] _SendBufferStream = new byte[_sizeStruct];
+            byte[] _ReceiveBufferStream = new byte[_sizeStruct];
 
-            Array.Copy(bReceivePacket, _SendBufferStream, _sizeStruct);
+            Array.Copy(bReceivePacket, _ReceiveBufferStream, _sizeStruct);
 
             GCHandle _ReceiveHeaderHandle = GCHandle.Alloc(bReceivePacket, GCHandleType.Pinned);
             structRequest = (TalnoVex.StructureDataType.DynamincDataLength)Marshal.PtrToStructure(_ReceiveHeaderHandle.AddrOfPinnedObject(), typeof(TalnoVex.StructureDataType.DynamincDataLength));
             _ReceiveHeaderHandle.Free();
 
-            return GetDynamicDataString(bReceivePacket, _SendBufferStream, _sizeStruct, structRequest.iDataLength);
+            return GetDynamicDataString(bReceivePacket, _ReceiveBufferStream, _sizeStruct, structRequest.iDataLength);
         }
 
         /// <param name="bReceivePacket"></param>
@@ -295,15 +295,15 @@ namespace TalnoVex
 
             ushort _sizeStruct = (ushort)Marshal.SizeOf(structRequest);
 
-            byte[] _SendBufferStream = new byte[_sizeStruct];
+            byte[] _ReceiveBufferStream = new byte[_sizeStruct];
 
-            Array.Copy(bReceivePacket, _SendBufferStream, _sizeStruct);
+            Array.Copy(bReceivePacket, _ReceiveBufferStream, _sizeStruct);
 
             GCHandle _ReceiveHeaderHandle = GCHandle.Alloc(bReceivePacket, GCHandleType.Pinned);
             structRequest = (TalnoVex.StructureDataType.DynamincDataLength)Marshal.PtrToStructure(_ReceiveHeaderHandle.AddrOfPinnedObject(), typeof(TalnoVex.StructureDataType.DynamincDataLength));
             _ReceiveHeaderHandle.Free();
 
-            return GetDynamicDataObject(bReceivePacket, _SendBufferStream, _sizeStruct, structRequest.iDataLength);
+            return GetDynamicDataObject(bReceivePacket, _ReceiveBufferStream, _sizeStruct, structRequest.iDataLength);
         }
 
         /// <param name="bReceivePacket"></param>
@@ -324,24 +324,24 @@ namespace TalnoVex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static byte[] GetDynamicDataBytes(byte[] bReceivePacket)
         {
-            byte[] _SendBufferStream;
+            byte[] _ReceiveBufferStream;
             TalnoVex.StructureDataType.DynamincDataLength structRequest;
 
             structRequest = new TalnoVex.StructureDataType.DynamincDataLength();
 
             ushort _sizeStruct = (ushort)Marshal.SizeOf(structRequest);
 
-            _SendBufferStream = new byte[_sizeStruct];
+            _ReceiveBufferStream = new byte[_sizeStruct];
 
-            Array.Copy(bReceivePacket, _SendBufferStream, _sizeStruct);
+            Array.Copy(bReceivePacket, _ReceiveBufferStream, _sizeStruct);
 
             GCHandle _ReceiveHeaderHandle = GCHandle.Alloc(bReceivePacket, GCHandleType.Pinned);
             structRequest = (TalnoVex.StructureDataType.DynamincDataLength)Marshal.PtrToStructure(_ReceiveHeaderHandle.AddrOfPinnedObject(), typeof(TalnoVex.StructureDataType.DynamincDataLength));
             _ReceiveHeaderHandle.Free();
 
-            _SendBufferStream = new byte[structRequest.iDataLength];
-            Array.Copy(bReceivePacket, _sizeStruct, _SendBufferStream, 0, _SendBufferStream.Length);
-            return _SendBufferStream;
+            _ReceiveBufferStream = new byte[structRequest.iDataLength];
+            Array.Copy(bReceivePacket, _sizeStruct, _ReceiveBufferStream, 0, _ReceiveBufferStream.Length);
+            return _ReceiveBufferStream;
         }
 
         /// <summary>
