@@ -623,7 +623,7 @@ namespace TalnoVex
                 {
                     LastLoginRecivedDurationMs = 0;
                     byte[] dataStream = (byte[])objectData[0];
-                    if (dataStream.Length >= 6)
+                    if (dataStream.Length >= clsLIBConst.MESSAGE_HEADER_SIZE)
                     {
                         ushort packetCode = clsStructOperation.GetMessageCode(dataStream);
                         RaisSocketDataArrival(packetCode, dataStream, (clsTcpState)objectData[1]);

@@ -61,9 +61,9 @@ namespace TalnoVex
 
         public static StructureDataType.MessageHeader GetMessageHeader(byte[] bReceivePacket)
         {
-            byte[] _ReceiveBufferStream = new byte[6];
+            byte[] _ReceiveBufferStream = new byte[clsLIBConst.MESSAGE_HEADER_SIZE];
 
-            Array.Copy(bReceivePacket, _ReceiveBufferStream, 6);
+            Array.Copy(bReceivePacket, _ReceiveBufferStream, clsLIBConst.MESSAGE_HEADER_SIZE);
             GCHandle _ReceiveHeaderHandle = GCHandle.Alloc(_ReceiveBufferStream, GCHandleType.Pinned);
 
             TalnoVex.StructureDataType.MessageHeader _ReceivedHeaderStructure = (TalnoVex.StructureDataType.MessageHeader)Marshal.PtrToStructure(_ReceiveHeaderHandle.AddrOfPinnedObject(), typeof(TalnoVex.StructureDataType.MessageHeader));
@@ -107,8 +107,8 @@ namespace TalnoVex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static ushort GetMessageCode(byte[] bReceivePacket)
         {
-            byte[] _ReceiveBufferStream = new byte[6];
-            Array.Copy(bReceivePacket, _ReceiveBufferStream, 6);
+            byte[] _ReceiveBufferStream = new byte[clsLIBConst.MESSAGE_HEADER_SIZE];
+            Array.Copy(bReceivePacket, _ReceiveBufferStream, clsLIBConst.MESSAGE_HEADER_SIZE);
 
             GCHandle _ReceiveHeaderHandle = GCHandle.Alloc(_ReceiveBufferStream, GCHandleType.Pinned);
 
@@ -125,8 +125,8 @@ namespace TalnoVex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static ushort GetMessageCode(byte[] bReceivePacket, out ushort iErrorCode)
         {
-            byte[] _ReceiveBufferStream = new byte[6];
-            Array.Copy(bReceivePacket, _ReceiveBufferStream, 6);
+            byte[] _ReceiveBufferStream = new byte[clsLIBConst.MESSAGE_HEADER_SIZE];
+            Array.Copy(bReceivePacket, _ReceiveBufferStream, clsLIBConst.MESSAGE_HEADER_SIZE);
 
             GCHandle _ReceiveHeaderHandle = GCHandle.Alloc(_ReceiveBufferStream, GCHandleType.Pinned);
 
