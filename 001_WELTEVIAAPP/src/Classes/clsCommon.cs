@@ -92,7 +92,7 @@ namespace WELTEVIA.APP.Classes
 			{
 				return theValue.SymbolID;
 			}
-			return (uint)0;
+			return 0;
 		}
 
 		internal static string GetSpotSymbolValueDateOrExpireDate(uint iSymbolID, DateTime dTime)
@@ -182,7 +182,7 @@ namespace WELTEVIA.APP.Classes
 		{
 			try
 			{
-				if ((int)Android.OS.Build.VERSION.SdkInt < ((int)Android.OS.Build.VERSION_CODES.O))
+				if ((int)Android.OS.Build.VERSION.SdkInt < Android.OS.Build.VERSION_CODES.O)
 				{
 					if (acti.Resources.Configuration.Orientation == Android.Content.Res.Orientation.Portrait)
 					{
@@ -620,17 +620,17 @@ namespace WELTEVIA.APP.Classes
 		public static void FillGridLineObject(XmlNode xmlSchemeNodes, ref string GridLineDirection, ref Android.Graphics.Color GridLineColor, ref Android.Graphics.Color GridBackColor)
 		{
 			XmlNode nodeLms = xmlSchemeNodes.SelectSingleNode("GridRow");
-			GridLineDirection = ((XmlNode)nodeLms.Attributes["GridLineDirection"]).Value.ToString();
-			GridLineColor = new Android.Graphics.Color(Convert.ToInt32(((XmlNode)nodeLms.Attributes["GridLineColor"]).Value));
-			GridBackColor = new Android.Graphics.Color(Convert.ToInt32(((XmlNode)nodeLms.Attributes["GridBackColor"]).Value));
+			GridLineDirection = nodeLms.Attributes["GridLineDirection"].Value.ToString();
+			GridLineColor = new Android.Graphics.Color(Convert.ToInt32(nodeLms.Attributes["GridLineColor"].Value));
+			GridBackColor = new Android.Graphics.Color(Convert.ToInt32(nodeLms.Attributes["GridBackColor"].Value));
 		}
 
 		public static DataHolder.clsBlink GetBlinkObjectFromNode(XmlNode xNodeRoot, string sTag)
 		{
 			XmlNode _xmlNode = xNodeRoot.SelectSingleNode(sTag);
 			DataHolder.clsBlink uc = new DataHolder.clsBlink(
-					new Android.Graphics.Color(Convert.ToInt32(((XmlNode)_xmlNode.Attributes["ForeColor"]).Value)),
-					new Android.Graphics.Color(Convert.ToInt32(((XmlNode)_xmlNode.Attributes["BackColor"]).Value))
+					new Android.Graphics.Color(Convert.ToInt32(_xmlNode.Attributes["ForeColor"].Value)),
+					new Android.Graphics.Color(Convert.ToInt32(_xmlNode.Attributes["BackColor"].Value))
 			);
 			return uc;
 		}
@@ -643,12 +643,12 @@ namespace WELTEVIA.APP.Classes
 			{
 				for (int i = 0; i < nodesRoot.Count; i++)
 				{
-					string _Key = ((XmlNode)nodesRoot.Item(i).Attributes["Name"]).Value;
+					string _Key = nodesRoot.Item(i).Attributes["Name"].Value;
 					cDictColumnIndex.TryAdd(_Key.Trim(), new DataHolder.clsGridClumnHolder
 					{
-						Name = ((XmlNode)nodesRoot.Item(i).Attributes["Name"]).Value,
-						Index = Convert.ToInt16((((XmlNode)nodesRoot.Item(i).Attributes["Index"]).Value)),
-						Visible = Convert.ToBoolean((((XmlNode)nodesRoot.Item(i).Attributes["Visible"]).Value))
+						Name = nodesRoot.Item(i).Attributes["Name"].Value,
+						Index = Convert.ToInt16(nodesRoot.Item(i).Attributes["Index"].Value),
+						Visible = Convert.ToBoolean(nodesRoot.Item(i).Attributes["Visible"].Value)
 					});
 				}
 			}
@@ -665,12 +665,12 @@ namespace WELTEVIA.APP.Classes
 			{
 				for (int i = 0; i < nodesRoot.Count; i++)
 				{
-					string _name = ((XmlNode)nodesRoot.Item(i).Attributes["Name"]).Value;
+					string _name = nodesRoot.Item(i).Attributes["Name"].Value;
 					DataHolder.clsGridClumnHolder theValue;
 					if (cDictColumnIndex.TryGetValue(_name, out theValue))
 					{
-						((XmlNode)nodesRoot.Item(i).Attributes["Index"]).Value = theValue.Index.ToString();
-						((XmlNode)nodesRoot.Item(i).Attributes["Visible"]).Value = theValue.Visible.ToString();
+						nodesRoot.Item(i).Attributes["Index"].Value = theValue.Index.ToString();
+						nodesRoot.Item(i).Attributes["Visible"].Value = theValue.Visible.ToString();
 					}
 				}
 			}
