@@ -530,7 +530,7 @@ namespace WELTEVIA.APP.Classes
                 // existing ID, so a repeated download does not refresh entries already present.
                 foreach (clsNewsCategory item in lstNewsCategory)
                 {
-                    clsLIBGlobalVar.cDictNewsCateory.TryAdd((uint)item.CategoryID, item);
+                    clsLIBGlobalVar.cDictNewsCateory.TryAdd(item.CategoryID, item);
                 }
             }
             catch (Exception ex)
