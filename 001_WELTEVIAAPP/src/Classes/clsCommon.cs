@@ -628,11 +628,10 @@ namespace WELTEVIA.APP.Classes
 		public static DataHolder.clsBlink GetBlinkObjectFromNode(XmlNode xNodeRoot, string sTag)
 		{
 			XmlNode _xmlNode = xNodeRoot.SelectSingleNode(sTag);
-			DataHolder.clsBlink uc = new DataHolder.clsBlink(
+			return new DataHolder.clsBlink(
 					new Android.Graphics.Color(Convert.ToInt32(_xmlNode.Attributes["ForeColor"].Value)),
 					new Android.Graphics.Color(Convert.ToInt32(_xmlNode.Attributes["BackColor"].Value))
 			);
-			return uc;
 		}
 
 		public static void LoadXMLColumn(XmlDocument xDoc, ref ConcurrentDictionary<string, DataHolder.clsGridClumnHolder> cDictColumnIndex)

@@ -313,8 +313,7 @@ namespace WELTEVIA.APP.Classes
                 }
                 else
                 {
-                    Task tsk = tskDownload.ContinueWith((tsk1) => { ProcessOnDownload(); }, ctsDownload.Token);
-                    tskDownload = tsk;
+                    tskDownload = tskDownload.ContinueWith((tsk1) => { ProcessOnDownload(); }, ctsDownload.Token);
                 }
             }
 

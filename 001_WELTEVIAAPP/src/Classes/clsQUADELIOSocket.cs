@@ -46,8 +46,7 @@ namespace WELTEVIA.APP.Classes
         //Java.Lang.Object array (which represents the Parcelable object array).
         public Java.Lang.Object[] NewArray(int size)
         {
-            Java.Lang.Object[] b = new clsQUADELIOSocket[size];
-            return b;
+            return new clsQUADELIOSocket[size];
         }
 
         public clsQUADELIOSocket()
