@@ -52,7 +52,7 @@ namespace WELTEVIA.APP.Classes
 
                 // This is a blocking connect on the calling thread. If it returns null, no state
                 // is kept, and every later Send gets a null objState.
-                objState = objTcpDownload.SyncConnect(clsStatic.ConnectedServerIP, 8015, ProtocolType.Tcp);
+                objState = objTcpDownload.SyncConnect(clsStatic.ConnectedServerIP, clsLIBConst.SOCKET_DOWNLOAD_PORT, ProtocolType.Tcp);
                 if (objState != null)
                 {
                     objTcpDownload.SyncSocketConnected(objState);
@@ -116,7 +116,7 @@ namespace WELTEVIA.APP.Classes
         /// </summary>
         public void StartDownload()
         {
-            SendDownloadRequest(1010);   //Start download
+            SendDownloadRequest((ushort)RequestOutCode.StartDownload);   //Start download
         }
 
         /// <summary>

@@ -73,7 +73,7 @@ namespace WELTEVIA.APP.Classes
                         sListRegisteredSymbols.TryAdd(iSymbolID, iSymbolID);
 
                         // A failed send returns false; the full set goes again on reconnection.
-                        if (!clsStructOperation.SendDynamicDataStringMessage((ushort)155, sListRegisteredSymbols.Values.ToList(), clsLIBGlobalVar.objTcpState))
+                        if (!clsStructOperation.SendDynamicDataStringMessage(clsStructMsgCode.REGISTER_SYMBOL_MSG_CODE, sListRegisteredSymbols.Values.ToList(), clsLIBGlobalVar.objTcpState))
                         {
                             Log.Error("WELTEVIA", "***Symbol registration not sent");
                         }
@@ -91,7 +91,7 @@ namespace WELTEVIA.APP.Classes
                     if (sArrayListRunningSymbols.IndexOf(iSymbolID) == -1)
                     {
                         sListRegisteredSymbols.TryRemove(iSymbolID, out UInt32 symbolId);
-                        if (!clsStructOperation.SendDynamicDataStringMessage((ushort)155, sListRegisteredSymbols.Values.ToList(), clsLIBGlobalVar.objTcpState))
+                        if (!clsStructOperation.SendDynamicDataStringMessage(clsStructMsgCode.REGISTER_SYMBOL_MSG_CODE, sListRegisteredSymbols.Values.ToList(), clsLIBGlobalVar.objTcpState))
                         {
                             Log.Error("WELTEVIA", "***Symbol registration not sent");
                         }
@@ -160,7 +160,7 @@ namespace WELTEVIA.APP.Classes
                 // One send covers all markers queued so far. The loop below drops the rest.
                 if (cqReg.TryDequeue(out string result))
                 {
-                    if (!clsStructOperation.SendDynamicDataStringMessage((ushort)155, sListRegisteredSymbols.Values.ToList(), clsLIBGlobalVar.objTcpState))
+                    if (!clsStructOperation.SendDynamicDataStringMessage(clsStructMsgCode.REGISTER_SYMBOL_MSG_CODE, sListRegisteredSymbols.Values.ToList(), clsLIBGlobalVar.objTcpState))
                     {
                         Log.Error("WELTEVIA", "***Symbol registration not sent");
                     }
