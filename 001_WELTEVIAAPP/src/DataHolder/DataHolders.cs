@@ -71,7 +71,7 @@ using Java.Lang;
     {
         private UInt32 _symId;
         private string _sym;
-        private string _name;
+        private string _desc;
         private bool _ro;
         private short _vd;
         private string _ed;
@@ -101,8 +101,8 @@ using Java.Lang;
         }
         public string Desc
         {
-            get { return _name; }
-            set { if (_name != value) { _name = value; } }
+            get { return _desc; }
+            set { if (_desc != value) { _desc = value; } }
         }
         public bool ReadOnly
         {
@@ -256,7 +256,7 @@ using Java.Lang;
     {
         private string _sym;
         private Int16 _day;
-        private bool _ro;
+        private bool _isStarted;
         private DateTime _st;
         private DateTime _et;
 
@@ -288,16 +288,16 @@ using Java.Lang;
             }
         }
         /// <summary>
-        /// IsStarted is stored in _ro and announced under the name IsStarted.
+        /// IsStarted is stored in _isStarted and announced under the name IsStarted.
         /// </summary>
         public bool IsStarted
         {
-            get { return _ro; }
+            get { return _isStarted; }
             set
             {
-                if (_ro != value)
+                if (_isStarted != value)
                 {
-                    _ro = value;
+                    _isStarted = value;
                     onPropertyChanged(this, "IsStarted");
                 }
             }
@@ -353,7 +353,7 @@ using Java.Lang;
     class clsSymbolTradingSessionBinder : INotifyPropertyChanged
     {
         private string _day;
-        private string _ro;
+        private string _value;
 
         public string Day
         {
@@ -373,12 +373,12 @@ using Java.Lang;
         /// </summary>
         public string Value
         {
-            get { return _ro; }
+            get { return _value; }
             set
             {
-                if (_ro != value)
+                if (_value != value)
                 {
-                    _ro = value;
+                    _value = value;
                     onPropertyChanged(this, "Value");
                 }
             }
