@@ -44,11 +44,11 @@ namespace WELTEVIA.APP.Classes
 		{
 			try
 			{
-				var msClear = GetAppCompactMessageBox(contex, title, message);
-				msClear.SetCanceledOnTouchOutside(true);
-				msClear.SetCancelable(true);
-				msClear.SetButton((int)DialogButtonType.Positive, "OK", (s, b) => { return; });
-				msClear.Show();
+				var oDialog = GetAppCompactMessageBox(contex, title, message);
+				oDialog.SetCanceledOnTouchOutside(true);
+				oDialog.SetCancelable(true);
+				oDialog.SetButton((int)DialogButtonType.Positive, "OK", (s, b) => { return; });
+				oDialog.Show();
 
 			}
 			catch (Exception ex)
