@@ -265,65 +265,65 @@ namespace WELTEVIA.APP
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
                 switch (msgCode)
                 {
-                    case 152:
+                    case clsStructMsgCode.LIVE_RATE_MSG_CODE:
                         BroadcastReceived(bReceivePacket);
                         break;
-                    case 111:
-                    case 135:
+                    case clsStructMsgCode.ORDER_SUBMISSION_REQ_MSG_CODE:
+                    case clsStructMsgCode.GET_ORDER_ENTRY_REQ_RES_ADMIN_MSG_CODE:
                         OrderEntryResponse(bReceivePacket);
                         break;
-                    case 163:
+                    case clsStructMsgCode.RELOAD_ORDER_MSG_CODE:
                         RemovePlacedOrder();
                         break;
-                    case 132:
-                    case 136:
+                    case clsStructMsgCode.GET_TRADE_ENTRY_CLIENT_MSG_CODE:
+                    case clsStructMsgCode.GET_TRADE_ENTRY_REQ_RES_ADMIN_MSG_CODE:
                         Android.Util.Log.Info("WELTEVIA", msgCode.ToString());
                         TradeEntryResponse(bReceivePacket);
                         break;
-                    case 133:
+                    case clsStructMsgCode.CANCEL_ORDER_MSG_CODE:
                         OrderCancellationResponse(bReceivePacket);
                         break;
-                    case 134:
+                    case clsStructMsgCode.EDIT_PENDING_ORDER_MSG_CODE:
                         EditOrderEntryResponse(bReceivePacket);
                         break;
-                    case 140:
+                    case clsStructMsgCode.SOCKET_SERVER_CLOSED_MSG_CODE:
                         ServerClosed();
                         break;
-                    case 141:
-                    case 142:
+                    case clsStructMsgCode.TRADING_MARKET_OPEN_BY_ADMIN_MSG_CODE:
+                    case clsStructMsgCode.TRADING_MARKET_CLOSE_BY_ADMIN_MSG_CODE:
                         // 141 means the market is open and 142 means it is closed. The label and
                         // toast are refreshed from this flag.
-                        clsStatic.objLogonResponseClient.bIsTradingMarketStatus = msgCode == 141;
+                        clsStatic.objLogonResponseClient.bIsTradingMarketStatus = msgCode == clsStructMsgCode.TRADING_MARKET_OPEN_BY_ADMIN_MSG_CODE;
                         SetMarketStatus(true);
                         break;
-                    case 144:
+                    case clsStructMsgCode.CHANGE_ALERTS_CLIENT_MSG_CODE:
                         ChangeTradingAlert(bReceivePacket);
                         break;
-                    case 145:
+                    case clsStructMsgCode.CHANGE_ALERTS_PERMISSION_ADMIN_MSG_CODE:
                         ChangeTradingAlertPermission(bReceivePacket);
                         break;
-                    case 147:
-                    case 148:
+                    case clsStructMsgCode.UPDATE_TRADE_MSG_CODE:
+                    case clsStructMsgCode.DELETE_TRADE_MSG_CODE:
                         // 147 edits a trade and 148 deletes it; EditAndDeleteTrade branches on the
                         // code.
                         EditAndDeleteTrade(bReceivePacket, msgCode);
                         break;
-                    case 10009:
+                    case clsStructMsgCode.SYMBOL_INFO_CHANGED_NOTIFICATION:
                         SymbolInfoChangedNotification(bReceivePacket);
                         break;
-                    case 10011:
+                    case clsStructMsgCode.BROKERAGE_CHANGED_NOTIFICATION:
                         BrokerageChangedNotification(bReceivePacket);
                         break;
-                    case 1001:
+                    case clsStructMsgCode.ERROR_CODE_DOWNLOAD:
                         ErrorCodeDownload(bReceivePacket);
                         break;
-                    case 1026:
+                    case clsStructMsgCode.NEWS_DOWNLOAD:
                         NewsDownload(bReceivePacket);
                         break;
-                    case 166:
+                    case clsStructMsgCode.SEND_MESSAGE_MSG_CODE:
                         MessageDownload(bReceivePacket);
                         break;
-                    case 143:
+                    case clsStructMsgCode.CHANGE_PASSWORD_CLIENT_MSG_CODE:
                         ChangePasswordNotificationEndUser(bReceivePacket);
                         break;
                 }
@@ -817,7 +817,7 @@ namespace WELTEVIA.APP
                 StructureDataType.EditTradeRes objStruct = (StructureDataType.EditTradeRes)Marshal.PtrToStructure(pinnedPacket.AddrOfPinnedObject(), typeof(StructureDataType.EditTradeRes));
                 pinnedPacket.Free();
 
-                if (iMsgCode == 148)
+                if (iMsgCode == clsStructMsgCode.DELETE_TRADE_MSG_CODE)
                 {
                     clsTradeEntryHolder objTrade;
                     clsStatic.cDictTradeBook.TryGetValue(objStruct.ulOrderNo, out objTrade);
