@@ -1194,7 +1194,7 @@ namespace WELTEVIA.APP
             {
                 clsOrderEntryHolder objOrder = new clsOrderEntryHolder()
                 {
-                    OrderNo = 999999999999999,
+                    OrderNo = clsLIBConst.PLACED_ORDER_NO,
                     Symbol = clsCommon.GetSpotSymbolName(objStruct.iSymbolID),
                     Qty = objStruct.iQty,
                     Price = Convert.ToDouble(objStruct.fPrice.ToString()),
@@ -1208,12 +1208,12 @@ namespace WELTEVIA.APP
                     ExpireDate = clsCommon.GetSpotSymbolValueDateOrExpireDate(objStruct.iSymbolID, MySystemTime.DateTime)
                 };
 
-                clsStatic.cDictOrderBook.AddOrUpdate(999999999999999, objOrder, (key, val) =>
+                clsStatic.cDictOrderBook.AddOrUpdate(clsLIBConst.PLACED_ORDER_NO, objOrder, (key, val) =>
                 {
                     val = objOrder;
                     return val;
                 });
-                clsEventObjects.objEvent.RaiseOrderEntryChanged(999999999999999);
+                clsEventObjects.objEvent.RaiseOrderEntryChanged(clsLIBConst.PLACED_ORDER_NO);
                 Java.Lang.Thread thJoin = new Java.Lang.Thread(() => { OrderPlacedWaitTask(); });
                 thJoin.Start();
             }
@@ -1230,9 +1230,9 @@ namespace WELTEVIA.APP
         private void RemovePlacedOrder()
         {
             clsOrderEntryHolder objPlacedOrder;
-            if (clsStatic.cDictOrderBook.TryRemove(999999999999999, out objPlacedOrder))
+            if (clsStatic.cDictOrderBook.TryRemove(clsLIBConst.PLACED_ORDER_NO, out objPlacedOrder))
             {
-                clsEventObjects.objEvent.RaiseTradeEntryRemoved(999999999999999);
+                clsEventObjects.objEvent.RaiseTradeEntryRemoved(clsLIBConst.PLACED_ORDER_NO);
             }
         }
 
@@ -1247,10 +1247,10 @@ namespace WELTEVIA.APP
             try
             {
                 bool IsReload = false;
-                while (clsStatic.cDictOrderBook.ContainsKey(999999999999999))
+                while (clsStatic.cDictOrderBook.ContainsKey(clsLIBConst.PLACED_ORDER_NO))
                 {
                     clsOrderEntryHolder objPlacedOrder;
-                    if (clsStatic.cDictOrderBook.TryGetValue(999999999999999, out objPlacedOrder))
+                    if (clsStatic.cDictOrderBook.TryGetValue(clsLIBConst.PLACED_ORDER_NO, out objPlacedOrder))
                     {
                         if ((MySystemTime.DateTime - Convert.ToDateTime(objPlacedOrder.SubmissionTime)).TotalSeconds > 6 && !IsReload)
                         {
@@ -1272,7 +1272,7 @@ namespace WELTEVIA.APP
                         }
                     }
 
-                    if (clsStatic.cDictOrderBook.TryGetValue(999999999999999, out objPlacedOrder) && ((MySystemTime.DateTime - Convert.ToDateTime(objPlacedOrder.SubmissionTime)).TotalSeconds > 11 && IsReload))
+                    if (clsStatic.cDictOrderBook.TryGetValue(clsLIBConst.PLACED_ORDER_NO, out objPlacedOrder) && ((MySystemTime.DateTime - Convert.ToDateTime(objPlacedOrder.SubmissionTime)).TotalSeconds > 11 && IsReload))
                     {
                         RemovePlacedOrder();
                         clsConnectionStatus.SetTcpSocketState(clsConnectionStatus.TcpStates.Disconnected);
