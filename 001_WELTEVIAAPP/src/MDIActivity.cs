@@ -1011,7 +1011,7 @@ namespace WELTEVIA.APP
                             // Quantity is in lots, so the notified amount is lot size × lots; e.g.
                             // lot size 100 with 3 lots gives "300". Only the first word of the
                             // symbol description is used.
-                            string decLotSize = (Convert.ToDouble(objLot.LotSize.ToString()) * Convert.ToDouble(objStruct.iQty)).ToString();
+                            string decLotSize = (Convert.ToDouble(objLot.LotSize.ToString()) * objStruct.iQty).ToString();
 
                             SpeackTrade(decLotSize + " " + objLot.LotSizeUnit + ", " + objSpotSymbol.Desc.Split(' ')[0] + " " + objStruct.cBuyOrSell.GetBuyOrSellFull(), objTrade);
                         }

@@ -34,7 +34,7 @@ namespace WELTEVIA.APP.Classes
                 clsStatic.lstSurveillance[0].MTMPAndL = clsNetPositionManager.PriceFormat(mli);
                 // fMTMLimit is a percentage of the margin limit. For example, 10450 × 20 / 100 =
                 // 2090.
-                clsStatic.lstSurveillance[0].MTMLimit = clsNetPositionManager.PriceFormat((clsStatic.lstSurveillance[0].MarginLimit * Convert.ToDouble(clsStatic.objLogonResponseClient.fMTMLimit) / 100));
+                clsStatic.lstSurveillance[0].MTMLimit = clsNetPositionManager.PriceFormat(clsStatic.lstSurveillance[0].MarginLimit * clsStatic.objLogonResponseClient.fMTMLimit / 100);
                 clsStatic.lstSurveillance[0].Name = clsStatic.objLogonResponseClient.sName;
             }
             catch (Exception ex)
