@@ -1452,9 +1452,9 @@ namespace WELTEVIA.APP
                     }
                     pd = new AppCompatDialog(this, Resource.Style.CustomAppCompatDialog);
                     pd.SetContentView(Resource.Layout.Connecting);
-                    Display mdisp4 = WindowManager.DefaultDisplay;
-                    DisplayMetrics mdispMetrics4 = new DisplayMetrics();
-                    mdisp4.GetMetrics(mdispMetrics4);
+                    Display mdisp = WindowManager.DefaultDisplay;
+                    DisplayMetrics mdispMetrics = new DisplayMetrics();
+                    mdisp.GetMetrics(mdispMetrics);
                     // Sizes are in dp and scaled by screen density; e.g. density 2.0 gives 640×200
                     // px.
                     pd.Window.SetLayout((int)(320f * clsStatic.objDensity), (int)(100f * clsStatic.objDensity));
@@ -1635,9 +1635,9 @@ namespace WELTEVIA.APP
                 dialog.SetContentView(Resource.Layout.ContactUs);
                 dialog.SetTitle("Contact Us");
                 dialog.SetCancelable(true);
-                Display mdisp3 = WindowManager.DefaultDisplay;
-                DisplayMetrics mdispMetrics3 = new DisplayMetrics();
-                mdisp3.GetMetrics(mdispMetrics3);
+                Display mdisp = WindowManager.DefaultDisplay;
+                DisplayMetrics mdispMetrics = new DisplayMetrics();
+                mdisp.GetMetrics(mdispMetrics);
                 dialog.Window.SetLayout((int)(320f * clsStatic.objDensity), (int)(380f * clsStatic.objDensity));
                 var btnWhatsApp = dialog.FindViewById<Button>(Resource.Id.btnContactWhatsApp);
                 var btnMail1 = dialog.FindViewById<Button>(Resource.Id.btnTraderMail);
@@ -1753,9 +1753,9 @@ namespace WELTEVIA.APP
                 dialog.SetContentView(Resource.Layout.ChangePassword);
                 dialog.SetTitle("Change Password");
                 dialog.SetCancelable(true);
-                Display mdisp3 = WindowManager.DefaultDisplay;
-                DisplayMetrics mdispMetrics3 = new DisplayMetrics();
-                mdisp3.GetMetrics(mdispMetrics3);
+                Display mdisp = WindowManager.DefaultDisplay;
+                DisplayMetrics mdispMetrics = new DisplayMetrics();
+                mdisp.GetMetrics(mdispMetrics);
                 dialog.Window.SetLayout((int)(320f * clsStatic.objDensity), (int)(350f * clsStatic.objDensity));
                 Button btnUpdatePassword = dialog.FindViewById<Button>(Resource.Id.btnUpdatePassword);
                 EditText txtOldChangePassword = dialog.FindViewById<EditText>(Resource.Id.txtOldChangePassword);
@@ -1823,11 +1823,11 @@ namespace WELTEVIA.APP
 
                         if (clsLIBGlobalVar.objTcpState.wSocket != null && clsLIBGlobalVar.objTcpState.wSocket.Connected)
                         {
-                            Java.Lang.Runnable uiRunnable4 = new Java.Lang.Runnable(() =>
+                            Java.Lang.Runnable uiRunnable = new Java.Lang.Runnable(() =>
                             {
                                 Toast.MakeText(this, "Changing password. Please wait...", ToastLength.Long).Show();
                             });
-                            clsStatic.mHandler.Post(uiRunnable4);
+                            clsStatic.mHandler.Post(uiRunnable);
                             newPasswordStr = txtNewChangePassword.Text.Trim();
                             clsStructOperation.SendDynamicDataStringMessage((ushort)ClientMessageType.cmtChangePasswordNotification, txtNewChangePassword.Text.Trim(), clsLIBGlobalVar.objTcpState);
                             dialog.Dismiss();
@@ -1864,7 +1864,7 @@ namespace WELTEVIA.APP
             try
             {
                 strUserString = clsStructOperation.GetDynamicDataString(bReceivePacket);
-                Java.Lang.Runnable uiRunnable4 = new Java.Lang.Runnable(() =>
+                Java.Lang.Runnable uiRunnable = new Java.Lang.Runnable(() =>
                 {
                     if (Convert.ToInt16(strUserString) == 1)
                     {
@@ -1878,7 +1878,7 @@ namespace WELTEVIA.APP
 
                     }
                 });
-                clsStatic.mHandler.Post(uiRunnable4);
+                clsStatic.mHandler.Post(uiRunnable);
 
             }
             catch (Exception ex)
