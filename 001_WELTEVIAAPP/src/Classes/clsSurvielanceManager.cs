@@ -15,12 +15,12 @@ namespace WELTEVIA.APP.Classes
         {
             try
             {
-                double mli = 0;
+                double totalMTM = 0;
                 double MargLimit = 0;
 
                 #region New Calculation
 
-                mli = clsStatic.cDictNetPositionAll.Values.Sum(c => c.MTMPAndL);
+                totalMTM = clsStatic.cDictNetPositionAll.Values.Sum(c => c.MTMPAndL);
 
                 MargLimit = clsStatic.cDictNetPositionAll.Values.Sum(c => c.Brokerage);
 
@@ -28,10 +28,10 @@ namespace WELTEVIA.APP.Classes
 
 
                 // For example, a balance of 10000, MTM +500 and brokerage 50 give 10450.
-                MargLimit = clsStatic.lstSurveillance[0].CurrentBalance + (mli - MargLimit);
+                MargLimit = clsStatic.lstSurveillance[0].CurrentBalance + (totalMTM - MargLimit);
 
                 clsStatic.lstSurveillance[0].MarginLimit = clsNetPositionManager.PriceFormat(MargLimit);
-                clsStatic.lstSurveillance[0].MTMPAndL = clsNetPositionManager.PriceFormat(mli);
+                clsStatic.lstSurveillance[0].MTMPAndL = clsNetPositionManager.PriceFormat(totalMTM);
                 // fMTMLimit is a percentage of the margin limit. For example, 10450 × 20 / 100 =
                 // 2090.
                 clsStatic.lstSurveillance[0].MTMLimit = clsNetPositionManager.PriceFormat(clsStatic.lstSurveillance[0].MarginLimit * clsStatic.objLogonResponseClient.fMTMLimit / 100);
