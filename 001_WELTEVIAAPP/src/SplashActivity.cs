@@ -41,7 +41,7 @@ namespace WELTEVIA.APP
                 mProgressBar = FindViewById<ProgressBar>(Resource.Id.progressBar);
                 mProgressBar.Progress = iProgrees;
 
-                clsEventObjects.objEvent.OnFinishChildActivity += new clsEvents.DelLogoutApp(this.Finish);
+                clsEventObjects.objEvent.OnFinishChildActivity += new clsEvents.DelFinishChildActivity(this.Finish);
 
                 SplashAsyncTask objTask = new SplashAsyncTask(this);
                 // The thread-pool executor runs this task in parallel rather than queuing it
@@ -60,7 +60,7 @@ namespace WELTEVIA.APP
         {
             // A new delegate for the same method and target compares equal, so this removes the
             // handler added in OnCreate.
-            clsEventObjects.objEvent.OnFinishChildActivity -= new clsEvents.DelLogoutApp(this.Finish);
+            clsEventObjects.objEvent.OnFinishChildActivity -= new clsEvents.DelFinishChildActivity(this.Finish);
             base.Finish();
         }
         public class SplashAsyncTask : AsyncTask

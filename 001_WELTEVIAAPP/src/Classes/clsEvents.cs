@@ -42,10 +42,7 @@ namespace WELTEVIA.APP.Classes
 
         public delegate void DelFinishChildActivity();
 
-        /// <summary>
-        /// Handlers attach with the same signature as OnLogoutApp, a method taking no arguments.
-        /// </summary>
-        public event DelLogoutApp OnFinishChildActivity;
+        public event DelFinishChildActivity OnFinishChildActivity;
         public void RaiseFinishChildActivity()
         {
             if (OnFinishChildActivity != null)
